@@ -1,0 +1,54 @@
+namespace Agilent.Analytical.Als.InjectorProgramming
+{
+  partial class EmptySetpointsControl
+  {
+    /// <summary>
+    /// Required designer variable.
+    /// </summary>
+    private System.ComponentModel.IContainer components = null;
+
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing && (components != null))
+      {
+        components.Dispose();
+      }
+      base.Dispose(disposing);
+    }
+
+    #region Component Designer generated code
+
+    /// <summary>
+    /// Required method for Designer support - do not modify
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
+    {
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EmptySetpointsControl));
+      this.labelNoSetpoints = new System.Windows.Forms.Label();
+      this.SuspendLayout();
+      // 
+      // labelNoSetpoints
+      // 
+      resources.ApplyResources(this.labelNoSetpoints, "labelNoSetpoints");
+      this.labelNoSetpoints.Name = "labelNoSetpoints";
+      // 
+      // ctlEmpty
+      // 
+      resources.ApplyResources(this, "$this");
+      this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+      this.Controls.Add(this.labelNoSetpoints);
+      this.Name = "ctlEmpty";
+      this.ResumeLayout(false);
+      this.PerformLayout();
+    }
+
+    #endregion
+
+    private System.Windows.Forms.Label labelNoSetpoints;
+  }
+}
