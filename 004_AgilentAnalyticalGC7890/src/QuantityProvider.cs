@@ -4,8 +4,10 @@ using System.ComponentModel.Design.Serialization;
 using System.Collections.Generic;
 using System;
 using System.Text.RegularExpressions;
+using System.Drawing;
+using Agilent.Analytical.GC7890;
 
-namespace Agilent.Analytical.GC7890 {
+namespace Agilent.Analytical.UIShared {
 /// <summary>
 /// Class decalares component to provide a centralized raw value to displayed value transformation.
 /// </summary>
@@ -19,6 +21,10 @@ namespace Agilent.Analytical.GC7890 {
 [ProvideProperty("NumericFormat", typeof(Control))]
 [ProvideProperty("UnitsType", typeof(Control))]
 [ProvideProperty("DGNumericFormat", typeof(DataGridViewColumn))]
+[ProvideProperty("A0_UnitsType", typeof(Control))]
+[ProvideProperty("A0_DGUnitsType", typeof(DataGridViewColumn))]
+[ProvideProperty("AllowEmpty", typeof(Control))]
+[ProvideProperty("AllowOverRange", typeof(Control))]
 public class QuantityProvider : Component, IExtenderProvider {
 	private static Regex s_regex = new Regex(@"^[.0-9eE+-]+");
 
@@ -100,7 +106,7 @@ public class QuantityProvider : Component, IExtenderProvider {
 	public bool CanExtend(Object extendee) {
 		// Only text boxes, ramps and grid columns get the extended properties, even though the
 		// getters and setters accept any Control.
-		return (extendee is TextBox) || (extendee is Ramp) || (extendee is DataGridViewColumn);
+		return (extendee is TextBox) || (extendee is Ramp) || (extendee is IQuantityProvidee) || (extendee is DataGridViewColumn);
 	}
 
 	/// <summary>
@@ -157,6 +163,10 @@ public class QuantityProvider : Component, IExtenderProvider {
 	public void SetNumericFormat(Control ctrl, string numericFormat) {
 		QPInfo info = GetQPInfo(ctrl);
 		info.NumericFormat = numericFormat;
+		IQuantityProvidee providee = ctrl as IQuantityProvidee;
+		if (providee != null) {
+			providee.NumericFormat = numericFormat;
+		}
 	}
 
 	/// <summary>
@@ -269,6 +279,10 @@ public class QuantityProvider : Component, IExtenderProvider {
 				// At design time the ramp is left as it is; StartupBinding sets it up at run time.
 				if (!DesignMode) {
 					ramp.SpecializeRamp(this, info);
+				}
+			} else if (ctrl is IQuantityProvidee) {
+				if (!DesignMode) {
+					((IQuantityProvidee)ctrl).Specialize(this, info);
 				}
 			} else {
 				TextBox box = ctrl as TextBox;
@@ -597,6 +611,151 @@ public class QuantityProvider : Component, IExtenderProvider {
 	}
 	#endregion
 
+	#region Empty values, ranges and errors
+
+	/// <summary>
+	/// Raised whenever an entry has been parsed or the controls have been checked.
+	/// </summary>
+	public event EventHandler<EventArgs> StateChanged;
+
+	private void OnStateChanged() {
+		EventHandler<EventArgs> handler = StateChanged;
+		if (handler != null) { handler(this, EventArgs.Empty); }
+	}
+
+	/// <summary>
+	/// Background of a control or cell that holds an unacceptable value.
+	/// </summary>
+	public static Color AlarmColor = Color.Yellow;
+
+	/// <summary>
+	/// Marks a grid cell as acceptable (its normal background) or not (the alarm color).
+	/// </summary>
+	public static void FlagBackground(DataGridViewCell cell, bool isValid) {
+		if (cell == null) { return; }
+		cell.Style.BackColor = isValid ? Color.Empty : AlarmColor;
+	}
+
+	/// <summary>same as SetUnitsType; the name makes the designer write the units first</summary>
+	[DefaultValue(UnitsTypes.None)]
+	[DisplayName("Unit Type")]
+	[Category("Quantity Description")]
+	public UnitsTypes GetA0_UnitsType(Control ctrl) {
+		return GetUnitsType(ctrl);
+	}
+
+	public void SetA0_UnitsType(Control ctrl, UnitsTypes unitType) {
+		SetUnitsType(ctrl, unitType);
+	}
+
+	/// <summary>same as SetDGUnitsType; the name makes the designer write the units first</summary>
+	[DefaultValue(UnitsTypes.None)]
+	[DisplayName("Unit Type")]
+	[Category("Quantity Description")]
+	public UnitsTypes GetA0_DGUnitsType(DataGridViewColumn dgvColumn) {
+		return GetDGUnitsType(dgvColumn);
+	}
+
+	public void SetA0_DGUnitsType(DataGridViewColumn dgvColumn, UnitsTypes unitType) {
+		SetDGUnitsType(dgvColumn, unitType);
+	}
+
+	/// <summary>
+	/// The raw value held in one row of a managed grid column.
+	/// </summary>
+	public double GetDGRawValue(DataGridViewColumn dgvColumn, int row) {
+		object value = dgvColumn.DataGridView.Rows[row].Cells[dgvColumn.Index].Value;
+		return (value == null) ? double.NaN : Convert.ToDouble(value);
+	}
+
+	/// <summary>
+	/// Writes a raw value into one row of a managed grid column, clamped into the column limits.
+	/// </summary>
+	public void SetDGRawValue(DataGridViewColumn dgvColumn, int row, double value) {
+		QPInfo info = GetQPInfo(dgvColumn);
+		if (value < info.MinValue) { value = info.MinValue; }
+		if (value > info.MaxValue) { value = info.MaxValue; }
+		dgvColumn.DataGridView.Rows[row].Cells[dgvColumn.Index].Value = value;
+	}
+
+	[DefaultValue(false)]
+	[Category("Quantity Description")]
+	[Description("An empty entry is accepted and gives the raw value NaN")]
+	public bool GetAllowEmpty(Control ctrl) {
+		return m_controls.ContainsKey(ctrl) && m_controls[ctrl].AllowEmpty;
+	}
+
+	public void SetAllowEmpty(Control ctrl, bool value) {
+		GetQPInfo(ctrl).AllowEmpty = value;
+	}
+
+	/// <summary>
+	/// Text shown in place of an empty (NaN) value; setting it allows empty entries.
+	/// </summary>
+	public void SetEmptyPrompt(Control ctrl, string prompt) {
+		QPInfo info = GetQPInfo(ctrl);
+		info.EmptyPrompt = prompt;
+		info.AllowEmpty = true;
+		info.NotifyPropertyChanged("EmptyPrompt");
+	}
+
+	[DefaultValue(false)]
+	[Category("Quantity Description")]
+	[Description("Values above the maximum are accepted")]
+	public bool GetAllowOverRange(Control ctrl) {
+		return m_controls.ContainsKey(ctrl) && m_controls[ctrl].AllowOverRange;
+	}
+
+	public void SetAllowOverRange(Control ctrl, bool value) {
+		GetQPInfo(ctrl).AllowOverRange = value;
+	}
+
+	public void SetNoTooltip(Control ctrl, bool value) {
+		GetQPInfo(ctrl).NoTooltip = value;
+		if (value && (m_tools != null)) {
+			m_tools.SetToolTip(ctrl, null);
+		}
+	}
+
+	/// <summary>
+	/// The normal background of a control; AreOK paints it back when the value is acceptable.
+	/// </summary>
+	public void SetBackground(Control ctrl, Color color) {
+		GetQPInfo(ctrl).Background = color;
+		ctrl.BackColor = color;
+	}
+
+	/// <summary>
+	/// Range-checks the raw value of every managed control, shows the error of each one that is
+	/// out of range, and tells whether all are acceptable.
+	/// </summary>
+	public bool AreOK() {
+		bool allOK = true;
+		foreach (KeyValuePair<Control, QPInfo> item in m_controls) {
+			if (item.Value.UnitsType == UnitsTypes.None) { continue; }
+			bool ok = item.Value.IsAcceptable(item.Value.RawValue);
+			if (item.Key.Enabled && item.Key.Visible) {
+				allOK &= ok;
+			}
+			ShowError(item.Key, item.Value, ok ? null : item.Value.FormatDisplay(true));
+		}
+		OnStateChanged();
+		return allOK;
+	}
+
+	private void ShowError(Control ctrl, QPInfo info, string badText = null) {
+		if (badText == null) {
+			if (m_errors != null) { m_errors.SetError(ctrl, string.Empty); }
+			if (!info.Background.IsEmpty) { ctrl.BackColor = info.Background; }
+			return;
+		}
+		if (m_errors == null) {
+			m_errors = new ErrorProvider();
+		}
+		m_errors.SetError(ctrl, badText + Environment.NewLine + GetItemTooltip(info.DisplayValue(), info));
+	}
+	#endregion
+
 	#region IComponent Properties
 
 	/// <summary>
@@ -637,11 +796,14 @@ public class QuantityProvider : Component, IExtenderProvider {
 		// The tooltip is created here, so QFormatter depends on StartupBinding having run first.
 		m_tools = new ToolTip(Container);
 
-		// first handle all the ramps
-		foreach (KeyValuePair<Control, QPInfo> item in m_controls) {
+		// first handle all the ramps and the controls that present their own values; they may add
+		// controls of their own, so the loop runs over a copy
+		foreach (KeyValuePair<Control, QPInfo> item in new List<KeyValuePair<Control, QPInfo>>(m_controls)) {
 			if ((item.Value.UnitsType != UnitsTypes.None) &&
 				(item.Key.GetType() == typeof(Ramp))) {
 				(item.Key as Ramp).SpecializeRamp(this, item.Value);
+			} else if ((item.Value.UnitsType != UnitsTypes.None) && (item.Key is IQuantityProvidee)) {
+				((IQuantityProvidee)item.Key).Specialize(this, item.Value);
 			}
 		}
 		foreach (KeyValuePair<Control, QPInfo> item in m_controls) {
@@ -735,11 +897,17 @@ public class QuantityProvider : Component, IExtenderProvider {
 		// other target type.
 		if (e.DesiredType != typeof(string)) { return; }
 		double rawValue = (double)e.Value;
+		if (double.IsNaN(rawValue)) {
+			e.Value = info.EmptyPrompt ?? string.Empty;
+			return;
+		}
 		double displayValue = info.DisplayValue(rawValue);
 		// FormatDisplay is given the raw value, not displayValue, because it applies the display
 		// transform itself.
 		e.Value = info.FormatDisplay(rawValue, true);
-		m_tools.SetToolTip(ctrl, GetItemTooltip(displayValue, info));
+		if (!info.NoTooltip) {
+			m_tools.SetToolTip(ctrl, GetItemTooltip(displayValue, info));
+		}
 	}
 
 	private string GetItemTooltip(double displayValue, QPInfo info) {
@@ -780,6 +948,15 @@ public class QuantityProvider : Component, IExtenderProvider {
 		QPInfo info = m_controls[ctrl];
 		string displayUnits = string.Empty;
 		string stringValue = ((string)e.Value).Trim();
+		if (info.AllowEmpty && ((stringValue.Length == 0) || (stringValue == info.EmptyPrompt))) {
+			// An empty box means "no value": the raw value becomes NaN.
+			e.Value = double.NaN;
+			info.IsValid = true;
+			info.RawValue = double.NaN;
+			ShowError(ctrl, info);
+			OnStateChanged();
+			return;
+		}
 		// The pattern takes the leading run of digits, dot, sign and exponent letters as the
 		// number; whatever follows, trimmed, is taken as the units typed by the user. Example:
 		// "12.5 kPa" gives "12.5" and "kPa".
@@ -812,11 +989,16 @@ public class QuantityProvider : Component, IExtenderProvider {
 		// The range check runs even after a failed parse and compares the converted raw value
 		// against the raw limits. On any failure e.Value stays the empty string set above and
 		// RawValue keeps its old value, so the next format pass sees IsValid false.
-		info.IsValid &= (displayValue.CompareTo(info.MaxValue) <= 0) && !(displayValue.CompareTo(info.MinValue) < 0);
+		info.IsValid &= (info.AllowOverRange || (displayValue.CompareTo(info.MaxValue) <= 0)) && !(displayValue.CompareTo(info.MinValue) < 0);
 		if (info.IsValid) {
 			e.Value = displayValue;
 			info.RawValue = displayValue;
+		} else {
+			// the rejected entry is kept in the box long enough to show why
+			e.Value = info.RawValue;
 		}
+		ShowError(ctrl, info, info.IsValid ? null : stringValue);
+		OnStateChanged();
 	}
 
 	private void QDGCellFormatting(object sender, DataGridViewCellFormattingEventArgs e) {
@@ -896,6 +1078,43 @@ public class QPInfo : INotifyPropertyChanged {
 	private double m_maxValue = double.MaxValue;
 	#endregion
 
+	/// <summary>an empty entry is accepted as NaN</summary>
+	public bool AllowEmpty { get; set; }
+
+	/// <summary>text shown for an empty (NaN) value</summary>
+	public string EmptyPrompt { get; set; }
+
+	/// <summary>values above the maximum are accepted</summary>
+	public bool AllowOverRange { get; set; }
+
+	/// <summary>no range tooltip is shown</summary>
+	public bool NoTooltip { get; set; }
+
+	/// <summary>normal background of the control</summary>
+	public Color Background { get; set; }
+
+	/// <summary>the lower and upper raw limits</summary>
+	public ValueRange ValueRange {
+		get { return new ValueRange(m_minValue, m_maxValue); }
+	}
+
+	/// <summary>
+	/// Tells whether a raw value lies in the range (NaN only where empty entries are allowed).
+	/// </summary>
+	public bool IsAcceptable(double value) {
+		if (double.IsNaN(value)) { return AllowEmpty; }
+		return (value >= m_minValue) && (AllowOverRange || (value <= m_maxValue));
+	}
+
+	/// <summary>
+	/// Compares two raw values to about ten significant digits.
+	/// </summary>
+	public static bool ApproximatelyEqual(double a, double b) {
+		if (a == b) { return true; }
+		double scale = Math.Max(Math.Abs(a), Math.Abs(b));
+		return Math.Abs(a - b) <= scale * 1e-10;
+	}
+
 	#region public properties
 
 	/// <summary>
@@ -965,7 +1184,7 @@ public class QPInfo : INotifyPropertyChanged {
 			return m_unitsType;
 		}
 		set {
-			m_unitsType = value;
+			SetupField(value);
 		}
 	}
 

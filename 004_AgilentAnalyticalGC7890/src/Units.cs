@@ -1,8 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using Agilent.Analytical.GC7890;
 
-namespace Agilent.Analytical.GC7890
+namespace Agilent.Analytical.UIShared
 {
 	public enum UnitsTypes
 	{
@@ -17,13 +18,51 @@ namespace Agilent.Analytical.GC7890
 		ShortLengths,
 		Temperature,
 		Time,
-		Volume
+		Volume,
+		LinearVelocity,
+		Percent,
+		Ratio,
+		Voltage,
+		Signal,
+		Electrometer
 	}
 
 	public sealed class Units : INotifyPropertyChanged
 	{
 		private Units(){}
-		private Units(Agilent.Analytical.WS7890.Client.PressureUnitsEnum currentUnits) { CurrentUnits = currentUnits; }
+		private Units(EPressureUnits currentUnits)
+		{
+			m_currentUnits = currentUnits;
+			m_displayMultiplier = Multiplier(currentUnits);
+			m_displayPressureUnits = PU(currentUnits);
+		}
+
+		/// <summary>The pressure units a user can choose for display.</summary>
+		public enum EPressureUnits { psi, bar, kPa }
+
+		/// <summary>The display text of a pressure unit.</summary>
+		public static string PU(EPressureUnits units)
+		{
+			switch (units)
+			{
+				case EPressureUnits.bar: return u18N.BAR;
+				case EPressureUnits.kPa: return u18N.KPA;
+				default: return u18N.PSI;
+			}
+		}
+
+		/// <summary>Display value per raw dyn/cm².</summary>
+		private static double Multiplier(EPressureUnits units)
+		{
+			switch (units)
+			{
+				case EPressureUnits.psi: return 0.000014503773773020923;
+				case EPressureUnits.bar: return 0.000001;
+				case EPressureUnits.kPa: return 0.0001;
+				default:
+					throw new InvalidEnumArgumentException("Attempt to set invalid pressure units.", (int)units, typeof(EPressureUnits));
+			}
+		}
 
 		private PropertyChangedEventHandler ce = null;
 		public event PropertyChangedEventHandler PropertyChanged
@@ -39,13 +78,13 @@ namespace Agilent.Analytical.GC7890
 		/// This is the single shared instance, since both constructors are private. ConvertUnits
 		/// reads its multiplier for unmatched pressure text.
 		/// </summary>
-		private static Units s_notifier = new Units(Agilent.Analytical.WS7890.Client.PressureUnitsEnum.psi); // PSI is the factory default
+		private static Units s_notifier = new Units(EPressureUnits.psi); // PSI is the factory default
 		public static Units Notifier { get { return s_notifier; } }
 		#endregion
 
 		#region Context-Sensitive Properties
-		private Agilent.Analytical.WS7890.Client.PressureUnitsEnum m_currentUnits;
-		public Agilent.Analytical.WS7890.Client.PressureUnitsEnum CurrentUnits
+		private EPressureUnits m_currentUnits;
+		public EPressureUnits CurrentUnits
 		{
 			get { return m_currentUnits; }
 			set
@@ -53,20 +92,13 @@ namespace Agilent.Analytical.GC7890
 				if (value != m_currentUnits)
 				{
 					// Display value = raw × multiplier, so under psi a raw 68948 shows as about 1.
-					switch(value)
-					{
-						case Agilent.Analytical.WS7890.Client.PressureUnitsEnum.PA  : m_displayMultiplier = 0.000001;                break;
-						case Agilent.Analytical.WS7890.Client.PressureUnitsEnum.bar : m_displayMultiplier = 0.000100;                break;
-						case Agilent.Analytical.WS7890.Client.PressureUnitsEnum.psi : m_displayMultiplier = 0.000014503773773020923; break;
-						default:                              
-							throw new InvalidEnumArgumentException("Attempt to set invalid pressure units.",(int)value,typeof(Agilent.Analytical.WS7890.Client.PressureUnitsEnum));
-					}
+					m_displayMultiplier = Multiplier(value);
 
 					// The units are stored only after the switch has accepted the value, so an
 					// invalid value throws and leaves the units, multiplier and display text
 					// unchanged.
 					m_currentUnits = value;				
-					m_displayPressureUnits = GCLists.PressureUnits.Display(value);
+					m_displayPressureUnits = PU(value);
 
 					// Listeners receive the name "PressureUnits", not "CurrentUnits", so handlers
 					// must match on that string. The event is raised only when the units actually
@@ -133,6 +165,11 @@ namespace Agilent.Analytical.GC7890
 		/// <param name="actualUnits">The actual unit string (PA, psi, hr, min etc.) for the given value.</param>
 		/// <param name="unitType">The type of units (pressure, temperature, time, etc.)</param>
 		/// <returns>True if converted; false if error occurs while converting.</returns>
+		public static bool ConvertUnits(ref double d, string actualUnits, QPInfo info)
+		{
+			return ConvertUnits(ref d, actualUnits, info.UnitsType);
+		}
+
 		public static bool ConvertUnits(ref double d, string actualUnits, UnitsTypes unitType)
 		{
 			// The result stays true unless a branch below finds the unit text unknown.
@@ -143,13 +180,13 @@ namespace Agilent.Analytical.GC7890
 				case UnitsTypes.Pressure : 
 					switch(GCLists.PressureUnits.Match(actualUnits))
 					{
-						// This mirrors the PA display factor of 0.000001, so 1 PA becomes 1000000
-						// raw.
-						case Agilent.Analytical.WS7890.Client.PressureUnitsEnum.PA  : d *=       1000000.0; break;
+						// Raw is dyn/cm², a tenth of a pascal: 1 PA becomes 10 raw.
+						case Agilent.Analytical.WS7890.Client.PressureUnitsEnum.PA  : d *=            10.0; break;
 						// This divides by the psi display factor, so 1 psi becomes about 68948
 						// raw.
 						case Agilent.Analytical.WS7890.Client.PressureUnitsEnum.psi : d /= 0.000014503773773020923; break;
-						case Agilent.Analytical.WS7890.Client.PressureUnitsEnum.bar : d *=          10000.0; break;
+						case Agilent.Analytical.WS7890.Client.PressureUnitsEnum.bar : d *=       1000000.0; break;
+						case Agilent.Analytical.WS7890.Client.PressureUnitsEnum.kPa : d *=         10000.0; break;
 						// Unrecognized pressure text is treated as already being in the current
 						// display units and is still converted, but the method returns false so
 						// the caller can tell.

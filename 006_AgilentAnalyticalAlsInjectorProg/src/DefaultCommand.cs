@@ -51,7 +51,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 
         public override CommandChannel CommandChannel
         {
-            get { return CommandChannel.ALS; }
+            get { return CommandChannel.Unknown; }
         }
 
         public override ISamplerCommand Clone()

@@ -55,7 +55,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         /// <summary>
         /// 当前的针管位置
         /// </summary>
-        TowerLocation currentTowerLocation = TowerLocation.Tower1;
+        TowerLocation currentTowerLocation = TowerLocation.FR;
 
         #endregion
 
@@ -176,7 +176,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // keep their stored tower.
             if (m_dispenseCommand.NewCommand && !m_alsConfig.Tower[0].Present)
             {
-                m_dispenseCommand.Tower = TowerLocation.Tower2;
+                m_dispenseCommand.Tower = TowerLocation.BK;
             }
 
             // This is built after the tower default, so currentTowerIndex picks the right entry.
@@ -192,13 +192,13 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             currentAirGap = m_dispenseCommand.AirGap;
 
             //初始化Tower的位置
-            if (m_dispenseCommand.Tower == TowerLocation.Tower1)
+            if (m_dispenseCommand.Tower == TowerLocation.FR)
             {
                 cboDispenseFromTurretPos.SetTurretPositions(m_alsConfig, 0);
                 cboDispenseToTurretPos.SetTurretPositions(m_alsConfig, 0);
                 currentTowerIndex = 0;
             }
-            else if (m_dispenseCommand.Tower == TowerLocation.Tower2)
+            else if (m_dispenseCommand.Tower == TowerLocation.BK)
             {
                 cboDispenseFromTurretPos.SetTurretPositions(m_alsConfig, 1);
                 cboDispenseToTurretPos.SetTurretPositions(m_alsConfig, 1);
@@ -208,14 +208,14 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             cboDispenseToTurretPos.EnableDataSource(true);
 
             //Set the display Unit
-            qtyProvider.SetDisplayUnits(txtDispenseOffset, Agilent.Analytical.UIShared.i18N.millimeter);
+            qtyProvider.SetDisplayUnits(txtDispenseOffset, GC7890.u18N.millimeter);
             // Only the display of the offset is scaled. The command receives the raw value.
             qtyProvider.SetDisplayMultiplier(txtDispenseOffset, 0.1);
 
             //Set Minimum and Maximum values on the edits only --NOT ON THE DispenseCommand!
             qtyProvider.SetRange(txtDispenseVolume, 0, SyringeVolume[currentTowerIndex] * 1000D / 100D);
 
-            qtyProvider.SetDisplayUnits(txtDispenseDelay, Agilent.Analytical.UIShared.i18N.second);
+            qtyProvider.SetDisplayUnits(txtDispenseDelay, GC7890.u18N.second);
 
             qtyProvider.SetDisplayUnits(txtDispenseDispSpeed, CommandClasses.Resources.Str_microliterspermin);
 
@@ -499,7 +499,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             {
                 currentTowerLocation = cboDispenseTower.Value;
 
-                if (currentTowerLocation == TowerLocation.Tower1)
+                if (currentTowerLocation == TowerLocation.FR)
                 {
                     currentTowerIndex = 0;
                 }

@@ -18,7 +18,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			m_verb = "DONE";
 			// A parameterless command targets tower A until a command string or the Tower property
 			// changes it.
-			m_paramTower = TowerLocation.A;
+			m_paramTower = TowerLocation.FR;
 
 		}
 		
@@ -100,11 +100,11 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			{
 				switch (m_paramTower)
 				{
-					case TowerLocation.A : return CommandChannel.A;
-					case TowerLocation.B : return CommandChannel.B;
+					case TowerLocation.FR : return CommandChannel.FrontTower;
+					case TowerLocation.BK : return CommandChannel.BackTower;
 					// Any tower value other than A or B, including one that is not a declared
 					// member, is sent on the combined AB channel.
-					default : return CommandChannel.AB;
+					default : return CommandChannel.Unknown;
 				}
 			}
 		}

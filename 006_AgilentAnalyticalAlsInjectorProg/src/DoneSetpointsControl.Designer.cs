@@ -32,7 +32,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming {
             resources.GetString("cboTower.Items1")});
             resources.ApplyResources(this.cboTower, "cboTower");
             this.cboTower.Name = "cboTower";
-            this.cboTower.Value = Agilent.Analytical.Als.InjectorProgramming.TowerLocation.Bottom;
+            this.cboTower.Value = Agilent.Analytical.Als.InjectorProgramming.TowerLocation.Unknown;
             this.cboTower.Validated += new System.EventHandler(this.cboSampleWashesInj_Validated);
             // 
             // ctlDoneSetpoints

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using Agilent.Analytical.Als.InjectorProgramming.Common;
-using Agilent.Analytical.Als.InjectorProgramming.Enums;
 using Agilent.Analytical.Als.InjectorProgramming.CommandClasses;
 using Agilent.Analytical.UIShared;
 

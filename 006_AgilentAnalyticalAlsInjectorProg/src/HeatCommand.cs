@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Globalization;
 
 using Agilent.Analytical.Als.InjectorProgramming.CommandClasses;
-using Agilent.AgInstrument.AgUIShared;
 
 
 namespace Agilent.Analytical.Als.InjectorProgramming
@@ -94,7 +93,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 
         public override CommandChannel CommandChannel
         {
-            get { return CommandChannel.Heater; }
+            get { return CommandChannel.Tray; }
         }
 
         public override ISamplerCommand Clone()

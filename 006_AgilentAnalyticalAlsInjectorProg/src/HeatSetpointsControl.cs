@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Agilent.OpenLab.Framework;
 using System.Globalization;
 using Agilent.Analytical.UIShared;
 
@@ -75,7 +74,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         /// </summary>
         public void InitializeFromConfig()
         {
-            this.qtyProvider.SetDisplayUnits(this.txtHeatTime, i18N.second);
+            this.qtyProvider.SetDisplayUnits(this.txtHeatTime, GC7890.u18N.second);
             // Setting Checked below raises CheckedChanged. bInit stops the handlers from copying
             // the boxes' stale contents into the command before the boxes are filled.
             bInit = true;

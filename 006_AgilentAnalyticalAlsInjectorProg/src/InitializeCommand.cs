@@ -27,7 +27,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         {
             m_verb = "INIT";
 
-            this.m_paramTower = TowerLocation.Tower1;
+            this.m_paramTower = TowerLocation.FR;
             // These defaults remain whenever a command string leaves a field unparsed.
             this.m_paramTurretPosition = TurretPosition.T_Inject;
         }
@@ -148,10 +148,10 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                 // anything else Unknown.
                 switch (m_paramTower)
                 {
-                    case TowerLocation.Tower1:
-                        return CommandChannel.TowerA;
-                    case TowerLocation.Tower2:
-                        return CommandChannel.TowerB;
+                    case TowerLocation.FR:
+                        return CommandChannel.FrontTower;
+                    case TowerLocation.BK:
+                        return CommandChannel.BackTower;
                     default:
                         return CommandChannel.Unknown;
                 }

@@ -5,7 +5,6 @@ namespace Agilent.Analytical.Als.InjectorProgramming
     using System;
     using System.Windows.Forms;
 
-    using ComponentModel;
 
     public partial class InitializeSetpointsControl : UserControl, ISamplerCommandEditor
     {
@@ -63,10 +62,10 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             cboTower.InitializeFromConfig();
             
             // Set up the turret positions
-            if (m_initCommand.Tower == TowerLocation.Front)
-                cboTurretPosition.SetTurretPositions(m_alsConfig, TurretPosition.T_SolvSyr);
+            if (m_initCommand.Tower == TowerLocation.FR)
+                cboTurretPosition.SetTurretPositions(m_alsConfig, 0);
             else
-                cboTurretPosition.SetTurretPositions(m_alsConfig, TurretPosition.T_SampSyr);
+                cboTurretPosition.SetTurretPositions(m_alsConfig, 1);
             
             // enable a combo if applicable
             cboTower.EnableDataSource(true);

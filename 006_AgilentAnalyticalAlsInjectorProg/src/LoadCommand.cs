@@ -82,7 +82,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         {
             m_verb = "LOAD";
 
-            m_paramTower = TowerLocation.Tower1;
+            m_paramTower = TowerLocation.FR;
             m_paramSourcePosition = TurretPosition.T_NO_MOVE;
             m_paramSyringePosition = -2;
             // Int32.MaxValue marks offset, draw speed and delay as not provided. Command then
@@ -303,7 +303,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 
                 // m_alsConfig must be set before this is read. Tower1 uses config tower 0, and
                 // every other tower value uses tower 1.
-                if (m_paramTower == TowerLocation.Tower1)
+                if (m_paramTower == TowerLocation.FR)
                 {
                     volumeConversion = m_alsConfig.Tower[0].SyringeVolume;
                 }
@@ -330,7 +330,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             double volumeConversion;
             // Uses the supplied config, not m_alsConfig, so the detailed text can be built against
             // another configuration.
-            if (m_paramTower == TowerLocation.Tower1)
+            if (m_paramTower == TowerLocation.FR)
             {
                 volumeConversion = config.Tower[0].SyringeVolume;
             }else
@@ -345,7 +345,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             else
             {
                 // Offset is in tenths of a millimetre, so 25 shows "2.5".
-                offsetParam = Convert.ToString(Convert.ToDouble(m_paramOffset) / 10.0) + " " + i18N.millimeter;
+                offsetParam = Convert.ToString(Convert.ToDouble(m_paramOffset) / 10.0) + " " + GC7890.u18N.millimeter;
             }
 
             // Draw Speed
@@ -362,7 +362,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             }
 
             // Air gap is shown in microlitres. Example: 20% of 10 shows "2".
-            airGapParam = Convert.ToString(volumeConversion * m_paramAirGap / 100.0) + " " + i18N.microLiters;
+            airGapParam = Convert.ToString(volumeConversion * m_paramAirGap / 100.0) + " " + GC7890.u18N.microLiters;
 
             string displayValueFormat;
 
@@ -423,10 +423,10 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                 // Unknown.
                 switch (m_paramTower)
                 {
-                    case TowerLocation.Tower1:
-                        return CommandChannel.TowerA;
-                    case TowerLocation.Tower2:
-                        return CommandChannel.TowerB;
+                    case TowerLocation.FR:
+                        return CommandChannel.FrontTower;
+                    case TowerLocation.BK:
+                        return CommandChannel.BackTower;
                     default:
                         return CommandChannel.Unknown;
                 }

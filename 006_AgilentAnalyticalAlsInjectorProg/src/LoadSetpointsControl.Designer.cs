@@ -221,7 +221,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             resources.GetString("cboTower.Items1")});
 			resources.ApplyResources(this.cboTower, "cboTower");
 			this.cboTower.Name = "cboTower";
-			this.cboTower.Value = Agilent.Analytical.Als.InjectorProgramming.TowerLocation.Undefined;
+			this.cboTower.Value = Agilent.Analytical.Als.InjectorProgramming.TowerLocation.Unknown;
 			this.cboTower.SelectedIndexChanged += new System.EventHandler(this.cboTower_SelectedIndexChanged);
 			this.cboTower.Validated += new System.EventHandler(this.cboTower_validated);
 			// 

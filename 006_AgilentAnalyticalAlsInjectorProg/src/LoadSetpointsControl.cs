@@ -92,7 +92,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			cboTower.Value = m_loadCommand.Tower;
 			// A new command defaults to the right tower when the left one is absent.
 			if (m_loadCommand.NewCommand && (!m_alsConfig.Tower[0].Present))
-				m_loadCommand.Tower = TowerLocation.Right;
+				m_loadCommand.Tower = TowerLocation.BK;
 
 			cboLoadFromTurretPos.AllowPositionHome = true;
 			cboLoadFromTurretPos.AllowPositionNoMove = true;
@@ -106,12 +106,12 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			currentTowerLocation = m_loadCommand.Tower;
 			currentPlungerSpeed = m_loadCommand.DrawSpeed;
 			currentAirGap = m_loadCommand.AirGap;
-			if (m_loadCommand.Tower == TowerLocation.Left)
+			if (m_loadCommand.Tower == TowerLocation.FR)
 			{
 				cboLoadFromTurretPos.SetTurretPositions(m_alsConfig, 0);
 				currentTowerIndex = 0;
 			}
-			else if (m_loadCommand.Tower == TowerLocation.Right)
+			else if (m_loadCommand.Tower == TowerLocation.BK)
 			{
 				cboLoadFromTurretPos.SetTurretPositions(m_alsConfig, 1);
 				currentTowerIndex = 1;
@@ -122,13 +122,13 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			cboTower.Value = m_loadCommand.Tower;
 			cboLoadFromTurretPos.Value = m_loadCommand.SourcePosition;
 
-			qtyProvider.SetDisplayUnits(txtLoadDelay, Agilent.Analytical.UIShared.i18N.second);
+			qtyProvider.SetDisplayUnits(txtLoadDelay, GC7890.u18N.second);
 			qtyProvider.SetDisplayUnits(txtLoadPlungerSpeed, Agilent.Analytical.Als.InjectorProgramming.CommandClasses.Resources.Str_microliterspermin);
 			SetDrawRange();
 			// Offset and delay stay in instrument units and are shown through a 0.1 display
 			// multiplier.
 			qtyProvider.SetDisplayMultiplier(txtLoadSyringeOffset, 0.1);
-			qtyProvider.SetDisplayUnits(txtLoadSyringeOffset, Agilent.Analytical.UIShared.i18N.millimeter);
+			qtyProvider.SetDisplayUnits(txtLoadSyringeOffset, GC7890.u18N.millimeter);
 			qtyProvider.SetDisplayMultiplier(txtLoadDelay, 0.1);
 
 			cboLoadPlungerMode.Items.Clear();
@@ -315,7 +315,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			if (cboTower.Value != currentTowerLocation)
 			{
 				currentTowerLocation = cboTower.Value;
-				if (currentTowerLocation == TowerLocation.Left)
+				if (currentTowerLocation == TowerLocation.FR)
 					currentTowerIndex = 0;
 				else
 					currentTowerIndex = 1;
@@ -360,7 +360,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 		private LoadCommand m_loadCommand;
 		private AlsSamplePrepConfig m_alsConfig;
 		private double[] syringeVolume;				// in microliters
-		private TowerLocation currentTowerLocation = TowerLocation.Left;
+		private TowerLocation currentTowerLocation = TowerLocation.FR;
 		private int currentTowerIndex;
 		private int currentPlungerSpeed;			// in speed units
 		private int currentVolume;					// in percent full

@@ -186,7 +186,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 
         public override CommandChannel CommandChannel
         {
-            get { return CommandChannel.Komodo; }
+            get { return CommandChannel.Tray; }
         }
 
         public override ISamplerCommand Clone()

@@ -262,9 +262,9 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 		/// </summary>
 		public void InitializeFromConfig()
 		{
-			this.qtyProvider.SetDisplayUnits(this.txtMixRepTime, Agilent.Analytical.UIShared.i18N.second);
-			this.qtyProvider.SetDisplayUnits(this.txtMixDwellTime, Agilent.Analytical.UIShared.i18N.second);
-			this.qtyProvider.SetDisplayUnits(this.txtTotalTime, Agilent.Analytical.UIShared.i18N.second);
+			this.qtyProvider.SetDisplayUnits(this.txtMixRepTime, GC7890.u18N.second);
+			this.qtyProvider.SetDisplayUnits(this.txtMixDwellTime, GC7890.u18N.second);
+			this.qtyProvider.SetDisplayUnits(this.txtTotalTime, GC7890.u18N.second);
 			this.qtyProvider.SetDisplayUnits(this.txtMixSpeed, CommandClasses.Resources.Str_rpm);
 
 			// Spin mode

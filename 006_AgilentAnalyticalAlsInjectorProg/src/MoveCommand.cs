@@ -101,7 +101,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 
         public override CommandChannel CommandChannel
         {
-            get { return CommandChannel.TRAY_CHANNEL; }
+            get { return CommandChannel.Tray; }
         }
 
         public override ISamplerCommand Clone()

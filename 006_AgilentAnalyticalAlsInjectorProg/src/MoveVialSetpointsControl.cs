@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using Agilent.WelleTix.AlsCommon.Remote;
-using Agilent.Analytical.Als.InjectorProgramming.Common;
 using Agilent.Analytical.Als.InjectorProgramming.CommandClasses;
-using Agilent.Analytical.Als.InjectorProgramming.Enums;
 using Agilent.Analytical.UIShared;
 
 namespace Agilent.Analytical.Als.InjectorProgramming

@@ -12,7 +12,7 @@ private int m_paramViscosityDelay;private bool m_paramNewCommand;
 		/// Create a default instance of this class
 		/// </summary>
 		public PumpCommand()
-	{m_verb="PUMP";m_paramTower=TowerLocation.Left;m_paramSourceVial=TurretPosition.T_Sample1;
+	{m_verb="PUMP";m_paramTower=TowerLocation.FR;m_paramSourceVial=TurretPosition.T_Sample1;
 // int.MaxValue marks each optional parameter as unset. It is emitted as an empty field and shown
 // as the method value, never as a number. Volume is always set, starting at 80 percent.
 m_paramPumpCount=int.MaxValue;m_paramVolume=80;m_paramOffset=int.MaxValue;m_paramDrawSpeed=int.MaxValue;
@@ -134,10 +134,10 @@ return string.Format(format,Utilities.LocalizedTowerLocation(m_paramTower),Utili
 		/// </summary>
 		/// <returns></returns>
 		public override string GetDetailedDisplayString(AlsSamplePrepConfig config)
-		{double SyringeCapacity;if(m_paramTower==TowerLocation.Left)SyringeCapacity=config.Tower[0].SyringeVolume;else SyringeCapacity=config.Tower[1].SyringeVolume;
+		{double SyringeCapacity;if(m_paramTower==TowerLocation.FR)SyringeCapacity=config.Tower[0].SyringeVolume;else SyringeCapacity=config.Tower[1].SyringeVolume;
 // Offset is stored in tenths of a millimetre, so 85 is shown as 8.5 mm.
 string Offset;if(m_paramOffset==int.MaxValue) Offset=Resources.Str_Method_Value;else Offset=Convert.ToString(m_paramOffset/10.0)+
-" "+i18N.millimeter;
+" "+GC7890.u18N.millimeter;
 // The speed value is divided into capacity times 6000 to give µL/min. For example, a 10 µL syringe
 // at 750 gives 10*6000/750 = 80 µL/min. A stored speed of 0 gives an infinite quotient, and
 // Convert.ToInt32 then throws OverflowException.
@@ -146,10 +146,10 @@ string DrawSpeed;if(m_paramDrawSpeed==int.MaxValue) DrawSpeed=Resources.Str_Meth
 string DispenseSpeed;if(m_paramDispenseSpeed==int.MaxValue) DispenseSpeed=Resources.Str_Method_Value;else DispenseSpeed=Convert.ToString(Convert.ToInt32(SyringeCapacity*6000.0/m_paramDispenseSpeed))+
 " "+Resources.Str_microliterspermin;
 string ViscosityDelay;if(m_paramViscosityDelay==int.MaxValue) ViscosityDelay=Resources.Str_Method_Value;else ViscosityDelay=m_paramViscosityDelay.ToString()+
-" "+i18N.second;
+" "+GC7890.u18N.second;
 // Volume is a percentage of syringe capacity, so 50 on a 10 µL syringe is 5 µL. PumpCount falls
 // back to the method-value text when unset.
-string volume=Convert.ToString(m_paramVolume*SyringeCapacity/100.0)+" "+i18N.microLiters;string PumpCount;string format=Resources.Display_PUMP_Detailed;if(m_paramPumpCount==int.MaxValue) PumpCount=Resources.Str_Method_Value;else PumpCount=m_paramPumpCount.ToString();
+string volume=Convert.ToString(m_paramVolume*SyringeCapacity/100.0)+" "+GC7890.u18N.microLiters;string PumpCount;string format=Resources.Display_PUMP_Detailed;if(m_paramPumpCount==int.MaxValue) PumpCount=Resources.Str_Method_Value;else PumpCount=m_paramPumpCount.ToString();
 // The argument order must match the placeholders in Display_PUMP_Detailed, including the two line
 // breaks at positions 4 and 7.
 return string.Format(format,volume,Utilities.LocalizedTowerLocation(m_paramTower),Utilities.LocalizedTurretPosition(m_paramSourceVial),PumpCount,Environment.NewLine,Offset,DrawSpeed,Environment.NewLine,DispenseSpeed,ViscosityDelay);
@@ -158,7 +158,7 @@ return string.Format(format,volume,Utilities.LocalizedTowerLocation(m_paramTower
 		/// Indicates which command channel this command will execute on
 		/// </summary>
 		public override CommandChannel CommandChannel
-		{get{switch (m_paramTower){case TowerLocation.Left:return CommandChannel.Left;case TowerLocation.Right:return CommandChannel.Right;default:return CommandChannel.None;}} }
+		{get{switch (m_paramTower){case TowerLocation.FR:return CommandChannel.FrontTower;case TowerLocation.BK:return CommandChannel.BackTower;default:return CommandChannel.Unknown;}} }
 		/// <summary>
 		/// Creates a new instance of a command used for the classes that will clone this object
 		/// </summary>

@@ -19,7 +19,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming {
         /// <summary>
         /// Only a default; InitializeFromConfig overwrites it from the command.
         /// </summary>
-        TowerLocation currentTowerLocation = TowerLocation.TOWER_FRONT;
+        TowerLocation currentTowerLocation = TowerLocation.FR;
 
         #region Component Designer generated code
 
@@ -206,7 +206,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming {
             resources.GetString("cboTower.Items1")});
             resources.ApplyResources(this.cboTower, "cboTower");
             this.cboTower.Name = "cboTower";
-            this.cboTower.Value = TowerLocation.TOWER_NONE;
+            this.cboTower.Value = TowerLocation.Unknown;
             this.cboTower.SelectedIndexChanged += new System.EventHandler(this.cboTower_SelectedIndexChanged);
             this.cboTower.Validated += new System.EventHandler(this.cboSamplePumpsInj_Validated);
             // 
@@ -331,18 +331,18 @@ namespace Agilent.Analytical.Als.InjectorProgramming {
             // tower is present.
             if (this.m_pumpCommand.NewCommand && !this.m_alsConfig.Tower[0].Present)
             {
-                this.m_pumpCommand.Tower = currentTowerLocation = TowerLocation.TOWER_BACK;
+                this.m_pumpCommand.Tower = currentTowerLocation = TowerLocation.BK;
             }
 
             // Any other tower value leaves currentTowerIndex unchanged (0 unless set earlier) and
             // does not load turret positions.
-            if (this.m_pumpCommand.Tower == TowerLocation.TOWER_FRONT)
+            if (this.m_pumpCommand.Tower == TowerLocation.FR)
             {
                 cboSamplePumpsTurretPos.SetTurretPositions(this.m_alsConfig, 0);
                 currentTowerIndex = 0;
                 ts.TraceInformation("AlsTower - front");
             }
-            else if (this.m_pumpCommand.Tower == TowerLocation.TOWER_BACK)
+            else if (this.m_pumpCommand.Tower == TowerLocation.BK)
             {
                 cboSamplePumpsTurretPos.SetTurretPositions(this.m_alsConfig, 1);
                 currentTowerIndex = 1;
@@ -354,13 +354,13 @@ namespace Agilent.Analytical.Als.InjectorProgramming {
             this.cboTower.Value = this.m_pumpCommand.Tower;
             this.cboSamplePumpsTurretPos.Value = this.m_pumpCommand.From;
 
-            this.qtyProvider.SetDisplayUnits(this.txtSamplePumpsDelay, i18N.second);
+            this.qtyProvider.SetDisplayUnits(this.txtSamplePumpsDelay, GC7890.u18N.second);
             this.qtyProvider.SetDisplayUnits(this.txtSamplePumpsDispSpeed, Resources.Str_microliterspermin);
             this.qtyProvider.SetDisplayUnits(this.txtSamplePumpsDrawSpeed, Resources.Str_microliterspermin);
             this.SetSamplePumpsRanges();
 
             this.qtyProvider.SetDisplayMultiplier(this.txtSamplePumpsOffset, 0.1);
-            this.qtyProvider.SetDisplayUnits(this.txtSamplePumpsOffset, i18N.millimeter);
+            this.qtyProvider.SetDisplayUnits(this.txtSamplePumpsOffset, GC7890.u18N.millimeter);
 
             // Volume is limited to 2%–80% of the syringe; a 10 µL syringe gives 0.2 to 8 µL.
             this.qtyProvider.SetRange(this.txtSamplePumpsVolume, this.syringeVolume[this.currentTowerIndex] * 2 / 100, this.syringeVolume[this.currentTowerIndex] * 80 / 100);
@@ -573,7 +573,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming {
             {
                 currentTowerLocation = this.cboTower.Value;
 
-                if (currentTowerLocation == TowerLocation.TOWER_FRONT) {
+                if (currentTowerLocation == TowerLocation.FR) {
                     currentTowerIndex = 0;
                 }
                 else {
@@ -603,7 +603,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming {
             {
                 currentTowerLocation = this.cboTower.Value;
 
-                if (currentTowerLocation == TowerLocation.TOWER_FRONT)
+                if (currentTowerLocation == TowerLocation.FR)
                 {
                     currentTowerIndex = 0;
                 }

@@ -15,7 +15,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         AlsSamplePrepConfig m_alsConfig;
         double[] syringeVolume;
         int currentTowerIndex;
-        TowerLocation currentTowerLocation = TowerLocation.Tower0;
+        TowerLocation currentTowerLocation = TowerLocation.FR;
         int currentDrawSpeed;
         int currentDispSpeed;
         int currentVolume;
@@ -102,7 +102,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // A new command defaults to Tower1 when tower 0 is absent. Existing commands keep
             // their tower.
             if ((m_washCommand.NewCommand) && (!m_alsConfig.Tower[0].Present))
-                m_washCommand.Tower = TowerLocation.Tower1;
+                m_washCommand.Tower = TowerLocation.BK;
 
             // Exactly two towers are indexed. AlsConfig must be set and have entries 0 and 1
             // before this runs.
@@ -116,13 +116,13 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 
             // If Tower is neither Tower0 nor Tower1, the turret lists are not rebuilt and
             // currentTowerIndex keeps its previous value.
-            if (m_washCommand.Tower == TowerLocation.Tower0)
+            if (m_washCommand.Tower == TowerLocation.FR)
             {
                 cboSampleWashesSolvBottle.SetTurretPositions(m_alsConfig, 0);
                 tpcbDispenseTo.SetTurretPositions(m_alsConfig, 0);
                 currentTowerIndex = 0;
             }
-            else if (m_washCommand.Tower == TowerLocation.Tower1)
+            else if (m_washCommand.Tower == TowerLocation.BK)
             {
                 cboSampleWashesSolvBottle.SetTurretPositions(m_alsConfig, 1);
                 tpcbDispenseTo.SetTurretPositions(m_alsConfig, 1);
@@ -132,10 +132,10 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             cboSampleWashesSolvBottle.EnableDataSource(true);
             tpcbDispenseTo.EnableDataSource(true);
 
-            qtyProvider.SetDisplayUnits(txtSampleWashesDelay, Analytical.UIShared.i18N.second);
+            qtyProvider.SetDisplayUnits(txtSampleWashesDelay, GC7890.u18N.second);
             qtyProvider.SetDisplayUnits(txtSampleWashesDispSpeed, CommandClasses.Resources.Str_microliterspermin);
             qtyProvider.SetDisplayUnits(txtSampleWashesDrawSpeed, CommandClasses.Resources.Str_microliterspermin);
-            qtyProvider.SetDisplayUnits(txtSampleWashesOffset, Analytical.UIShared.i18N.millimeter);
+            qtyProvider.SetDisplayUnits(txtSampleWashesOffset, GC7890.u18N.millimeter);
             // The command keeps the offset in its own raw units. The multiplier scales it for the
             // millimeter display.
             qtyProvider.SetDisplayMultiplier(txtSampleWashesOffset, 0.1);
@@ -430,7 +430,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                 currentTowerLocation = cboTower.Value;
 
                 // Any location other than Tower0 maps to index 1 here.
-                if (currentTowerLocation == TowerLocation.Tower0)
+                if (currentTowerLocation == TowerLocation.FR)
                 {
                     currentTowerIndex = 0;
                 }

@@ -252,10 +252,10 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             m_alsConfig.Tower[0].TurretMaxSamples = 3;
             // The setting is read as text with "10" as default and parsed with the current
             // culture. A non-numeric value throws FormatException.
-            m_alsConfig.Tower[0].SyringeVolume = Convert.ToDouble(Utility.GetMyConfigSetting("FrontSyringe", "10"));
+            m_alsConfig.Tower[0].SyringeVolume = Convert.ToDouble(GC7890.Utility.GetMyConfigSetting("FrontSyringe", "10"));
             m_alsConfig.Tower[1].Present = true;
             m_alsConfig.Tower[1].TurretMaxSamples = 3;
-            m_alsConfig.Tower[1].SyringeVolume = Convert.ToDouble(Utility.GetMyConfigSetting("BackSyringe", "10"));
+            m_alsConfig.Tower[1].SyringeVolume = Convert.ToDouble(GC7890.Utility.GetMyConfigSetting("BackSyringe", "10"));
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         public void InitializeFromConfig()
         {
             // In offline mode the full-feature configuration replaces whatever AlsConfig held.
-            if (Utility.GetMyConfigSetting("OfflineSamplePrep", false))
+            if (GC7890.Utility.GetMyConfigSetting("OfflineSamplePrep", false))
             {
                 SetupCompleteConfig();
             }

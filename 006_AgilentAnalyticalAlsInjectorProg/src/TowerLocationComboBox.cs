@@ -56,7 +56,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             {
                 if (m_alsConfig.Tower[0].Present)
                 {
-                    TowerLocationItem item = new TowerLocationItem(TowerLocation.Ixxx1);
+                    TowerLocationItem item = new TowerLocationItem(TowerLocation.FR);
                     // Towers whose localized name is empty are left out of the list.
                     if (!String.IsNullOrEmpty(item.DisplayString))
                     {
@@ -65,7 +65,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                 }
                 if (m_alsConfig.Tower[1].Present)
                 {
-                    TowerLocationItem item = new TowerLocationItem(TowerLocation.Ixxx2);
+                    TowerLocationItem item = new TowerLocationItem(TowerLocation.BK);
                     if (!String.IsNullOrEmpty(item.DisplayString))
                     {
                         m_towerLocations.Add(item);
@@ -92,7 +92,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                 }
 
                 // None is returned when nothing is selected.
-                return TowerLocation.None;
+                return TowerLocation.Unknown;
             }
             set
             {

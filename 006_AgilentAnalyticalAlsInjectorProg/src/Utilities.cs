@@ -57,7 +57,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                 // adding a reason.
                 switch (command.CommandChannel)
                 {
-                    case CommandChannel.FRONT:
+                    case CommandChannel.FrontTower:
                         // Tower[0] is taken as the front tower and Tower[1] as the back tower, so
                         // config.Tower must hold at least two entries.
                         if (!config.Tower[0].Present)
@@ -67,7 +67,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                             isConsistent = false;
                         }
                         break;
-                    case CommandChannel.BACK:
+                    case CommandChannel.BackTower:
                         if (!config.Tower[1].Present)
                         {
                             string template = Resources.ERR_NoBackTower;
@@ -75,7 +75,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                             isConsistent = false;
                         }
                         break;
-                    case CommandChannel.TRAY:
+                    case CommandChannel.Tray:
                         if (!config.Tray.Present)
                         {
                             string template = Resources.ERR_NoTray;

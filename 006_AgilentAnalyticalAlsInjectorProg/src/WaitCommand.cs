@@ -111,7 +111,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         public override CommandChannel CommandChannel
         {
             // A wait holds both towers, not just one.
-            get { return CommandChannel.BothTowers; }
+            get { return CommandChannel.Unknown; }
         }
 
         public override ISamplerCommand Clone()

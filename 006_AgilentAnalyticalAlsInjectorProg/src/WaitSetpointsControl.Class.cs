@@ -81,7 +81,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 
         public void InitializeFromConfig()
         {
-            qtyProvider.SetDisplayUnits(this.txtWaitTime, Analytical.UIShared.i18N.minute);
+            qtyProvider.SetDisplayUnits(this.txtWaitTime, GC7890.u18N.minute);
             qtyProvider.SetRawValue(this.txtWaitTime, (m_waitCommand.WaitTime / 60.0));
         }
 

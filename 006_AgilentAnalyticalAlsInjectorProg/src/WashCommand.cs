@@ -27,7 +27,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         public WashCommand()
         {
             m_verb = "WASH";
-            m_paramTower = TowerLocation.FRONT_TOWER;
+            m_paramTower = TowerLocation.FR;
             m_paramVial = TurretPosition.T_Sample1;
             m_paramWashCount = 1;
             m_paramDestinationPosition = TurretPosition.CURR_WASTE_VIAL;
@@ -314,7 +314,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             double syrVolume;
             // Any tower other than FRONT_TOWER reads the second tower entry in the config, so
             // config.Tower needs at least two entries for back-tower commands.
-            if (m_paramTower == TowerLocation.FRONT_TOWER)
+            if (m_paramTower == TowerLocation.FR)
             {
                 syrVolume = config.Tower[0].SyringeVolume;
             }
@@ -329,7 +329,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             if (m_paramOffset.Equals(int.MaxValue))
                 offset = CommandClasses.Resources.Str_Method_Value;
             else
-                offset = (m_paramOffset / 10.0).ToString() + " " + Agilent.Analytical.UIShared.i18N.millimeter;
+                offset = (m_paramOffset / 10.0).ToString() + " " + GC7890.u18N.millimeter;
 
             string drawSpeed;
             if (m_paramDrawSpeed.Equals(int.MaxValue))
@@ -349,13 +349,13 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             if (m_paramViscosityDelay.Equals(int.MaxValue))
                 viscosityDelay = CommandClasses.Resources.Str_Method_Value;
             else
-                viscosityDelay = m_paramViscosityDelay.ToString() + " " + Agilent.Analytical.UIShared.i18N.second;
+                viscosityDelay = m_paramViscosityDelay.ToString() + " " + GC7890.u18N.second;
 
             string volume;
             if (m_paramVolume.Equals(int.MaxValue))
                 volume = CommandClasses.Resources.Str_Method_Value;
             else
-                volume = Convert.ToString((m_paramVolume * syrVolume) / 100) + " " + Agilent.Analytical.UIShared.i18N.microLiters;
+                volume = Convert.ToString((m_paramVolume * syrVolume) / 100) + " " + GC7890.u18N.microLiters;
             string s = CommandClasses.Resources.Display_WASH_Detailed;
 
             // The argument positions, including the embedded newlines, must match the placeholders
@@ -378,10 +378,10 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             {
                 switch (m_paramTower)
                 {
-                    case TowerLocation.FRONT_TOWER:
-                        return CommandChannel.FRONT_TOWER;
-                    case TowerLocation.BACK_TOWER:
-                        return CommandChannel.BACK_TOWER;
+                    case TowerLocation.FR:
+                        return CommandChannel.FrontTower;
+                    case TowerLocation.BK:
+                        return CommandChannel.BackTower;
                     default:
                         // Any tower value outside the two known ones falls back to the enum's
                         // default channel instead of throwing.

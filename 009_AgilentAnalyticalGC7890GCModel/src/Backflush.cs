@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Agilent.Analytical.WS7890.Client;
 using DevExpress.Utils;
-using Agilent.Analytical.GC7890.Database;
 
 namespace Agilent.Analytical.GC7890.GCModel
 {

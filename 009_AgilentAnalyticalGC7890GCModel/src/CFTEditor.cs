@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Agilent.Analytical.ColumnDB;
-using Agilent.Analytical.GC7890.GCLists;
-using Agilent.Analytical.JaldeZa;
+using static Agilent.Analytical.GC7890.GCLists;
 using WSAPI = Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.UIShared;
@@ -125,7 +124,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       ColumnType okTypes = Utility.IsGCModelNumber(Utility.GC78SeriesModelNumber.GC6890) ?
         ColumnType.packed : info.HeaterID == WSAPI.ThermalZoneID.SubAmbient ? ColumnType.MegaBore :
         ColumnType.capillary;
-      DialogResult dr = JaldeZa.ColumnEditor.EditGCColumn(column, m_GC.GetZoneHeaterNames(m_info.columnId), okTypes);
+      DialogResult dr = ColumnEditor.EditGCColumn(column, m_GC.GetZoneHeaterNames(m_info.columnId), okTypes);
       // Ignore means the user chose a column from inventory. Its aux segments are carried over
       // from the edited column.
       if (dr == DialogResult.Ignore)

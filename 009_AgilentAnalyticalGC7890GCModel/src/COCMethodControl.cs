@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Agilent.Analytical.UIShared;
 using Agilent.Analytical.GC7890.GCModel;
-using Agilent.Analytical.GC7890.Utilities;
 using Agilent.Analytical.GC7890.WSMetadata;
 using Agilent.Analytical.WS7890.Client;
 

@@ -8,9 +8,7 @@ using System.Windows.Forms;
 using Agilent.Analytical.GC7890;
 
 using Agilent.Analytical.UIShared;
-using Agilent.Analytical.UIShared.TreeListViews;
 
-using Agilent.Analytical.GC7890.GCEditors;
 using Agilent.Analytical.GC7890.WSMetadata;
 
 using Agilent.Analytical.WS7890.Client;

@@ -10,7 +10,6 @@ using Agilent.Analytical.ColumnDB;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.GC7890.WSMetadata;
 using Agilent.Analytical.GC7890.WSMetadata.Extensions;
-using Agilent.Analytical.UIGraphics;
 using DevExpress.XtraEditors;
 
 namespace Agilent.Analytical.GC7890.GCModel

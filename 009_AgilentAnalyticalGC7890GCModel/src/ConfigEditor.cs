@@ -6,7 +6,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Agilent.Analytical.UIShared; // for QPInfo, Quantity
 using Agm = Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.GC7890.GCLists;
+using static Agilent.Analytical.GC7890.GCLists;
 using System.Xml.Serialization;
 using Agilent.Analytical.WS7890;
 using Agilent.Analytical.GC7890;

@@ -1,5 +1,4 @@
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.UI.Shared;
 using System.Windows.Forms;
 
 namespace Agilent.Analytical.GC7890.GCModel

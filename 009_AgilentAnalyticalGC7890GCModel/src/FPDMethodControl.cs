@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Agilent.Analytical.WS7890;
 using Agilent.Analytical.WS7890.Client;
 
-using Agilent.Analytical.GC7890.GCLists;
+using static Agilent.Analytical.GC7890.GCLists;
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.Analytical.GC7890.WSMetadata;
 

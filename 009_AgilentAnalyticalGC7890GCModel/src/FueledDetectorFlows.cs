@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Agilent.Analytical.GC7890.GCLists;
+using static Agilent.Analytical.GC7890.GCLists;
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.Analytical.UIShared;
 using Agilent.Analytical.WS7890.Client;

@@ -12,8 +12,6 @@ using System.Diagnostics;
 using Agilent.Analytical.AgGCDB;
 using Agilent.Analytical.ColumnDB;
 using Agilent.Analytical.GC7890;
-using Agilent.Analytical.GC7890.GCModel.AuditTrail;
-using Agilent.Analytical.GC7890.GCModel.Interfaces;
 using Agilent.Analytical.UIShared;
 using Agilent.Analytical.UIShared.Interfaces;
 
@@ -1334,7 +1332,7 @@ namespace Agilent.Analytical.GC7890.GCModel {
 			if (Utility.IsNullOrEmpty(edits)) {
 				return;
 			}
-			string data = UIShared.Utility.PutToXml(edits);
+			string data = Utility.PutToXml(edits);
 			Display.Start(data, "Method has changed!");
 			txtSummary.Text += data;
 		}

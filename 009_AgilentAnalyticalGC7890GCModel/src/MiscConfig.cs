@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Agilent.Analytical.UIShared;
-using Agilent.Analytical.UIShared.Controls;
 using Agilent.Analytical.WS7890.Client;
 
 namespace Agilent.Analytical.GC7890.GCModel

@@ -1,6 +1,5 @@
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.WS7890.Client.Proxies;
 using System;
 using System.Linq;
 using System.Windows.Forms;

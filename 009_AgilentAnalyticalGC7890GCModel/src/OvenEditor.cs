@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using Agilent.UI.Convert;
 using Agilent.Analytical.WS7890.Client;
 
 using AgUIShared = Agilent.Analytical.UIShared;

@@ -5,7 +5,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 	using System.Drawing;
 	using System.Windows.Forms;
 	using Agilent.Analytical.GC7890;
-	using Agilent.Analytical.GC7890.GCLists;
+	using static Agilent.Analytical.GC7890.GCLists;
 	using Agilent.Analytical.UIShared;
 	using UnitsRaw = Agilent.Analytical.UIShared.Units;
 	using FlowEngine = Agilent.Analytical.GC7890.FlowEngine;

@@ -1,6 +1,5 @@
 namespace Agilent.Analytical.GC7890.GCModel
 {
-    using GCColumns;
     using System;
     using System.ComponentModel;
     using UIShared;

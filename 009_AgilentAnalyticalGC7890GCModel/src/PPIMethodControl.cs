@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Agilent.Analytical.UIShared;
-using Agilent.Analytical.UIGraphics;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.GC7890;
 using WSMetadata = Agilent.Analytical.GC7890.WSMetadata;

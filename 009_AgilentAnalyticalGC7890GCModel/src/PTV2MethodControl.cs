@@ -5,7 +5,6 @@ using Agilent.Analytical.GC7890.WSMetadata;
 using Agilent.Analytical.GC7890.WSMetadata.Extensions;
 using Agilent.Analytical.GC7890.WSMetadata.Extensions.Inlet;
 using Agilent.Analytical.UIShared;
-using Agilent.Analytical.UIGraphics;
 
 namespace Agilent.Analytical.GC7890.GCModel
 {

@@ -2,13 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
-using Agilent.Analytical.UIGraphics;
 using Agilent.Analytical.UIShared;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.GC7890.WSMetadata.Extensions;
 using Agilent.Analytical.GC7890.WSMetadata;
-using Agilent.Analytical.GC7890.WSMetadata.Extensions.Enums;
-using Agilent.Analytical.UIShared.SolventVent;
 
 namespace Agilent.Analytical.GC7890.GCModel
 {

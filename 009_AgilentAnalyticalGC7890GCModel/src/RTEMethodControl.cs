@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Agilent.Analytical.UIShared;
 
 using Agilent.Analytical.GC7890.WSMetadata;
-using Agilent.Analytical.GC7890.GCLists;
+using static Agilent.Analytical.GC7890.GCLists;
 
 namespace Agilent.Analytical.GC7890.GCModel
 {

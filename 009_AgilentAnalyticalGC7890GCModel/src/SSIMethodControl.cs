@@ -3,13 +3,11 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Windows.Forms;
-using Agilent.Analytical.UIGraphics;
 using Agilent.Analytical.UIShared;
 using Agilent.Analytical.WS7890;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.GC7890.WSMetadata.Extensions;
 using Agilent.Analytical.GC7890.GCModel;
-using Agilent.Analytical.GC7890.DialogEditors;
 
 namespace Agilent.Analytical.GC7890.GCModel
 {

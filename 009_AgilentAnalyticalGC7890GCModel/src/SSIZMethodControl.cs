@@ -1,10 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Agilent.Analytical.GC7890.GCDB;
-using Agilent.Analytical.GC7890.Utility;
-using Agilent.Analytical.Schema;
-using Agilent.Analytical.UIGraphics;
+using static Agilent.Analytical.GC7890.Utility;
 using Agilent.Analytical.UIShared;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.GC7890.WSMetadata.Extensions;

@@ -5,13 +5,10 @@ using System.ComponentModel;
 
 using Agilent.Analytical.GC7890;
 using Agilent.Analytical.GC7890.GCModel;
-using Agilent.Analytical.GC7890.DataService.Storage;
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.WS7890.Option;
-using Agilent.Analytical.WS7890.Client.Driver.FIM.Messages;
 using Agilent.Analytical.UIShared;
 
-using i18N = Agilent.Analytical.GC7890.StringsUI;
+using StringsUI = Agilent.Analytical.GC7890.GCModel.i18N;
 
 #pragma warning disable 0282 
 

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Agilent.Analytical.GC7890.GCLists;
+using static Agilent.Analytical.GC7890.GCLists;
 using System.Drawing;
 using Agilent.Analytical.UIShared; // for QPInfo, Quantity
 

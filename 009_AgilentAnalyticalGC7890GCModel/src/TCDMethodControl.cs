@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Agilent.Analytical.GC7890;
-using Agilent.Analytical.UIGraphics;
 using Agilent.Analytical.UIShared;
 using Agilent.Analytical.WS7890.Client;
 

@@ -4,7 +4,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using Agilent.Analytical.GC7890.Utility;
+	using static Agilent.Analytical.GC7890.Utility;
 	using Agilent.Analytical.UIShared;
 	using Agilent.Analytical.WS7890.Client;
 	using Agilent.Analytical.GC7890.WSMetadata.Extensions.Inlet;

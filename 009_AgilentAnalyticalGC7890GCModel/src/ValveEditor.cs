@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System;
 using Agilent.Analytical.UIShared;
-using Agilent.Analytical.GC7890.GCLists;
+using static Agilent.Analytical.GC7890.GCLists;
 using Agilent.Analytical.WS7890.Client;
 
 namespace Agilent.Analytical.GC7890.GCModel

@@ -1,9 +1,6 @@
 using System;
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.WS7890.Client.Proxies;
 using Agilent.Analytical.UIShared;
-using Agilent.Analytical.UIShared.DynamicPlot;
-using Agilent.Analytical.GCModel;
 using Agilent.Analytical.UIShared.Units;
 using SolventVentCalculator;
 

@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using Agilent.Analytical.UIShared;
 using Agilent.Analytical.GC7890;
-using Agilent.Analytical.GC7890.GCLists;
+using static Agilent.Analytical.GC7890.GCLists;
 using Agilent.Analytical.WS7890.Client;
 
 namespace Agilent.Analytical.GC7890.GCModel

@@ -191,7 +191,7 @@ namespace Agilent.Analytical.GC7890.GCModel
           string message = step3.GetValidityMessage();
           if (message != string.Empty)            
           {
-            DialogResult result = System.Windows.Forms.MessageBox.Show(message, Agilent.Analytical.GC7890.i18N.SVC_Warning, MessageBoxButtons.OKCancel);
+            DialogResult result = System.Windows.Forms.MessageBox.Show(message, i18N.SVC_Warning, MessageBoxButtons.OKCancel);
             step2.Visible = false;
             if (result == DialogResult.OK)
             {
@@ -353,7 +353,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     {
       ShowPreviousButton(true);
       // Restores the Next caption, because step 3 replaces it and Previous can lead back here.
-      btnNext.Text = Agilent.Analytical.GC7890.i18N.NEXT;
+      btnNext.Text = i18N.NEXT;
 
       // validate the setting...
       step2.SetupGui();
@@ -372,7 +372,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     {
       ShowPreviousButton(true);
       // On step 3, Next completes the wizard, so its caption changes.
-      btnNext.Text = Agilent.Analytical.GC7890.i18N.ConfirmAndCopy;
+      btnNext.Text = i18N.ConfirmAndCopy;
 
       // validate the setting...
       step3.SetupGui();

@@ -1,3 +1,5 @@
+using Agilent.RapidControl.Types;
+
 namespace Agilent.RapidControl
 {
 	/// <summary>

@@ -1,3 +1,5 @@
+using Agilent.RapidControl.Types;
+
 namespace Agilent.RapidControl
 {
 	public interface IRCTrayUIBase
@@ -5,7 +7,7 @@ namespace Agilent.RapidControl
 		event QueryInformationEventHandler			QueryInformation;
 		event LogEntryEventHandler					LogEntry;
 		/// <summary>
-		/// VialAction reports the vial as a string along with an int action.
+		/// VialAction reports the vial as a string along with an ERCVialActions action.
 		/// </summary>
 		event VialActionEventHandler				VialAction;
 

@@ -1,4 +1,5 @@
 using System;
+using Agilent.RapidControl.Types;
 
 namespace Agilent.RapidControl
 {

@@ -484,7 +484,7 @@ namespace Agilent.MassSpectrometry {
 
         private OBJ_BASECLASS[] m_argVector;
         private string[] m_argStrings;
-        private CPMAIN_EXECSTATE m_ExecState;
+        private CP_MAIN_EXECSTATE m_ExecState;
         private string m_strAsynchronousAssignment;
 
         public StreamWriter m_hLogFile = null;
@@ -573,7 +573,7 @@ namespace Agilent.MassSpectrometry {
             m_argVector = new OBJ_BASECLASS[CP_CMD_PARAM_LIMIT];
             m_argStrings = new string[CP_CMD_PARAM_LIMIT];
 
-            m_ExecState = new CPMAIN_EXECSTATE ();
+            m_ExecState = new CP_MAIN_EXECSTATE ();
 
             m_OpCallTbl = new Dictionary<Type, CP_CLASSTBLENTRY>();
 
@@ -632,8 +632,8 @@ namespace Agilent.MassSpectrometry {
             }
 
             CPbnList pArgs = m_MacStack.GetPassByNameSymTab();
-            CSymbolTable pPbnSymTable;
-            string argName;
+            CSymbolTable pPbnSymTable = null;
+            string argName = null;
             OBJ_BASECLASS pObjLookUpValue;
 
             bool found = ((pArgs != null) && 
@@ -898,10 +898,15 @@ namespace Agilent.MassSpectrometry {
               */
              pParse.SetInputLine(cmd);
 
-             DoCmdLoop(pParse);
-
-             m_MacStack.Empty(false);
-             GotoIdle();
+             try
+             {
+                 DoCmdLoop(pParse);
+             }
+             finally
+             {
+                 m_MacStack.Empty(false);
+                 GotoIdle();
+             }
         }
 
         /// <summary>
@@ -913,8 +918,14 @@ namespace Agilent.MassSpectrometry {
             {
                 throw new CommandProcessorException("ERR_CP_PROTOCOL", VelriLix.Properties.Resources.ERR_CP_PROTOCOL);
             }
-            PrimaryCPcmd(cmd);
-            NextState();
+            try
+            {
+                PrimaryCPcmd(cmd);
+            }
+            finally
+            {
+                NextState();
+            }
 
         }
 
@@ -1927,7 +1938,7 @@ namespace Agilent.MassSpectrometry {
         /// Clears slots past the valid ones so a handler never sees values left from an earlier
         /// command in the shared array.
         /// </summary>
-        private void PrepareArgsForCEP(ref OBJ_BASECLASS[] args, CPMAIN_EXECSTATE state)
+        private void PrepareArgsForCEP(ref OBJ_BASECLASS[] args, CP_MAIN_EXECSTATE state)
         {
             int i;
 
@@ -1943,7 +1954,7 @@ namespace Agilent.MassSpectrometry {
         /// match its declared type exactly, unless the declared type is OBJ_BASECLASS. Trailing
         /// text after an argument is an error.
         /// </summary>
-        private void AnalyzeCmdParams(string[] parameters, OBJ_BASECLASS[] pObj, Type[] formalArgTypes, ref CPMAIN_EXECSTATE state, Parse pParse)
+        private void AnalyzeCmdParams(string[] parameters, OBJ_BASECLASS[] pObj, Type[] formalArgTypes, ref CP_MAIN_EXECSTATE state, Parse pParse)
         {
             /*
              *  Reconciles the types between the formal and the actual
@@ -2033,7 +2044,7 @@ namespace Agilent.MassSpectrometry {
                                        CP_CMDENTRY pOverLoadCmdData,
                                        out CP_OVERL_CMD_INSTANCE pCmdInstance,
                                        out OBJ_BASECLASS ppExecObj,
-                                       CPMAIN_EXECSTATE state)
+                                       CP_MAIN_EXECSTATE state)
         {
             bool found;
 
@@ -2082,7 +2093,7 @@ namespace Agilent.MassSpectrometry {
             bFound = false;
         }
 
-        private void CleanUpParms(OBJ_BASECLASS[] argVector, CPMAIN_EXECSTATE state, Type[] paramInfo)
+        private void CleanUpParms(OBJ_BASECLASS[] argVector, CP_MAIN_EXECSTATE state, Type[] paramInfo)
         {
             for (int i = 0; i < state.nValidHandles; i++)
             {
@@ -2697,7 +2708,7 @@ namespace Agilent.MassSpectrometry {
 
         /// <summary>
         /// The dialog is shown on the main window's thread, and EndInvoke blocks the caller until
-        /// it closes.
+        /// it closes; a call made on that thread shows it directly.
         /// </summary>
         public DialogResult DisplayCPDialog(string strMessage, string strTitle, 
                                             MessageBoxButtons buttons, 
@@ -2706,6 +2717,10 @@ namespace Agilent.MassSpectrometry {
             DisplayDialogEventArgs pArgs = new DisplayDialogEventArgs(strMessage, strTitle, buttons, icon);
             pArgs.Parent = ClientMainWindow;
             DialogResult result = DialogResult.None;
+            if (!ClientMainWindow.InvokeRequired)
+            {
+                return displayDialogDelegate(pArgs);
+            }
 
             IAsyncResult asyncResult = ClientMainWindow.BeginInvoke(displayDialogDelegate, pArgs);
             result = (DialogResult) ClientMainWindow.EndInvoke(asyncResult);
@@ -2717,6 +2732,10 @@ namespace Agilent.MassSpectrometry {
             DisplayDialogEventArgs pArgs = new DisplayDialogEventArgs(dialog, bIsModal);
             pArgs.Parent = this.ClientMainWindow;
             DialogResult result = DialogResult.None;
+            if (!ClientMainWindow.InvokeRequired)
+            {
+                return displayDialogDelegate(pArgs);
+            }
 
             IAsyncResult asyncResult = ClientMainWindow.BeginInvoke(displayDialogDelegate, pArgs);
             result = (DialogResult)ClientMainWindow.EndInvoke(asyncResult);
@@ -2728,6 +2747,10 @@ namespace Agilent.MassSpectrometry {
             DisplayDialogEventArgs pArgs = new DisplayDialogEventArgs(dialog);
             pArgs.Parent = this.ClientMainWindow;
             DialogResult result = DialogResult.None;
+            if (!ClientMainWindow.InvokeRequired)
+            {
+                return displayDialogDelegate(pArgs);
+            }
 
             IAsyncResult asyncResult = ClientMainWindow.BeginInvoke(displayDialogDelegate, pArgs);
             result = (DialogResult)ClientMainWindow.EndInvoke(asyncResult);
@@ -3667,6 +3690,7 @@ namespace Agilent.MassSpectrometry {
                 beginLine = i;
                 bool commentLine = false;
                 bool lineStarted = false;
+                bool lineFeedRead = false;
 
                 /* skip leading white space */
                 while (offset < limit && !lineStarted && !commentLine && !badInput)
@@ -3818,6 +3842,7 @@ namespace Agilent.MassSpectrometry {
                                 }
                                 else
                                 {
+                                    lineFeedRead = theMacroFile[i] == MACSP_NEW_LINE;
                                     /* kill a trailing blank */
                                     if (theMacroFile[i-1] == ' ')
                                     {
@@ -3862,11 +3887,14 @@ namespace Agilent.MassSpectrometry {
                     }
                 }
 
-                /* eat rest of line */
-                for (; offset < limit && theMacroFile[offset] != '\n'; offset++)
-                {}
+                /* eat rest of line, unless its line feed was already read */
+                if (!lineFeedRead)
+                {
+                    for (; offset < limit && theMacroFile[offset] != '\n'; offset++)
+                    {}
 
-                offset++;
+                    offset++;
+                }
                 if (offset < limit)
                 {
                     if (theMacroFile[offset] == '\n' || theMacroFile[offset] == '\r')

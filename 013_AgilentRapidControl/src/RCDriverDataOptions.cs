@@ -7,7 +7,8 @@ using Agilent.RapidControl.DataInterfaces;
 namespace Agilent.RapidControl
 {
 	/// <summary>
-	/// Read-only wrapper. Mode and Scope are forwarded to another options object.
+	/// Read-only driver-data options. Mode and Scope are set at construction, or forwarded to another
+	/// options object that a derived class assigns.
 	/// </summary>
 	[
 	Guid("801AE705-0F3E-469c-B351-884396D2EDBE"),
@@ -17,10 +18,22 @@ namespace Agilent.RapidControl
 	public class RCDriverDataOptions : IRCDriverDataOptions
 	{
 		/// <summary>
-		/// Both properties read through this field. A derived class must assign it before Mode or
-		/// Scope is read.
+		/// When a derived class assigns this field, both properties read through it; otherwise they
+		/// return the values given to the constructor.
 		/// </summary>
 		protected IRCDriverDataOptions m_Options;
+		private EDriverDataMode m_Mode;
+		private EDriverDataScope m_Scope;
+
+		public RCDriverDataOptions()
+		{
+		}
+
+		public RCDriverDataOptions(EDriverDataMode mode, EDriverDataScope scope)
+		{
+			m_Mode = mode;
+			m_Scope = scope;
+		}
 
 		/// <summary>
 		/// Mode for accessing driver data.
@@ -29,7 +42,7 @@ namespace Agilent.RapidControl
 		{
 			/// <summary>IRCDriverDataOptions.get_Mode</summary>
 			/// <returns>EDriverDataOptions...</returns>
-			get { return m_Options.Mode; }
+			get { return m_Options != null ? m_Options.Mode : m_Mode; }
 		}
 
 
@@ -40,7 +53,7 @@ namespace Agilent.RapidControl
 		{
 			/// <summary>IRCDriverDataOptions.get_Scope</summary>
 			/// <returns>EDriverDataScope...</returns>
-			get { return m_Options.Scope; }
+			get { return m_Options != null ? m_Options.Scope : m_Scope; }
 		}
     }
 }

@@ -63,7 +63,7 @@ namespace SolventVentCalculator {
             }
 
             srcEvent.AddEventHandler(obj1, new EventHandler(binder.SourceChanged));
-            destEvent.AddEventHandler(obj2, new EventHandler(binder.SourceChanged));
+            destEvent.AddEventHandler(obj2, new EventHandler(binder.DestinationChanged));
             // The initial sync runs from destination to source, so the field starts with the data
             // object's value. It must come after the handlers are attached so the resulting change
             // event reaches them.

@@ -6,11 +6,11 @@ namespace Agilent.Analytical.WS7890.Client {
         /// checked here is null, the result and any error are discarded.
         /// </summary>
         private void OnGetUserConfigurationOperationCompleted(object arg) {
-            if ((this.l != null)) {
+            if ((this.GetUserConfigurationCompleted != null)) {
                 // The argument posted by InvokeAsync is always InvokeCompletedEventArgs. Its
                 // Results array holds the reply at index 0.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.l(this, new GetUserConfigurationCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetUserConfigurationCompleted(this, new GetUserConfigurationCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -76,11 +76,11 @@ namespace Agilent.Analytical.WS7890.Client {
         private void OnRebootOperationCompleted(object arg) {
             // When this field is null the completion is dropped, and any error in e.Error goes
             // unseen.
-            if ((this.m != null)) {
+            if ((this.RebootCompleted != null)) {
                 // InvokeAsync always passes InvokeCompletedEventArgs as the callback argument, so
                 // this cast holds.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.m(this, new RebootCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.RebootCompleted(this, new RebootCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <summary>
@@ -120,9 +120,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
 
         private void OnReleaseLicenseOperationCompleted(object arg) {
-            if ((this.n != null)) {
+            if ((this.ReleaseLicenseCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.n(this, new ReleaseLicenseCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ReleaseLicenseCompleted(this, new ReleaseLicenseCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <summary>
@@ -167,9 +167,9 @@ namespace Agilent.Analytical.WS7890.Client {
 
         private void OnRequestLicenseOperationCompleted(object arg) {
             // A null field here drops the license reply and any error.
-            if ((this.o != null)) {
+            if ((this.RequestLicenseCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.o(this, new RequestLicenseCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.RequestLicenseCompleted(this, new RequestLicenseCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <summary>
@@ -211,9 +211,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
 
         private void OnContinueInjectionOperationCompleted(object arg) {
-            if ((this.p != null)) {
+            if ((this.ContinueInjectionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.p(this, new ContinueInjectionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ContinueInjectionCompleted(this, new ContinueInjectionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <summary>
@@ -254,9 +254,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
 
         private void OnSetClockOperationCompleted(object arg) {
-            if ((this.q != null)) {
+            if ((this.SetClockCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.q(this, new SetClockCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.SetClockCompleted(this, new SetClockCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <summary>
@@ -295,9 +295,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
 
         private void OnSetMethodOperationCompleted(object arg) {
-            if ((this.r != null)) {
+            if ((this.SetMethodCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.r(this, new SetMethodCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.SetMethodCompleted(this, new SetMethodCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <summary>
@@ -336,9 +336,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
 
         private void OnSetUserConfigurationOperationCompleted(object arg) {
-            if ((this.s != null)) {
+            if ((this.SetUserConfigurationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.s(this, new SetUserConfigurationCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.SetUserConfigurationCompleted(this, new SetUserConfigurationCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <summary>
@@ -377,9 +377,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
 
         private void OnPrepareOperationCompleted(object arg) {
-            if ((this.t != null)) {
+            if ((this.PrepareCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.t(this, new PrepareCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.PrepareCompleted(this, new PrepareCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <summary>
@@ -418,9 +418,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
 
         private void OnStartOperationCompleted(object arg) {
-            if ((this.u != null)) {
+            if ((this.StartCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.u(this, new StartCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.StartCompleted(this, new StartCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <summary>
@@ -458,9 +458,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
 
         private void OnStopOperationCompleted(object arg) {
-            if ((this.v != null)) {
+            if ((this.StopCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.v(this, new StopCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.StopCompleted(this, new StopCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <summary>
@@ -499,9 +499,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
 
         private void OnSubscribeToDataOperationCompleted(object arg) {
-            if ((this.w != null)) {
+            if ((this.SubscribeToDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.w(this, new SubscribeToDataCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.SubscribeToDataCompleted(this, new SubscribeToDataCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <summary>
@@ -539,9 +539,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
 
         private void OnSubscribeToEventsOperationCompleted(object arg) {
-            if ((this.x != null)) {
+            if ((this.SubscribeToEventsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.x(this, new SubscribeToEventsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.SubscribeToEventsCompleted(this, new SubscribeToEventsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <summary>
@@ -583,9 +583,9 @@ namespace Agilent.Analytical.WS7890.Client {
 
         private void OnSubscribeToStatusOperationCompleted(object arg) {
             // A null field here drops the Status reply and any error.
-            if ((this.y != null)) {
+            if ((this.SubscribeToStatusCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.y(this, new SubscribeToStatusCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.SubscribeToStatusCompleted(this, new SubscribeToStatusCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
     }

@@ -79,9 +79,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// </summary>
         private void OnGetStatusOperationCompleted(object arg) {
             // If the field is null, the completed call is dropped without notice.
-            if ((this.z != null)) {
+            if ((this.GetStatusCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.z(this, new GetStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetStatusCompleted(this, new GetStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -139,9 +139,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// flags are copied unchanged.
         /// </summary>
         private void OnPoPConfigureInstrumentOperationCompleted(object arg) {
-            if ((this.aa != null)) {
+            if ((this.PoPConfigureInstrumentCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aa(this, new PoPConfigureInstrumentCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPConfigureInstrumentCompleted(this, new PoPConfigureInstrumentCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -189,9 +189,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnPoPConnectDeviceOperationCompleted(object arg) {
-            if ((this.ab != null)) {
+            if ((this.PoPConnectDeviceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ab(this, new PoPConnectDeviceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPConnectDeviceCompleted(this, new PoPConnectDeviceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -236,9 +236,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnPoPGetDeviceEEPROMOperationCompleted(object arg) {
-            if ((this.ac != null)) {
+            if ((this.PoPGetDeviceEEPROMCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ac(this, new PoPGetDeviceEEPROMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPGetDeviceEEPROMCompleted(this, new PoPGetDeviceEEPROMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -287,9 +287,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnGetPoPConfigurationOperationCompleted(object arg) {
-            if ((this.ad != null)) {
+            if ((this.GetPoPConfigurationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ad(this, new GetPoPConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetPoPConfigurationCompleted(this, new GetPoPConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -330,9 +330,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnGetPoPControlOperationCompleted(object arg) {
-            if ((this.ae != null)) {
+            if ((this.GetPoPControlCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ae(this, new GetPoPControlCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetPoPControlCompleted(this, new GetPoPControlCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -372,9 +372,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnGetPoPStatusOperationCompleted(object arg) {
-            if ((this.af != null)) {
+            if ((this.GetPoPStatusCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.af(this, new GetPoPStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetPoPStatusCompleted(this, new GetPoPStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -418,9 +418,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnPoPMountDeviceOperationCompleted(object arg) {
-            if ((this.ag != null)) {
+            if ((this.PoPMountDeviceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ag(this, new PoPMountDeviceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPMountDeviceCompleted(this, new PoPMountDeviceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -461,9 +461,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnPoPReleaseDeviceChannelOperationCompleted(object arg) {
-            if ((this.ah != null)) {
+            if ((this.PoPReleaseDeviceChannelCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ah(this, new PoPReleaseDeviceChannelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPReleaseDeviceChannelCompleted(this, new PoPReleaseDeviceChannelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -507,9 +507,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnPoPSetDeviceEEPROMOperationCompleted(object arg) {
-            if ((this.ai != null)) {
+            if ((this.PoPSetDeviceEEPROMCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ai(this, new PoPSetDeviceEEPROMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPSetDeviceEEPROMCompleted(this, new PoPSetDeviceEEPROMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -554,9 +554,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnPoPSetLEDOperationCompleted(object arg) {
-            if ((this.aj != null)) {
+            if ((this.PoPSetLEDCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aj(this, new PoPSetLEDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPSetLEDCompleted(this, new PoPSetLEDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -603,9 +603,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// If the field is null, the result, including any error, is discarded.
         /// </summary>
         private void OnSetPoPConfigurationOperationCompleted(object arg) {
-            if ((this.ak != null)) {
+            if ((this.SetPoPConfigurationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ak(this, new SetPoPConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetPoPConfigurationCompleted(this, new SetPoPConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
    }

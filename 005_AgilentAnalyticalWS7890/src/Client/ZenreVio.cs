@@ -16,9 +16,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnStoreLocalMethodOperationCompleted(object arg) {
-            if ((this.bk != null)) {
+            if ((this.StoreLocalMethodCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bk(this, new StoreLocalMethodCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StoreLocalMethodCompleted(this, new StoreLocalMethodCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -58,9 +58,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnLoadLocalMethodOperationCompleted(object arg) {
-            if ((this.bl != null)) {
+            if ((this.LoadLocalMethodCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bl(this, new LoadLocalMethodCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.LoadLocalMethodCompleted(this, new LoadLocalMethodCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -101,9 +101,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnGetColCompOperationCompleted(object arg) {
-            if ((this.bm != null)) {
+            if ((this.GetColCompCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bm(this, new GetColCompCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetColCompCompleted(this, new GetColCompCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -143,9 +143,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnSetCPFLabelOperationCompleted(object arg) {
-            if ((this.bn != null)) {
+            if ((this.SetCPFLabelCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bn(this, new SetCPFLabelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetCPFLabelCompleted(this, new SetCPFLabelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

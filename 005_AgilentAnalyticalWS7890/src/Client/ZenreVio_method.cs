@@ -15,15 +15,15 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public partial class MethodGC {
         
-        private MethodGCInlet[] inletField;
+        private InletMethod[] inletField;
         
-        private MethodGCColumn[] columnField;
+        private ColumnMethod[] columnField;
         
-        private MethodGCOven ovenField;
+        private OvenMethod ovenField;
         
-        private MethodGCDetector[] detectorField;
+        private DetectorMethod[] detectorField;
         
-        private MethodGCAuxThermalZone[] auxThermalZoneField;
+        private AuxThermalZoneMethod[] auxThermalZoneField;
         
         private MethodGCAuxPressure[] auxPressureField;
         
@@ -33,11 +33,11 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private RuntimeEvent[] volatileRuntimeEventsField;
         
-        private MethodGCGCxGCValve gCxGCValveField;
+        private GCxGCValveMethod gCxGCValveField;
         
-        private MethodGCValve[] valveField;
+        private ValveMethod[] valveField;
         
-        private MethodGCValveBox valveBoxField;
+        private ValveBoxMethod valveBoxField;
         
         private MethodGCCryoFocus cryoFocusField;
         
@@ -47,7 +47,7 @@ namespace Agilent.Analytical.WS7890.Client {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Inlet", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public MethodGCInlet[] Inlet {
+        public InletMethod[] Inlet {
             get {
                 return this.inletField;
             }
@@ -58,7 +58,7 @@ namespace Agilent.Analytical.WS7890.Client {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Column", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public MethodGCColumn[] Column {
+        public ColumnMethod[] Column {
             get {
                 return this.columnField;
             }
@@ -69,7 +69,7 @@ namespace Agilent.Analytical.WS7890.Client {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public MethodGCOven Oven {
+        public OvenMethod Oven {
             get {
                 return this.ovenField;
             }
@@ -80,7 +80,7 @@ namespace Agilent.Analytical.WS7890.Client {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Detector", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public MethodGCDetector[] Detector {
+        public DetectorMethod[] Detector {
             get {
                 return this.detectorField;
             }
@@ -91,7 +91,7 @@ namespace Agilent.Analytical.WS7890.Client {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("AuxThermalZone", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public MethodGCAuxThermalZone[] AuxThermalZone {
+        public AuxThermalZoneMethod[] AuxThermalZone {
             get {
                 return this.auxThermalZoneField;
             }
@@ -146,7 +146,7 @@ namespace Agilent.Analytical.WS7890.Client {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public MethodGCGCxGCValve GCxGCValve {
+        public GCxGCValveMethod GCxGCValve {
             get {
                 return this.gCxGCValveField;
             }
@@ -157,7 +157,7 @@ namespace Agilent.Analytical.WS7890.Client {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Valve", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public MethodGCValve[] Valve {
+        public ValveMethod[] Valve {
             get {
                 return this.valveField;
             }
@@ -168,7 +168,7 @@ namespace Agilent.Analytical.WS7890.Client {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public MethodGCValveBox ValveBox {
+        public ValveBoxMethod ValveBox {
             get {
                 return this.valveBoxField;
             }
@@ -217,13 +217,13 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
-    public partial class MethodGCInlet : ReadinessControl {
+    public partial class InletMethod : ReadinessControl {
         
-        private MethodGCInletSetpoints setpointsField;
+        private InletMethodSetpoints setpointsField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public MethodGCInletSetpoints Setpoints {
+        public InletMethodSetpoints Setpoints {
             get {
                 return this.setpointsField;
             }
@@ -239,7 +239,7 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
-    public partial class MethodGCInletSetpoints {
+    public partial class InletMethodSetpoints {
         
         private RampControl temperatureField;
         
@@ -249,7 +249,7 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private InletGasSaverControl gasSaverField;
         
-        private MethodGCInletSetpointsOperation operationField;
+        private InletMethodSetpointsOperation operationField;
         
         private bool cOCTrackOvenField;
         
@@ -313,7 +313,7 @@ namespace Agilent.Analytical.WS7890.Client {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public MethodGCInletSetpointsOperation Operation {
+        public InletMethodSetpointsOperation Operation {
             get {
                 return this.operationField;
             }

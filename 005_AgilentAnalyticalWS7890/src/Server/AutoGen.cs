@@ -1,4 +1,4 @@
-namespace Agilent.Analytical.WS7890.Server {
+namespace Agilent.Analytical.WS7890.Client {
     using System.Diagnostics;
     using System.Xml.Serialization;
     

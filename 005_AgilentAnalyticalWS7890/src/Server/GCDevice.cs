@@ -1,5 +1,6 @@
 namespace Agilent.Analytical.WS7890.Server {
     using System.Xml.Serialization;
+    using Agilent.Analytical.WS7890.Client;
     using System;
     using System.Xml.Schema;
     using System.ComponentModel;

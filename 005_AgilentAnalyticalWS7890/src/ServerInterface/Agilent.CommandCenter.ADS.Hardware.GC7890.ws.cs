@@ -1,6 +1,7 @@
 namespace Agilent.Analytical.WS7890.ServerInterface
 {
     using System.Xml.Serialization;
+    using Agilent.Analytical.WS7890.Client;
     using System;
     using System.Web.Services.Protocols;
     using System.Web.Services;

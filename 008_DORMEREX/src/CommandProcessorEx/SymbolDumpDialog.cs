@@ -64,7 +64,7 @@ namespace CommandProcessorEx
                 }
 
                 OBJ_BASECLASS varValue = null;
-                cp.GetObject(varName, ref varValue);
+                cp.GetObject(varName, out varValue);
                     
                 string value = varValue.ToString();
 
@@ -82,7 +82,7 @@ namespace CommandProcessorEx
                     // The result is used as a directory prefix with nothing added, so it must end
                     // with a separator. On failure or null, the file name stays relative to the
                     // current directory.
-                    cp.GetString("_EXEPATH$", ref path);
+                    cp.GetString("_EXEPATH$", out path);
                 }
                 catch (CommandProcessorException)
                 {

@@ -73,7 +73,7 @@ namespace DORMEREX
             }
 
             ppElement = objectArray[index];
-            OBJ_STRING.OBJOP_CREATE(ppElement, ref objString);
+            OBJ_STRING.OBJOP_CREATE(ppElement, out objString);
             ppResult = objString;
         }
         #endregion
@@ -166,7 +166,7 @@ namespace DORMEREX
 
             val = (runResult ? 1.0 : 0.0);
 
-            OBJ_SCALAR.OBJOP_CREATE(val, ref ppPID);
+            OBJ_SCALAR.OBJOP_CREATE(val, out ppPID);
             ppResult = ppPID;
         }
         #endregion
@@ -290,7 +290,7 @@ namespace DORMEREX
             }
 
             OBJ_STRING ppAttributes = null;
-            OBJ_STRING.OBJOP_CREATE(attrs, ref ppAttributes);
+            OBJ_STRING.OBJOP_CREATE(attrs, out ppAttributes);
             ppResult = ppAttributes;
         }
         #endregion
@@ -513,7 +513,7 @@ namespace DORMEREX
             // handle exists and never removes it.
             cpex.m_FindFirstCache[cachePosition] = cache;
             
-            OBJ_SCALAR.OBJOP_CREATE(cachePosition, ref ppFindHandle);
+            OBJ_SCALAR.OBJOP_CREATE(cachePosition, out ppFindHandle);
             ppResult = ppFindHandle;
         }
         #endregion
@@ -582,7 +582,7 @@ namespace DORMEREX
             val = findResult;
 
             OBJ_SCALAR ppReturnResult = null;
-            OBJ_SCALAR.OBJOP_CREATE(val, ref ppReturnResult);
+            OBJ_SCALAR.OBJOP_CREATE(val, out ppReturnResult);
             ppResult = ppReturnResult;
         }
         #endregion
@@ -616,7 +616,7 @@ namespace DORMEREX
             val = (int)0;
 
             OBJ_SCALAR ppReturnResult = null;
-            OBJ_SCALAR.OBJOP_CREATE(val, ref ppReturnResult);
+            OBJ_SCALAR.OBJOP_CREATE(val, out ppReturnResult);
             ppResult = ppReturnResult;
         }
         #endregion
@@ -706,7 +706,7 @@ namespace DORMEREX
             if (1 == found)
             {
                 OBJ_STRING objString = null;
-                OBJ_STRING.OBJOP_CREATE(output[0], ref objString);
+                OBJ_STRING.OBJOP_CREATE(output[0], out objString);
                 ppResult = objString;
             }
             else
@@ -755,7 +755,7 @@ namespace DORMEREX
             }
 
             OBJ_STRING objString = null;
-            OBJ_STRING.OBJOP_CREATE(achReturn.ToString(), ref objString);
+            OBJ_STRING.OBJOP_CREATE(achReturn.ToString(), out objString);
             ppResult = objString;
         }
         #endregion
@@ -793,7 +793,7 @@ namespace DORMEREX
 
             returnValue = value;
             OBJ_SCALAR returnResult = null;
-            OBJ_SCALAR.OBJOP_CREATE(returnValue, ref returnResult);
+            OBJ_SCALAR.OBJOP_CREATE(returnValue, out returnResult);
             ppResult = returnResult;
         }
         #endregion
@@ -861,7 +861,7 @@ namespace DORMEREX
             }
 
             OBJ_SCALAR ppIniWritten = null;
-            OBJ_SCALAR.OBJOP_CREATE(retTest, ref ppIniWritten);
+            OBJ_SCALAR.OBJOP_CREATE(retTest, out ppIniWritten);
             ppResult = ppIniWritten;
         }
         #endregion
@@ -916,7 +916,7 @@ namespace DORMEREX
             // A section that is missing or empty returns an empty string.
             if (retVal == 0)
             {
-                OBJ_STRING.OBJOP_CREATE(String.Empty, ref ppReturnString);
+                OBJ_STRING.OBJOP_CREATE(String.Empty, out ppReturnString);
                 ppResult = ppReturnString;
                 return;
             }
@@ -936,13 +936,13 @@ namespace DORMEREX
                 // not a number.
                 if (iReqVal == value)
                 {
-                    OBJ_STRING.OBJOP_CREATE(keyStringsValuesArray[i], ref ppReturnString);
+                    OBJ_STRING.OBJOP_CREATE(keyStringsValuesArray[i], out ppReturnString);
                     ppResult = ppReturnString;
                     return;
                 }
             }
 
-            OBJ_STRING.OBJOP_CREATE(String.Empty, ref ppReturnString);
+            OBJ_STRING.OBJOP_CREATE(String.Empty, out ppReturnString);
             ppResult = ppReturnString;
         }
         #endregion
@@ -973,7 +973,7 @@ namespace DORMEREX
             resultString = varName;
 
             // If "_No_$" is not set, the value stays 0 and the resource lookup runs.
-            pCP.TryGetScalar("_No_$", ref result_No_);
+            pCP.TryGetScalar("_No_$", out result_No_);
             bool not_result_No_ = (0.0 < result_No_);
 
             if (!not_result_No_)
@@ -987,7 +987,7 @@ namespace DORMEREX
             }
 
             OBJ_STRING ret = null;
-            OBJ_STRING.OBJOP_CREATE(resultString, ref ret);
+            OBJ_STRING.OBJOP_CREATE(resultString, out ret);
             ppResult = ret;
         }
         #endregion

@@ -744,7 +744,7 @@ public partial class CommandProcessorEx : System.IDisposable
         {
             try
             {
-                hParser.ExprAnalyze( inputText, ref theResult );
+                hParser.ExprAnalyze( inputText, out theResult );
             }
             catch ( CommandProcessorException )
             {

@@ -197,7 +197,7 @@ namespace DORMEREX
             string strDefaultMacroDir = null;
 
             pName = pName.Trim(' ', '\t');
-            cp.GetString("_EXEPATH$", ref strDefaultMacroDir);
+            cp.GetString("_EXEPATH$", out strDefaultMacroDir);
 
             if (!Path.IsPathRooted(pName))
             {
@@ -234,7 +234,7 @@ namespace DORMEREX
             ofd.Filter = filter;
             ofd.Title = title;
 
-            cp.TryGetString("_EXEPATH$", ref strExePathName);
+            cp.TryGetString("_EXEPATH$", out strExePathName);
 
             if (null != strExePathName)
             {
@@ -296,7 +296,7 @@ namespace DORMEREX
                 string strParam = null;
                 try
                 {
-                    cp.GetString("_HELPPATH$", ref strParam);
+                    cp.GetString("_HELPPATH$", out strParam);
                 }
                 catch (CommandProcessorException)
                 {
@@ -306,7 +306,7 @@ namespace DORMEREX
 
                 try
                 {
-                    cp.GetString("_HELPFILE$", ref strParam);
+                    cp.GetString("_HELPFILE$", out strParam);
                 }
                 catch (CommandProcessorException )
                 {
@@ -352,7 +352,7 @@ namespace DORMEREX
                 InputSixDialog iniDlg = new InputSixDialog(c6d);
                 iniDlg.Text = OBJ_STRING.CP_STRINGPARAM(args, 3);
                 OBJ_BASECLASS Param = null;
-                if (false == cp.GetObject(OBJ_STRING.CP_STRINGPARAM(args, 6), ref Param))
+                if (false == cp.GetObject(OBJ_STRING.CP_STRINGPARAM(args, 6), out Param))
                 {
                     throw new CommandProcessorException("ERR_INPUT6_VARNAME", string.Format(Properties.Resources.ERR_INPUT6_VARNAME, bsVarName));
                 }
@@ -382,7 +382,7 @@ namespace DORMEREX
             else if (sParam == 2)
             {
                 OBJ_BASECLASS Param = null;
-                if (false == cp.GetObject(bsVarName, ref Param))
+                if (false == cp.GetObject(bsVarName, out Param))
                 {
                     throw new CommandProcessorException("ERR_INPUT6_VARNAME", string.Format(Properties.Resources.ERR_INPUT6_VARNAME, bsVarName));
                 }
@@ -422,7 +422,7 @@ namespace DORMEREX
                 string strPrompt = OBJ_STRING.CP_STRINGPARAMDEFAULT(args, 3,string.Empty);
                 try
                 {
-                    cp.GetScalar(bsVarName, ref fVarValue);
+                    cp.GetScalar(bsVarName, out fVarValue);
                 }
                 catch (CommandProcessorException)
                 {

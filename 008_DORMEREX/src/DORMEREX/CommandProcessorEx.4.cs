@@ -518,7 +518,7 @@ namespace DORMEREX
                 }
             }
 
-            if (!pCP.GetObject(OBJ_STRING.CP_STRINGPARAM(args, 1), ref var))
+            if (!pCP.GetObject(OBJ_STRING.CP_STRINGPARAM(args, 1), out var))
             {
                 throw new CommandProcessorException("ERR_CP_UNDEFINED_SYMBOL",
                     string.Format(Resources.ERR_CP_UNDEFINED_SYMBOL, OBJ_STRING.CP_STRINGPARAM(args, 1)));
@@ -629,7 +629,7 @@ namespace DORMEREX
                 }
             }
 
-            if (!pCP.GetObject(OBJ_STRING.CP_STRINGPARAM(args, 1), ref var))
+            if (!pCP.GetObject(OBJ_STRING.CP_STRINGPARAM(args, 1), out var))
             {
                 throw new CommandProcessorException("ERR_CP_UNDEFINED_SYMBOL",
                     String.Format(Resources.ERR_CP_UNDEFINED_SYMBOL, OBJ_STRING.CP_STRINGPARAM(args, 1)));
@@ -637,7 +637,7 @@ namespace DORMEREX
 
             // The third argument names an existing variable whose value is written; if no such
             // variable exists, nothing is written and no error is raised.
-            if (pCP.GetObject(OBJ_STRING.CP_STRINGPARAM(args, 3), ref value))
+            if (pCP.GetObject(OBJ_STRING.CP_STRINGPARAM(args, 3), out value))
             {
                 var.OBJOP_PUTPROPERTY(OBJ_STRING.CP_STRINGPARAM(args, 2), value);
             }
@@ -701,7 +701,7 @@ namespace DORMEREX
             // directory falls back to the value of the _EXEPATH$ variable.
             if (string.Empty == proc.StartInfo.WorkingDirectory)
             {
-                pCP.GetString("_EXEPATH$", ref strCurrentDir);
+                pCP.GetString("_EXEPATH$", out strCurrentDir);
                 proc.StartInfo.WorkingDirectory = strCurrentDir;
             }
 

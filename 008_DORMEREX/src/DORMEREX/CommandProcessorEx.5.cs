@@ -788,7 +788,7 @@ namespace DORMEREX
         {
             string methodPath = null;
 
-            pCP.GetString("_METHPATH$", ref methodPath);
+            pCP.GetString("_METHPATH$", out methodPath);
 
             p.strPattern = "*.M";
             p.bEnforceExtensionMatch = true;
@@ -821,8 +821,8 @@ namespace DORMEREX
         static void SelectMethod(CommandProcessor pCP, FS_FILE_SELECT p /* out */)
         {
             p.strPattern = "*.M";
-            pCP.GetString("_METHPATH$", ref p.strPath);
-            pCP.GetString("_METHFILE$", ref p.strName);
+            pCP.GetString("_METHPATH$", out p.strPath);
+            pCP.GetString("_METHFILE$", out p.strName);
             p.bSelectDir = true;
             p.bEnforceExtensionMatch = true;
             p.hwndParent = pCP.ClientMainWindow;

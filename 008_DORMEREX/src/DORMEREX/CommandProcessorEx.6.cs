@@ -87,7 +87,7 @@ private static void SelectFolderForOpen(CommandProcessor pCP, CORECP_SELECTFILE_
             {
                 // A missing "browseroot" variable raises CommandProcessorException; it is treated
                 // as no root set.
-                pSfParams.pCP.GetString("browseroot", ref strRootPath);
+                pSfParams.pCP.GetString("browseroot", out strRootPath);
             }
             catch (CommandProcessorException)
             {
@@ -388,10 +388,10 @@ private static void SelectFolderForOpen(CommandProcessor pCP, CORECP_SELECTFILE_
        public static void GetHelpPathName(CommandProcessor pCP, out string pHelpPathName)
         {
             pHelpPathName = null;
-            pCP.GetString("_HELPPATH$", ref pHelpPathName);
+            pCP.GetString("_HELPPATH$", out pHelpPathName);
 
             string strTmp = null;
-            pCP.GetString("_HELPFILE$", ref strTmp);
+            pCP.GetString("_HELPFILE$", out strTmp);
 
             // Help path and help file name are joined directly, so _HELPPATH$ must end with a
             // separator.
@@ -430,8 +430,8 @@ private static void SelectFolderForOpen(CommandProcessor pCP, CORECP_SELECTFILE_
 
                 string strMethDirName = null;
                 string strMethFileName = null;
-                pCP.GetString("_METHPATH$", ref strMethDirName);
-                pCP.GetString("_METHFILE$", ref strMethFileName);
+                pCP.GetString("_METHPATH$", out strMethDirName);
+                pCP.GetString("_METHFILE$", out strMethFileName);
 
                 SaveMethDlg dlg = new SaveMethDlg(pCP, strMethDirName, strMethFileName);
 
@@ -499,8 +499,8 @@ private static void SelectFolderForOpen(CommandProcessor pCP, CORECP_SELECTFILE_
             string strCurrMethPath = null;
             string strCurrMethFile = null;
 
-            pCP.GetString("_METHPATH$", ref strCurrMethPath);
-            pCP.GetString("_METHFILE$", ref strCurrMethFile);
+            pCP.GetString("_METHPATH$", out strCurrMethPath);
+            pCP.GetString("_METHFILE$", out strCurrMethFile);
             strCurrMethPath += strCurrMethFile;
 
             try
@@ -788,7 +788,7 @@ private static void SelectFolderForOpen(CommandProcessor pCP, CORECP_SELECTFILE_
             pContents = null;
             try
             {
-                pCP.GetString(name, ref pContents);
+                pCP.GetString(name, out pContents);
             }
             catch (CommandProcessorException)
             {
@@ -912,7 +912,7 @@ public static void corecp_command_filesize(CCpClient pCpClient, OBJ_BASECLASS[] 
             parse.Advance();
 
             string strfilestar = null;
-            parse.StringExprAnalyze(ref strfilestar); /* get filename */
+            parse.StringExprAnalyze(out strfilestar); /* get filename */
             strFile = strfilestar;
 
             // A folder name cannot be opened as a data file, so it is rejected before any mode is
@@ -994,7 +994,7 @@ public static void corecp_command_filesize(CCpClient pCpClient, OBJ_BASECLASS[] 
             }
             parse.Advance();
 
-            parse.ScalarExprAnalyze(ref dFile);
+            parse.ScalarExprAnalyze(out dFile);
 
             
             // Values are truncated to int before the 1 to 100 check, so 100.9 passes as 100 and

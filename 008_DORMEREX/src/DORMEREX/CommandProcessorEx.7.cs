@@ -45,7 +45,7 @@ namespace DORMEREX
 
 				proparse.Advance( );
 
-				proparse.ScalarExprAnalyze( ref dbl );
+				proparse.ScalarExprAnalyze( out dbl );
 
 				CheckFileNumber( dbl );
 
@@ -113,7 +113,7 @@ namespace DORMEREX
 			}
 
             OBJ_SCALAR pres = null;
-            OBJ_SCALAR.OBJOP_CREATE(bvalue, ref pres);
+            OBJ_SCALAR.OBJOP_CREATE(bvalue, out pres);
 			ppResult = pres;
 		} // corecp_function_isopen
 
@@ -804,12 +804,12 @@ namespace DORMEREX
 			if( LEX_TYPE.COMMA == proparse.CurrTokenType() )
 			{
 				proparse.Advance( );
-				proparse.ScalarExprAnalyze( ref dbl );
+				proparse.ScalarExprAnalyze( out dbl );
 				bFile = true;
 			}
 			else
 			{
-				proparse.StringExprAnalyze( ref pszprompt );
+				proparse.StringExprAnalyze( out pszprompt );
 			}
 			
 			proparse.GetToken( );
@@ -872,7 +872,7 @@ namespace DORMEREX
 			// A variable that cannot be read yet starts the dialog with empty text.
 			try
 			{
-				pCP.GetString( pVarName, ref s );
+				pCP.GetString( pVarName, out s );
 			}
 			catch (CommandProcessorException )
 			{
@@ -956,7 +956,7 @@ namespace DORMEREX
 			bvalue = cpf.Reader.EndOfStream ? 1: 0;
 
             OBJ_SCALAR pres = null;
-            OBJ_SCALAR.OBJOP_CREATE(bvalue, ref pres);
+            OBJ_SCALAR.OBJOP_CREATE(bvalue, out pres);
 			
 			ppResult = pres;
 			return;

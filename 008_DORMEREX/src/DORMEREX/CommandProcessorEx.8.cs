@@ -79,7 +79,7 @@ namespace DORMEREX
 
                                 // The format is a full string expression, so it may be a literal
                                 // or a string variable.
-                                local_pParse.StringExprAnalyze(ref szFormatStrConst);
+                                local_pParse.StringExprAnalyze(out szFormatStrConst);
 
                                 szFmt = szFormatStrConst;
 
@@ -164,7 +164,7 @@ namespace DORMEREX
                                                 sbLine.Append(' ');
                                         }
 
-                                        pLocalParse.ExprAnalyze(ref pObj);
+                                        pLocalParse.ExprAnalyze(out pObj);
 
                                         objType = pObj.GetType();
                                         // Only an exact OBJ_SCALAR is formatted with "G"; any
@@ -224,7 +224,7 @@ namespace DORMEREX
                                 // field width.
                                 if ('%' == cFmt) // string value
                                 {
-                                        pLocalParse.StringExprAnalyze(ref stringVal);
+                                        pLocalParse.StringExprAnalyze(out stringVal);
 
                                         output = string.Format(theFmt, stringVal);
                                 }
@@ -233,7 +233,7 @@ namespace DORMEREX
                                         // A '#' field takes a numeric expression, formatted
                                         // fixed-point with the width and precision from the
                                         // format.
-                                        pLocalParse.ScalarExprAnalyze(ref doubleVal);
+                                        pLocalParse.ScalarExprAnalyze(out doubleVal);
 
                                         // guard against gigantic numbers for the old-style print using clause
                                         if (System.Math.Abs(doubleVal) > LARGE_PRINT_USING)
@@ -524,7 +524,7 @@ namespace DORMEREX
                         if (local_pParse.CurrTokenType() == LEX_POUND)
                         {
                                 local_pParse.Advance();
-                                local_pParse.ScalarExprAnalyze(ref fileNumConst);
+                                local_pParse.ScalarExprAnalyze(out fileNumConst);
 
                                 bFileNumber = true;
 
@@ -540,7 +540,7 @@ namespace DORMEREX
                         if (bUsing)
                         {
                                 // we expect a string expression format
-                                local_pParse.StringExprAnalyze(ref szFormatStrConst);
+                                local_pParse.StringExprAnalyze(out szFormatStrConst);
 
                                 szFmt = szFormatStrConst;
 
@@ -603,7 +603,7 @@ namespace DORMEREX
                         // assignment below still creates or overwrites the variable.
                         try
                         {
-                                pCP.GetString(name, ref rValue);
+                                pCP.GetString(name, out rValue);
                         }
                         catch (CommandProcessorException)
                         {
@@ -668,7 +668,7 @@ namespace DORMEREX
                         string str = OBJ_STRING.CP_STRINGPARAM(args, 1);
 
                         OBJ_SCALAR result = null;
-                        OBJ_SCALAR.OBJOP_CREATE(str.Length, ref result);
+                        OBJ_SCALAR.OBJOP_CREATE(str.Length, out result);
 
                         ppResult = result;
                 }
@@ -682,7 +682,7 @@ namespace DORMEREX
                         string str = OBJ_STRING.CP_STRINGPARAM(args, 1);
 
                         OBJ_SCALAR result = null;
-                        OBJ_SCALAR.OBJOP_CREATE(str.Length * 2, ref result);
+                        OBJ_SCALAR.OBJOP_CREATE(str.Length * 2, out result);
 
                         ppResult = result;
                 }
@@ -695,7 +695,7 @@ namespace DORMEREX
                         double value = OBJ_SCALAR.CP_SCALARPARAM(args, 1);
 
                         OBJ_SCALAR result = null;
-                        OBJ_SCALAR.OBJOP_CREATE(System.Math.Abs(value), ref result);
+                        OBJ_SCALAR.OBJOP_CREATE(System.Math.Abs(value), out result);
 
                         ppResult = result;
                 }
@@ -708,7 +708,7 @@ namespace DORMEREX
                         double value = OBJ_SCALAR.CP_SCALARPARAM(args, 1);
 
                         OBJ_SCALAR result = null;
-                        OBJ_SCALAR.OBJOP_CREATE(System.Math.Ceiling(value), ref result);
+                        OBJ_SCALAR.OBJOP_CREATE(System.Math.Ceiling(value), out result);
 
                         ppResult = result;
                 }
@@ -737,7 +737,7 @@ namespace DORMEREX
                         }
 
                         OBJ_SCALAR result = null;
-                        OBJ_SCALAR.OBJOP_CREATE(value, ref result);
+                        OBJ_SCALAR.OBJOP_CREATE(value, out result);
 
                         ppResult = result;
                 }
@@ -753,7 +753,7 @@ namespace DORMEREX
                         uint ldwOp2 = (uint)OBJ_SCALAR.CP_SCALARPARAM(args, 2);
 
                         OBJ_SCALAR result = null;
-                        OBJ_SCALAR.OBJOP_CREATE((double)(ldwOp1 & ldwOp2), ref result);
+                        OBJ_SCALAR.OBJOP_CREATE((double)(ldwOp1 & ldwOp2), out result);
 
                         ppResult = result;
                 }
@@ -904,7 +904,7 @@ namespace DORMEREX
                         GetTimeString(true, out str);
 
                         OBJ_STRING result = null;
-                        OBJ_STRING.OBJOP_CREATE(str, ref result);
+                        OBJ_STRING.OBJOP_CREATE(str, out result);
 
                         ppResult = result;
                 }
@@ -941,7 +941,7 @@ namespace DORMEREX
                         str = string.Format("{0}/{1}/{2}", time.Month, time.Day, time.Year);
 
                         OBJ_STRING result = null;
-                        OBJ_STRING.OBJOP_CREATE(str.ToString(), ref result);
+                        OBJ_STRING.OBJOP_CREATE(str.ToString(), out result);
 
                         ppResult = result;
                 }
@@ -960,7 +960,7 @@ namespace DORMEREX
                         value = String.Compare(value1, value2, true) == 0 ? 1 : 0;
 
                         OBJ_SCALAR result = null;
-                        OBJ_SCALAR.OBJOP_CREATE(value, ref result);
+                        OBJ_SCALAR.OBJOP_CREATE(value, out result);
 
                         ppResult = result;
                 }
@@ -975,7 +975,7 @@ namespace DORMEREX
                         double result = System.Math.Exp(value);
 
                         OBJ_SCALAR result2 = null;
-                        OBJ_SCALAR.OBJOP_CREATE(result, ref result2);
+                        OBJ_SCALAR.OBJOP_CREATE(result, out result2);
                         ppResult = result2;
                 }
 
@@ -989,7 +989,7 @@ namespace DORMEREX
                         double result = System.Math.Floor(value);
 
                         OBJ_SCALAR result2 = null;
-                        OBJ_SCALAR.OBJOP_CREATE(result, ref result2);
+                        OBJ_SCALAR.OBJOP_CREATE(result, out result2);
                         ppResult = result2;
                 }
 
@@ -1006,7 +1006,7 @@ namespace DORMEREX
                         double ret_value = haystackStr.IndexOf(needleStr, 0, StringComparison.CurrentCultureIgnoreCase) + 1;
 
                         OBJ_SCALAR result = null;
-                        OBJ_SCALAR.OBJOP_CREATE(ret_value, ref result);
+                        OBJ_SCALAR.OBJOP_CREATE(ret_value, out result);
 
                         ppResult = result;
                 }
@@ -1024,7 +1024,7 @@ namespace DORMEREX
                         double ret_value = haystackStr.LastIndexOf(searchStr, StringComparison.CurrentCultureIgnoreCase);
 
                         OBJ_SCALAR result = null;
-                        OBJ_SCALAR.OBJOP_CREATE(ret_value, ref result);
+                        OBJ_SCALAR.OBJOP_CREATE(ret_value, out result);
 
                         ppResult = result;
                 }
@@ -1046,7 +1046,7 @@ namespace DORMEREX
                         double result = System.Math.Log(value);
 
                         OBJ_SCALAR result2 = null;
-                        OBJ_SCALAR.OBJOP_CREATE(result, ref result2);
+                        OBJ_SCALAR.OBJOP_CREATE(result, out result2);
                         ppResult = result2;
                 }
 
@@ -1066,7 +1066,7 @@ namespace DORMEREX
                         double result = System.Math.Log10(value);
 
                         OBJ_SCALAR result2 = null;
-                        OBJ_SCALAR.OBJOP_CREATE(result, ref result2);
+                        OBJ_SCALAR.OBJOP_CREATE(result, out result2);
                         ppResult = result2;
                 }
 
@@ -1081,7 +1081,7 @@ namespace DORMEREX
                         str = str.ToLower();
 
                         OBJ_STRING result = null;
-                        OBJ_STRING.OBJOP_CREATE(str, ref result);
+                        OBJ_STRING.OBJOP_CREATE(str, out result);
 
                         ppResult = result;
                 }
@@ -1101,7 +1101,7 @@ namespace DORMEREX
                         double result = op2 != 0 ? op1 % op2 : 0.0;
 
                         OBJ_SCALAR result2 = null;
-                        OBJ_SCALAR.OBJOP_CREATE(result, ref result2);
+                        OBJ_SCALAR.OBJOP_CREATE(result, out result2);
                         ppResult = result2;
                 }
                 #endregion

@@ -24,7 +24,7 @@ namespace DORMEREX
             // Math.Round uses banker's rounding by default, so 2.5 gives 2 and 3.5 gives 4.
             double resultVal = Math.Round(value);
             OBJ_SCALAR osResult = null;
-            OBJ_SCALAR.OBJOP_CREATE(resultVal, ref osResult);
+            OBJ_SCALAR.OBJOP_CREATE(resultVal, out osResult);
             ppResult = osResult;
         }
 
@@ -33,7 +33,7 @@ namespace DORMEREX
             double value = OBJ_SCALAR.CP_SCALARPARAM(args, 1);
             double resultVal = value * value;
             OBJ_SCALAR osResult = null;
-            OBJ_SCALAR.OBJOP_CREATE(resultVal, ref osResult);
+            OBJ_SCALAR.OBJOP_CREATE(resultVal, out osResult);
             ppResult = osResult;
         }
 
@@ -46,7 +46,7 @@ namespace DORMEREX
                 throw new CommandProcessorException("ERR_CP_INVALID_FUNC_ARG", "Invalid argument for the SQRT function");
             }
             OBJ_SCALAR osResult = null;
-            OBJ_SCALAR.OBJOP_CREATE(Math.Sqrt(value), ref osResult);
+            OBJ_SCALAR.OBJOP_CREATE(Math.Sqrt(value), out osResult);
             ppResult = osResult;
         }
 
@@ -60,7 +60,7 @@ namespace DORMEREX
                 StringComparison.CurrentCultureIgnoreCase);
 
             OBJ_SCALAR osResult = null;
-            OBJ_SCALAR.OBJOP_CREATE(resultVal, ref osResult);
+            OBJ_SCALAR.OBJOP_CREATE(resultVal, out osResult);
             ppResult = osResult;
         }
 
@@ -70,7 +70,7 @@ namespace DORMEREX
             // Truncation moves toward zero: -2.7 gives -2, unlike a floor.
             double resultVal = Math.Truncate(inputVal);
             OBJ_SCALAR osResult = null;
-            OBJ_SCALAR.OBJOP_CREATE(resultVal, ref osResult);
+            OBJ_SCALAR.OBJOP_CREATE(resultVal, out osResult);
             ppResult = osResult;
         }
 
@@ -81,7 +81,7 @@ namespace DORMEREX
             // Turkish locale.
             resultVal = resultVal.ToUpper();
             OBJ_STRING osResult = null;
-            OBJ_STRING.OBJOP_CREATE(resultVal, ref osResult);
+            OBJ_STRING.OBJOP_CREATE(resultVal, out osResult);
             ppResult = osResult;
         }
         
@@ -101,7 +101,7 @@ namespace DORMEREX
                 resultVal = 0;
             }
             OBJ_SCALAR osResult = null;
-            OBJ_SCALAR.OBJOP_CREATE(resultVal, ref osResult);
+            OBJ_SCALAR.OBJOP_CREATE(resultVal, out osResult);
             ppResult = osResult;
         }
 
@@ -112,7 +112,7 @@ namespace DORMEREX
             // parse back through val on another machine.
             String resultVal = inputVal.ToString();
             OBJ_STRING osResult = null;
-            OBJ_STRING.OBJOP_CREATE(resultVal, ref osResult);
+            OBJ_STRING.OBJOP_CREATE(resultVal, out osResult);
             ppResult = osResult;
         }
 
@@ -122,7 +122,7 @@ namespace DORMEREX
             BuildVersionString(out version);
 			
             OBJ_STRING osResult = null;
-			OBJ_STRING.OBJOP_CREATE(version, ref osResult);
+			OBJ_STRING.OBJOP_CREATE(version, out osResult);
             ppResult = osResult;
         }
 
@@ -136,7 +136,7 @@ namespace DORMEREX
         public static void ScalarNum(CCpClient pCpClient, OBJ_BASECLASS[] args, out OBJ_BASECLASS ppResult)
         {
             OBJ_SCALAR num = null;
-            Agilent.MassSpectrometry.MSDChem.OBJ_SCALAR.OBJOP_CREATE(1, ref num);
+            Agilent.MassSpectrometry.MSDChem.OBJ_SCALAR.OBJOP_CREATE(1, out num);
             ppResult = num;
         }
         
@@ -146,7 +146,7 @@ namespace DORMEREX
 		public static void StringNum(CCpClient pCpClient, OBJ_BASECLASS[] args, out OBJ_BASECLASS ppResult)
 		{
 			OBJ_SCALAR num = null;
-			OBJ_SCALAR.OBJOP_CREATE(1, ref num);
+			OBJ_SCALAR.OBJOP_CREATE(1, out num);
             ppResult = num;
 		}
         
@@ -167,7 +167,7 @@ namespace DORMEREX
 			}
 
 			OBJ_STRING osResult = null;
-            OBJ_STRING.OBJOP_CREATE(title, ref osResult);
+            OBJ_STRING.OBJOP_CREATE(title, out osResult);
             ppResult = osResult;
         }
 
@@ -189,7 +189,7 @@ namespace DORMEREX
             // use substring to extract the character at the requested index.
             resultString = originalString.Substring(index, 1);
             OBJ_STRING osResult = null;
-            OBJ_STRING.OBJOP_CREATE(resultString, ref osResult);
+            OBJ_STRING.OBJOP_CREATE(resultString, out osResult);
             ppResult = osResult;
         }
 
@@ -199,7 +199,7 @@ namespace DORMEREX
             // The process-wide current directory is returned, which any code in the process may
             // change.
             string resultVal = System.Environment.CurrentDirectory;
-            OBJ_STRING.OBJOP_CREATE(resultVal, ref osResult);
+            OBJ_STRING.OBJOP_CREATE(resultVal, out osResult);
             ppResult = osResult;
         }
 
@@ -239,7 +239,7 @@ namespace DORMEREX
             }
 
             OBJ_STRING osResult = null;
-            OBJ_STRING.OBJOP_CREATE(resultString, ref osResult);
+            OBJ_STRING.OBJOP_CREATE(resultString, out osResult);
             ppResult = osResult;
         }
 
@@ -249,7 +249,7 @@ namespace DORMEREX
             OBJ_SCALARARRAY inArray = (OBJ_SCALARARRAY)OBJ_BASECLASS.CP_PARAM(args, 1);
             // create the response scalar
             OBJ_SCALAR resultVal = null;
-            OBJ_SCALAR.OBJOP_CREATE(inArray.nElements, ref resultVal);
+            OBJ_SCALAR.OBJOP_CREATE(inArray.nElements, out resultVal);
             ppResult = resultVal;
         }
 
@@ -297,7 +297,7 @@ namespace DORMEREX
             scalarVal = inArray[index];
             // create the response scalar
             OBJ_SCALAR resultVal = null;
-            OBJ_SCALAR.OBJOP_CREATE(scalarVal, ref resultVal);
+            OBJ_SCALAR.OBJOP_CREATE(scalarVal, out resultVal);
             ppResult = resultVal;
         }
 
@@ -315,7 +315,7 @@ namespace DORMEREX
 
 			// create the response scalar
 			OBJ_SCALAR num = null;
-			Agilent.MassSpectrometry.MSDChem.OBJ_SCALAR.OBJOP_CREATE(val, ref num);
+			Agilent.MassSpectrometry.MSDChem.OBJ_SCALAR.OBJOP_CREATE(val, out num);
 			ppResult = num;
 		}
 
@@ -327,7 +327,7 @@ namespace DORMEREX
 
 			// create the response scalar
 			OBJ_SCALAR num = null;
-			Agilent.MassSpectrometry.MSDChem.OBJ_SCALAR.OBJOP_CREATE(val, ref num);
+			Agilent.MassSpectrometry.MSDChem.OBJ_SCALAR.OBJOP_CREATE(val, out num);
 			ppResult = num;
 		}
 
@@ -381,7 +381,7 @@ namespace DORMEREX
 
 			// create the response scalar
 			OBJ_SCALAR resultVal = null;
-			OBJ_SCALAR.OBJOP_CREATE(scalarVal, ref resultVal);
+			OBJ_SCALAR.OBJOP_CREATE(scalarVal, out resultVal);
 			ppResult = resultVal;
 		}
 
@@ -440,12 +440,12 @@ namespace DORMEREX
                                                      out OBJ_BASECLASS ppResult)
         {
             OBJ_BASECLASS pObject = null;
-            bool bRet = pCP.GetObject(strObjectName, ref pObject);
+            bool bRet = pCP.GetObject(strObjectName, out pObject);
             // GetObject must succeed first; pObject is only dereferenced when bRet is true.
             bool bExists = (bRet && (0 == String.Compare(pObject.GetType().ToString(), strClassName, true)));
             double val = (bExists) ? 1.0f : 0.0f;
             OBJ_SCALAR resultVal = null;
-            OBJ_SCALAR.OBJOP_CREATE(val, ref resultVal);
+            OBJ_SCALAR.OBJOP_CREATE(val, out resultVal);
             ppResult = resultVal;
         }
 
@@ -455,10 +455,10 @@ namespace DORMEREX
             OBJ_BASECLASS pObject = null;
             // Only the existence of the object is tested here; the type argument does not affect
             // the result.
-            bool bRet = pCP.GetObject(name, ref pObject);
+            bool bRet = pCP.GetObject(name, out pObject);
             double val = (bRet) ? 1.0f : 0.0f;
             OBJ_SCALAR resultVal = null;
-            OBJ_SCALAR.OBJOP_CREATE(val, ref resultVal);
+            OBJ_SCALAR.OBJOP_CREATE(val, out resultVal);
             ppResult = resultVal;
         }
 
@@ -472,7 +472,7 @@ namespace DORMEREX
 			pCP.m_funcTable.TryGetValue(name, out temp);
             val = (temp != null) ? 1.0f : 0.0f;
 			OBJ_SCALAR resultVal = null;
-			OBJ_SCALAR.OBJOP_CREATE(val, ref resultVal);
+			OBJ_SCALAR.OBJOP_CREATE(val, out resultVal);
 			ppResult = resultVal;
         }
 
@@ -484,7 +484,7 @@ namespace DORMEREX
             ((Dictionary<String, CP_CMDENTRY>)pCP.m_CmdList).TryGetValue(name, out temp);
             val = (temp != null) ? 1.0f : 0.0f;
             OBJ_SCALAR resultVal = null;
-            OBJ_SCALAR.OBJOP_CREATE(val, ref resultVal);
+            OBJ_SCALAR.OBJOP_CREATE(val, out resultVal);
             ppResult = resultVal;
         }
 
@@ -496,7 +496,7 @@ namespace DORMEREX
             ((Dictionary<String, CP_MACRO>)pCP.m_MacroList).TryGetValue(name, out temp);
             val = (temp != null) ? 1.0f : 0.0f;
             OBJ_SCALAR resultVal = null;
-            OBJ_SCALAR.OBJOP_CREATE(val, ref resultVal);
+            OBJ_SCALAR.OBJOP_CREATE(val, out resultVal);
             ppResult = resultVal;
         }
 
@@ -504,9 +504,9 @@ namespace DORMEREX
         {
             double val;
             OBJ_BASECLASS dummy = null;
-            val = (pCP.GetObject(name, ref dummy)) ? 1.0f : 0.0f;
+            val = (pCP.GetObject(name, out dummy)) ? 1.0f : 0.0f;
             OBJ_SCALAR resultVal = null;
-            OBJ_SCALAR.OBJOP_CREATE(val, ref resultVal);
+            OBJ_SCALAR.OBJOP_CREATE(val, out resultVal);
             ppResult = resultVal;
         }
 
@@ -600,7 +600,7 @@ namespace DORMEREX
             TimeSpan elapse = now - epoch;
             double resultVal = elapse.TotalSeconds;
             OBJ_SCALAR osResult = null;
-            OBJ_SCALAR.OBJOP_CREATE(resultVal, ref osResult);
+            OBJ_SCALAR.OBJOP_CREATE(resultVal, out osResult);
             ppResult = osResult;
         }
 
@@ -609,7 +609,7 @@ namespace DORMEREX
             String resultVal; 
             GetTimeString(false, out resultVal);
             OBJ_STRING osResult = null;
-            OBJ_STRING.OBJOP_CREATE(resultVal, ref osResult);
+            OBJ_STRING.OBJOP_CREATE(resultVal, out osResult);
             ppResult = osResult;
         }
 
@@ -618,7 +618,7 @@ namespace DORMEREX
             //time since system startup in milliseconds
             double resultVal = Environment.TickCount;
             OBJ_SCALAR osResult = null;
-            OBJ_SCALAR.OBJOP_CREATE(resultVal, ref osResult);
+            OBJ_SCALAR.OBJOP_CREATE(resultVal, out osResult);
             ppResult = osResult;
         }
 
@@ -662,7 +662,7 @@ namespace DORMEREX
             // above 2^53 bytes lose precision.
             resultVal = (double)freeBytesAvailable;
             OBJ_SCALAR osResult = null;
-            OBJ_SCALAR.OBJOP_CREATE(resultVal, ref osResult);
+            OBJ_SCALAR.OBJOP_CREATE(resultVal, out osResult);
             ppResult = osResult;
         }
 
@@ -672,7 +672,7 @@ namespace DORMEREX
             OBJ_STRINGARRAY inArray = (OBJ_STRINGARRAY)OBJ_BASECLASS.CP_PARAM(args, 1);
             // create the response scalar
             OBJ_SCALAR resultVal = null;
-            OBJ_SCALAR.OBJOP_CREATE(inArray.nElements, ref resultVal);
+            OBJ_SCALAR.OBJOP_CREATE(inArray.nElements, out resultVal);
             ppResult = resultVal;
         }
     }

@@ -71,10 +71,10 @@ namespace Agilent.Analytical.GC7890.GCModel.WizardSteps
 			elimRateCalc1.SuggVentTimeEnabled = true;
 			// These pressures are set after the units switch to PSI, so they are given while the
 			// calculator is in PSI. RefreshGui later applies the instrument's units.
-			elimRateCalc1.PressureUnits = Units.PSI;
+			elimRateCalc1.PressureUnits = SolventVentCalculator.Units.PSI;
 			elimRateCalc1.PressureBaseUIEnabled = false;
-			elimRateCalc1.OutletPressureBase = PressureBase.Inlet;
-			elimRateCalc1.VentPressureBase = PressureBase.Inlet;
+			elimRateCalc1.OutletPressureBase = PressureBase.Gauge;
+			elimRateCalc1.VentPressureBase = PressureBase.Gauge;
 			elimRateCalc1.OutletPressure = (decimal)0.0;
 			elimRateCalc1.InletPressure = (decimal)5.0;
 		}
@@ -108,17 +108,17 @@ namespace Agilent.Analytical.GC7890.GCModel.WizardSteps
 			switch (DesiredPressureUnits)
 			{
 				case EPressureUnits._bar:
-					elimRateCalc1.PressureUnits = Units.eInKPa;
+					elimRateCalc1.PressureUnits = SolventVentCalculator.Units.BAR;
 					break;
 				case EPressureUnits.psi:
-					elimRateCalc1.PressureUnits = Units.kPa;
+					elimRateCalc1.PressureUnits = SolventVentCalculator.Units.PSI;
 					break;
 				case EPressureUnits.Kilo_Pascal:
-					elimRateCalc1.PressureUnits = Units.PSI;
+					elimRateCalc1.PressureUnits = SolventVentCalculator.Units.KPA;
 					break;
             // Any unit not listed falls back to PSI.
             default:                    
-                elimRateCalc1.PressureUnits = Units.PSI;
+                elimRateCalc1.PressureUnits = SolventVentCalculator.Units.PSI;
                 break;
 			}
 		}	
@@ -259,7 +259,7 @@ namespace Agilent.Analytical.GC7890.GCModel.WizardSteps
             71981,
             0,
             983040});
-            this.elimRateCalc1.OutletPressureBase = SolventVentCalculator.PressureBase.Inlet;
+            this.elimRateCalc1.OutletPressureBase = SolventVentCalculator.PressureBase.Gauge;
             this.elimRateCalc1.PanelColor = System.Drawing.Color.Transparent;
             this.elimRateCalc1.PressureBaseUIEnabled = false;
             this.elimRateCalc1.PressureUnits = SolventVentCalculator.Units.PSI;
@@ -270,7 +270,7 @@ namespace Agilent.Analytical.GC7890.GCModel.WizardSteps
             this.elimRateCalc1.ValveTime = 0.5567779421721937;
             this.elimRateCalc1.ValveTimeEnabled = false;
             this.elimRateCalc1.VentFlow = 100;
-            this.elimRateCalc1.VentPressureBase = SolventVentCalculator.PressureBase.Inlet;
+            this.elimRateCalc1.VentPressureBase = SolventVentCalculator.PressureBase.Gauge;
             // 
             // ctlCalculatorStep
             // 

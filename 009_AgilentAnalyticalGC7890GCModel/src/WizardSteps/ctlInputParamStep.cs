@@ -26,7 +26,7 @@ namespace Agilent.Analytical.GC7890.GCModel.WizardSteps
 
 
         private int[] m_BoilingPointList = new int[] { 100, 150, 200, 250, 300 };
-        private GCModel.SolventVentCalculator.Solvent[] m_SolventList;
+        private global::SolventVentCalculator.Solvent[] m_SolventList;
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label lblSupplyInfo;

@@ -17,7 +17,8 @@ namespace Agilent.MassSpectrometry.MSDChem
       CP_LOG_CMDS = 0x0001,
       CP_LOG_MSGS = 0x0002,
       CP_LOG_ERRS = 0x0004,
-      CP_LOG_INFO = 0x0008
+      CP_LOG_INFO = 0x0008,
+      CP_LOG_INFOS = CP_LOG_INFO
    }
 
    /// <summary>
@@ -37,9 +38,26 @@ namespace Agilent.MassSpectrometry.MSDChem
    { 
       MT_INFO = 0,
       /// <summary>
-      /// Only the values 0 and 9 are defined. The codes in between are not named here.
+      /// MT_FORCEINFO is always shown; the other codes only when echo is on.
       /// </summary>
-      MT_FORCEINFO = 9
+      MT_FORCEINFO = 9,
+
+      /// <summary>
+      /// The plug-ins' names for a plain message, shown like MT_INFO (only when echo is on).
+      /// </summary>
+      CP_MT_NORMAL = 1,
+      MESSAGE = 2,
+      CPMSG_INFO = 3,
+      CPMSG_NORMAL = 4,
+      CP_PUTMSG_NORMAL = 5,
+      CPMessageTypeMessage = 6,
+      cpmsgINFORMATION = 7,
+      CP_MT_BRIEF = 8,
+
+      /// <summary>
+      /// Immediate output (PRINT), always shown like MT_FORCEINFO.
+      /// </summary>
+      CPMT_IMMED = MT_FORCEINFO
    }
 
    /// <summary>
@@ -51,7 +69,17 @@ namespace Agilent.MassSpectrometry.MSDChem
       CP_OLDSTYLEPARAMS = 0,
       CP_NEWSTYLEPARAMS,
       CP_OVERLOADABLE,
-      CP_LONGARGS_ONLY
+      CP_LONGARGS_ONLY,
+
+      /// <summary>
+      /// The plug-ins' names for the styles above.
+      /// </summary>
+      OLD_STYLE = CP_OLDSTYLEPARAMS,
+      NEW_STYLE = CP_NEWSTYLEPARAMS,
+      OVERLOADED_STYLE = CP_OVERLOADABLE,
+      CHARTED_STYLE = CP_LONGARGS_ONLY,
+      CP_STYLE_EXTERNALLY_MARKED = CP_NEWSTYLEPARAMS,
+      CP_STYLE_INTERNALLY_MARKED = CP_OVERLOADABLE
    }
 
    public delegate void CP_UNOPHANDLER( CCpClient pCpClient, OBJ_BASECLASS operand1, out OBJ_BASECLASS ppResult );

@@ -172,6 +172,30 @@ namespace Agilent.MassSpectrometry.MSDChem
         }
 
         /// <summary>
+        /// The duplicate is a new function object holding the same overloaded instances.
+        /// </summary>
+        public override void OBJOP_DUPLICATE(out OBJ_BASECLASS pDuplicate)
+        {
+            OBJ_FUNCTION pDup = new OBJ_FUNCTION();
+            pDup.size = this.size;
+            foreach (FUNCTION_INSTANCE inst in this.s)
+            {
+                pDup.AddOverloadedInstance(inst.subroutineAddr, inst.argList, inst.pSrvPasskey);
+            }
+
+            pDuplicate = pDup;
+        }
+
+        /// <summary>
+        /// A function has no data of its own: its array data is its size.
+        /// </summary>
+        public override void OBJOP_GETARRAYDATA(out double[] dArray)
+        {
+            dArray = new double[1];
+            dArray[0] = this.size;
+        }
+
+        /// <summary>
         /// Gets string version of function type.
         /// </summary>
         /// <returns> The string version of the function type. </returns>

@@ -5,10 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Agilent.RapidControl.Types;
-using Agilent.RapidControl.UIForms;
 using Agilent.RapidControl.DataInterfaces;
-using Agilent.RapidControl.VisualTools;
-using Agilent.RapidControl.StorageInterfaces;
 using Agilent.RapidControl.DriverStorageInterfaces;
 
 namespace Agilent.RapidControl.RCNetCOMInterop
@@ -191,6 +188,34 @@ namespace Agilent.RapidControl.RCNetCOMInterop
 		}
 
 		#endregion
+
+		/// <summary>
+		/// Hooks only the event groups the driver control implements; always returns true.
+		/// </summary>
+		protected override bool SetupControlEvents()
+		{
+			if (usrControl is Agilent.RapidControl.UI.TrayInterfaces.IRCUITrayBaseEvents)
+			{
+				(usrControl as Agilent.RapidControl.UI.TrayInterfaces.IRCUITrayBaseEvents).LogEntry +=
+					new LogEntryEventHandler(OnUsrCtrlLogEntry);
+				(usrControl as Agilent.RapidControl.UI.TrayInterfaces.IRCUITrayBaseEvents).DriverRequest +=
+					new DriverRequestEventHandler(OnUsrCtrlDriverRequest);
+				(usrControl as Agilent.RapidControl.UI.TrayInterfaces.IRCUITrayBaseEvents).VialAction +=
+					new VialActionEventHandler(OnUsrCtrlVialAction);
+			}
+
+			if (usrControl is IRCDriverDataEventsIF)
+			{
+				(usrControl as IRCDriverDataEventsIF).RequestDriverData +=
+					new RequestDriverDataEventHandler(OnUsrCtrlRequestDriverData);
+				(usrControl as IRCDriverDataEventsIF).StoreDriverData +=
+					new StoreDriverDataEventHandler(OnUsrCtrlStoreDriverData);
+				(usrControl as IRCDriverDataEventsIF).UnlockDriverData +=
+					new UnlockDriverDataEventHandler(OnUsrCtrlUnlockDriverData);
+			}
+
+			return true;
+		}
 
 	}
 }

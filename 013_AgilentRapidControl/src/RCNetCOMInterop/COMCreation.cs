@@ -18,14 +18,25 @@ namespace Agilent.RapidControl.RCNetCOMInterop
 		  protected object usrControl;
 		#endregion
 
-  #region User32 imports
+  #region Parenting
 
-    //DLL imports
     /// <summary>
-    /// This method is used to set the parent of the driver window.
+    /// Sets the parent of the driver window: the host window's control takes this control as a
+    /// child, and IntPtr.Zero takes it out of its parent. Managed, so it also works where user32 is
+    /// not available.
     /// </summary>
-		[DllImport("user32", EntryPoint="SetParent")]
-    public  static extern int SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
+    public static void SetParent(Control child, IntPtr hWndNewParent)
+    {
+      Control parent = (hWndNewParent == IntPtr.Zero) ? null : Control.FromHandle(hWndNewParent);
+      if (parent != null)
+      {
+        parent.Controls.Add(child);
+      }
+      else
+      {
+        child.Parent = null;
+      }
+    }
 	#endregion
 
    #region Constructor Destructor
@@ -58,13 +69,13 @@ namespace Agilent.RapidControl.RCNetCOMInterop
 
     /// <summary>
     /// CreateControl must run before SetParent so that this.Handle refers to a real window; the
-    /// control is then reparented into the native host window. bRetVal is always set to true, and
+    /// control is then reparented into the host window. bRetVal is always set to true, and
     /// any failure surfaces as an exception instead.
     /// </summary>
     public virtual void InitControl(IntPtr hParentWnd, ref bool bRetVal)
     {
       CreateControl();
-      SetParent(this.Handle, hParentWnd);
+      SetParent(this, hParentWnd);
       Visible = true;
       bRetVal = true;
     }
@@ -76,14 +87,13 @@ namespace Agilent.RapidControl.RCNetCOMInterop
 
     /// <summary>
     /// The order is to hide first, let the subclass release the driver, and only then detach.
-    /// Passing IntPtr.Zero to SetParent makes the desktop the parent, which takes the window out of
-    /// the host.
+    /// Passing IntPtr.Zero to SetParent takes the window out of the host.
     /// </summary>
     public virtual void DestroyControl()
     {
       Visible = false;
       ReleaseDriverObject();
-      SetParent(this.Handle, IntPtr.Zero);
+      SetParent(this, IntPtr.Zero);
     }
 
     #endregion
@@ -183,13 +193,7 @@ namespace Agilent.RapidControl.RCNetCOMInterop
       string _dirstring = executingAssembly.Location;
       _dirstring = System.IO.Path.GetDirectoryName(_dirstring);
       _dirstring = _dirstring.Trim();
-      // Path.GetDirectoryName returns no trailing separator, so one is added before appending the
-      // file name. For example, "C:\\App" becomes "C:\\App\\Driver.dll".
-      if (!_dirstring.EndsWith("\\"))
-      {
-        _dirstring = _dirstring + "\\";
-      }
-      _dirstring = _dirstring + strAssemblyFile;
+      _dirstring = System.IO.Path.Combine(_dirstring, strAssemblyFile);
 
       try
       {

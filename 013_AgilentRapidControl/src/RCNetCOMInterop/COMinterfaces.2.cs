@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;  //used for interoparbility
 using Agilent.RapidControl.DataInterfaces;
-using Agilent.RapidControl.NetInterfaces;
 
 namespace Agilent.RapidControl.RCNetCOMInterop
 {    

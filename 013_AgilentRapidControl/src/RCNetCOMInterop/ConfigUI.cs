@@ -62,6 +62,46 @@ namespace Agilent.RapidControl.RCNetCOMInterop
 			this.Name = "ConfigUI";
 		}
 
+		/// <summary>
+		/// Hooks only the event groups the driver control implements; always returns true.
+		/// </summary>
+		protected override bool SetupControlEvents()
+		{
+			if (usrControl is Agilent.RapidControl.UI.ConfigInterfaces.IRCUIConfigBaseEvents)
+			{
+				(usrControl as Agilent.RapidControl.UI.ConfigInterfaces.IRCUIConfigBaseEvents).LogEntry +=
+					new LogEntryEventHandler(OnUsrCtrlLogEntry);
+				(usrControl as Agilent.RapidControl.UI.ConfigInterfaces.IRCUIConfigBaseEvents).DriverRequest +=
+					new DriverRequestEventHandler(OnUsrCtrlDriverRequest);
+			}
+
+			if (usrControl is Agilent.RapidControl.UI.ConfigInterfaces.IRCUIConfigControlEvents)
+			{
+				(usrControl as Agilent.RapidControl.UI.ConfigInterfaces.IRCUIConfigControlEvents).DirectControl +=
+					new DirectControlEventHandler(OnUsrCtrlDirectControl);
+				(usrControl as Agilent.RapidControl.UI.ConfigInterfaces.IRCUIConfigControlEvents).RequestResponse +=
+					new RequestResponseEventHandler(OnUsrCtrlRequestResponse);
+			}
+
+			if (usrControl is Agilent.RapidControl.UI.ConfigInterfaces.IRCUIConfigModifyStateEvents)
+			{
+				(usrControl as Agilent.RapidControl.UI.ConfigInterfaces.IRCUIConfigModifyStateEvents).DirtyEvent +=
+					new DirtyEventHandler(OnUsrCtrlDirty);
+			}
+
+			if (usrControl is IRCDriverDataEventsIF)
+			{
+				(usrControl as IRCDriverDataEventsIF).RequestDriverData +=
+					new RequestDriverDataEventHandler(OnUsrCtrlRequestDriverData);
+				(usrControl as IRCDriverDataEventsIF).StoreDriverData +=
+					new StoreDriverDataEventHandler(OnUsrCtrlStoreDriverData);
+				(usrControl as IRCDriverDataEventsIF).UnlockDriverData +=
+					new UnlockDriverDataEventHandler(OnUsrCtrlUnlockDriverData);
+			}
+
+			return true;
+		}
+
 		#region user control event handlers
 		/// <summary>
 		/// A null XML payload is dropped, so subscribers never receive null here.

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
-using Agilent.RapidControl.Configuration;
 using Agilent.RapidControl.Types;
 using Agilent.RapidControl.DataInterfaces;
 using Agilent.RapidControl.DriverStorageInterfaces;
@@ -86,11 +85,14 @@ namespace Agilent.RapidControl.RCNetCOMInterop
         }
 
         /// <summary>
-        /// Refresh invalidates and repaints this control, so each Paint triggers another one.
+        /// Repainting this host also refreshes the embedded driver control.
         /// </summary>
         private void PretreatUI_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            this.Refresh();
+            if (usrControl != null && usrControl is UserControl)
+            {
+                (usrControl as UserControl).Refresh();
+            }
         }
         #endregion
         #region  Sink Events from PretreatUI / Send to SUSpretreat

@@ -180,7 +180,7 @@ namespace Agilent.RapidControl.RCNetCOMInterop
 				IProcessEvents comObject = x as IProcessEvents;
 				if (comObject != null)
 				{
-					comObject.RequestDriverData(strID, Options, ref Data, ref nCookie);
+					comObject.StoreDriverData(strID, Options, Data, nCookie);
 				}//if
 			}//foreach
 		}//OnUsrCtrlStoreDriverData

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
-using Agilent.RapidControl.Configuration;
 using Agilent.RapidControl.DataInterfaces;
 using Agilent.RapidControl.Types;
 using Agilent.RapidControl.DriverStorageInterfaces;

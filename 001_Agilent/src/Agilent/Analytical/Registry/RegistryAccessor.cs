@@ -9,10 +9,22 @@ namespace Agilent.Analytical.Registry
         _RegistryAccessor* praAccessor; // Native registry accessor
         
         public unsafe string GetProfileString(String sSection, String sKey, String dflt, int hKeyBase)
-        { String s = GetProfileString(sSection,sKey,dflt,hKeyBase); return s;}
+        {
+            using (RegistryKey hive = RegistryKey.OpenBaseKey((RegistryHive)hKeyBase, RegistryView.Default))
+            using (RegistryKey key = hive.OpenSubKey(sSection))
+            {
+                object v = (key == null) ? null : key.GetValue(sKey);
+                String s = (v == null) ? dflt : v.ToString();
+                return s;
+            }
+        }
 
         public unsafe void WriteProfileString(String sSection, String sKey, String sVal, int hKeyBase)
-        { WriteProfileString(sSection,sKey,sVal,hKeyBase); }
+        {
+            using (RegistryKey hive = RegistryKey.OpenBaseKey((RegistryHive)hKeyBase, RegistryView.Default))
+            using (RegistryKey key = hive.CreateSubKey(sSection))
+                key.SetValue(sKey, sVal);
+        }
 
         /// <summary>
         /// Converts the hive enum to an int so it can be passed as the hKeyBase argument of the

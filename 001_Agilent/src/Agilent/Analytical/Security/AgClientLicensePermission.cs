@@ -163,6 +163,25 @@ namespace Agilent.Analytical.Security
             return esd;
         }
 
+        public void FromXml(SecurityElement e)
+        {
+            String version;
+            String name = null;
+
+            if (e == null)
+                throw new System.NullReferenceException();
+
+            name = e.Attribute("class");
+            if (name != typeof(AgClientLicensePermission).AssemblyQualifiedName)
+                throw new System.ArgumentException("Wrong SecurityElement");
+            version = e.Attribute("version");
+            if (version != "1.0")
+                throw new System.ArgumentException(String.Format("Version {0} does not match current version of the permission", version));
+            m_nProduct = short.Parse(e.Attribute("Product"), CultureInfo.InvariantCulture);
+            m_nLevel = short.Parse(e.Attribute("Level"), CultureInfo.InvariantCulture);
+            m_nRule = (Comparator)Enum.Parse(typeof(Comparator), e.Attribute("Comparator"));
+        }
+
         short m_nProduct;
         short m_nLevel;
         Comparator m_nRule;

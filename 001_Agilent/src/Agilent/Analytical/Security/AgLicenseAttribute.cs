@@ -57,6 +57,51 @@ namespace Agilent.Analytical.Security
             m_LicenseKey = new AgLicenseKey(strKey);
         }
 
+        /// <summary>
+        /// True only when the key is valid, is for the product, has a level that meets the rule,
+        /// matches the assembly's context and has not expired.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool Valid(short nProduct, short nLevel, Comparator rule, Assembly a)
+        {
+            AgLicenseKeyFlags flags;
+            short level;
+            bool bLevel;
+
+            if (!m_LicenseKey.Valid || m_LicenseKey.ID != nProduct)
+                return false;
+
+            flags = m_LicenseKey.Flags;
+            if (rule != Comparator.NONE)
+            {
+                if ((flags & AgLicenseKeyFlags.HasLevel) != AgLicenseKeyFlags.HasLevel)
+                    return false;
+                level = m_LicenseKey.Level;
+                switch (rule)
+                {
+                    case Comparator.EQ: bLevel = level == nLevel; break;
+                    case Comparator.GT: bLevel = level > nLevel; break;
+                    case Comparator.LT: bLevel = level < nLevel; break;
+                    case Comparator.NE: bLevel = level != nLevel; break;
+                    case Comparator.LE: bLevel = level <= nLevel; break;
+                    case Comparator.GE: bLevel = level >= nLevel; break;
+                    default: bLevel = false; break;
+                }
+                if (!bLevel)
+                    return false;
+            }
+
+            if ((flags & AgLicenseKeyFlags.HasContext) != AgLicenseKeyFlags.HasContext
+                || !m_LicenseKey.MatchesContext(AssemblyContext(a, m_LicenseKey.HasAlternateSemantics)))
+                return false;
+
+            if ((flags & AgLicenseKeyFlags.HasExpiration) == AgLicenseKeyFlags.HasExpiration
+                && m_LicenseKey.ExpirationTime <= Module1._time32(0))
+                return false;
+
+            return true;
+        }
+
         public sealed override String ToString()
         {
             String result;
