@@ -474,11 +474,12 @@ namespace Agilent.Analytical.GC7890 {
         /// calls to Display.
         /// </summary>
         public static i18NEnum<NumberOfStops> NumberOfStopsIds = new i18NEnum<NumberOfStops>();
+        public static i18NEnum<ColumnFlowModeEnum> ColumnFlowModes = new i18NEnum<ColumnFlowModeEnum>();
 
         // to localize our outputs
         public static string[] OffOn = new string[] { 
-            OnOffIds.Display(OnOffState.OFF),
-            OnOffIds.Display(OnOffState.ON)
+            OnOffIds.Display(OnOffState.Off),
+            OnOffIds.Display(OnOffState.On)
         };
         #endregion
     }

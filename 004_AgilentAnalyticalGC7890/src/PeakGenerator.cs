@@ -238,7 +238,7 @@ namespace Agilent.Analytical.GC7890
             {
                 return 0; // no response outside of peak
             }
-            return m_amplitude * Math.Pow(x, a - 1) * Math.Pow(1 - x, b - a);
+            return m_amplitude * Math.Pow(x, a - 1) * Math.Pow(1 - x, b - 1);
         }
         public override double Response(double time)
         {

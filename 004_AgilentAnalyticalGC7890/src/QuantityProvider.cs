@@ -613,6 +613,12 @@ public class QuantityProvider : Component, IExtenderProvider {
 
 	#region Empty values, ranges and errors
 
+	/// <summary>the settings of a managed control, null if it has none</summary>
+	internal QPInfo InfoOf(Control ctrl) {
+		QPInfo info;
+		return m_controls.TryGetValue(ctrl, out info) ? info : null;
+	}
+
 	/// <summary>
 	/// Raised whenever an entry has been parsed or the controls have been checked.
 	/// </summary>
@@ -815,6 +821,8 @@ public class QuantityProvider : Component, IExtenderProvider {
 				Binding bind = item.Key.DataBindings["Text"];
 				bind.Format += QFormatter;
 				bind.Parse += QParser;
+				// Mono pushes the value as the binding is added, before the formatter is hooked
+				bind.ReadValue();
 			}
 		}
 
@@ -1158,7 +1166,12 @@ public class QPInfo : INotifyPropertyChanged {
 		// The event always reports "RawValue" whatever name is passed, so a bound Text property
 		// reformats after any change of units, format, multiplier or offset.
 		if (null != handler) { handler(this, new PropertyChangedEventArgs("RawValue")); }
+		// Mono's bindings listen for the <Property>Changed event only
+		EventHandler changed = RawValueChanged;
+		if (null != changed) { changed(this, EventArgs.Empty); }
 	}
+
+	public event EventHandler RawValueChanged;
 
 	/// <summary>
 	/// property to get and set the current raw value
@@ -1437,6 +1450,25 @@ public class QPInfo : INotifyPropertyChanged {
 					this.m_rawUnits = this.m_displayUnits;
 					this.m_minValue = 0;
 					this.m_maxValue = 100;
+					break;
+				}
+			case UnitsTypes.LinearVelocity: {
+					this.m_displayUnits = u18N.cmpersec; // "cm/sec";
+					this.m_rawUnits = this.m_displayUnits;
+					this.m_minValue = 0;
+					this.m_maxValue = 1000;
+					break;
+				}
+			case UnitsTypes.Percent: {
+					this.m_displayUnits = u18N.percent; // "%";
+					this.m_rawUnits = this.m_displayUnits;
+					this.m_minValue = 0;
+					this.m_maxValue = 100;
+					break;
+				}
+			case UnitsTypes.Voltage: {
+					this.m_displayUnits = u18N.volts; // "V";
+					this.m_rawUnits = this.m_displayUnits;
 					break;
 				}
 			default: {

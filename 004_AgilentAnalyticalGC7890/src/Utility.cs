@@ -19,7 +19,8 @@ using Wintellect.PowerCollections;
 using System.Diagnostics.CodeAnalysis;
 
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.UIShared.Units;
+using static Agilent.Analytical.UIShared.Units;
+using Agilent.Analytical.UIShared;
 using Agilent.Analytical.RemoteConfig.Control;
 using Agilent.Analytical.GC7890.DataHelper;
 
@@ -752,12 +753,12 @@ namespace Agilent.Analytical.GC7890
                     o2 = OnOffState.Off;
             }
             else
-            if (t == typeof(MethodGCDetectorSetpointsState))
+            if (t == typeof(DetectorMethodSetpointsState))
             {
-                if ((MethodGCDetectorSetpointsState)o1 == MethodGCDetectorSetpointsState.Ignore)
-                    o1 = MethodGCDetectorSetpointsState.Off;
-                if ((MethodGCDetectorSetpointsState)o2 == MethodGCDetectorSetpointsState.Ignore)
-                    o2 = MethodGCDetectorSetpointsState.Off;
+                if ((DetectorMethodSetpointsState)o1 == DetectorMethodSetpointsState.Ignore)
+                    o1 = DetectorMethodSetpointsState.Off;
+                if ((DetectorMethodSetpointsState)o2 == DetectorMethodSetpointsState.Ignore)
+                    o2 = DetectorMethodSetpointsState.Off;
             }
 
             return o1.Equals(o2);
@@ -1660,5 +1661,85 @@ namespace Agilent.Analytical.GC7890
         {
             m_SavedModelNumber = ModelNumber;
         }
+        #region Model numbers, units and editor helpers used by the method editors
+        /// <summary>
+        /// Models the editors tell apart; GCModelNumberEnum names the connected one.
+        /// </summary>
+        public enum GC78SeriesModelNumber
+        {
+            Unknown, G3540A, G4890EA, GC6890, GC6890SSL, GC7680B, GC7820, GC7820MSD, GC78TCD, GC8860, GC8890,
+            Model7820A, Model7890B, Model8, Riptide, Value7697, Value7890, Value8200
+        }
+
+        /// <summary>
+        /// The model saved by SetSavedModelNumber, from the digits of its name ("GC 7820A", "GC 7890B"...).
+        /// </summary>
+        public static GC78SeriesModelNumber GCModelNumberEnum()
+        {
+            string name = m_SavedModelNumber ?? string.Empty;
+            if (name.Contains("7820")) return GC78SeriesModelNumber.GC7820;
+            if (name.Contains("7890B")) return GC78SeriesModelNumber.Model7890B;
+            if (name.Contains("7890")) return GC78SeriesModelNumber.Value7890;
+            if (name.Contains("8890")) return GC78SeriesModelNumber.GC8890;
+            if (name.Contains("8860")) return GC78SeriesModelNumber.GC8860;
+            if (name.Contains("6890")) return GC78SeriesModelNumber.GC6890;
+            if (name.Contains("7697")) return GC78SeriesModelNumber.Value7697;
+            return GC78SeriesModelNumber.Unknown;
+        }
+
+        public static bool IsGCModelNumber(GC78SeriesModelNumber model)
+        {
+            return GCModelNumberEnum() == model;
+        }
+
+        /// <summary>
+        /// Units of a detector's output signal.
+        /// </summary>
+        public static string DetectorUnits(DeviceTypeID detector)
+        {
+            switch (detector)
+            {
+                case DeviceTypeID.TCD: return u18N.MICROVOLTS;
+                case DeviceTypeID.uECD: return u18N.HERTZ;
+                default: return u18N.PICOAMPS;
+            }
+        }
+
+        /// <summary>
+        /// A feature is supported when the instrument's WSDL version (a date, yyyy-mm-dd) is not
+        /// older than the version that brought it.
+        /// </summary>
+        public static bool IsWSDLFeatureSupported(string feature, string sinceVersion, string wsdlVersion)
+        {
+            if (String.IsNullOrEmpty(wsdlVersion)) return false;
+            return String.CompareOrdinal(wsdlVersion, sinceVersion) >= 0;
+        }
+
+        /// <summary>
+        /// The controls beside a check box are usable only while it is checked.
+        /// </summary>
+        public static void DisableCheckBoxSiblings(CheckBox checkBox)
+        {
+            if (checkBox == null || checkBox.Parent == null) return;
+            foreach (Control c in checkBox.Parent.Controls)
+            {
+                if (c != checkBox)
+                    c.Enabled = checkBox.Checked;
+            }
+        }
+
+        /// <summary>
+        /// Combo box cells of a grid are drawn flat, so their item lists keep the row spacing.
+        /// </summary>
+        public static void FixDGComboItemSpacing(DataGridView dgv)
+        {
+            foreach (DataGridViewColumn col in dgv.Columns)
+            {
+                DataGridViewComboBoxColumn combo = col as DataGridViewComboBoxColumn;
+                if (combo != null)
+                    combo.FlatStyle = FlatStyle.Flat;
+            }
+        }
+        #endregion
     } // class
 } // namespace

@@ -36,6 +36,9 @@ namespace Agilent.Analytical.GC7890 {
                     // resource file. If the namespace or the file name changes, every lookup below
                     // finds nothing.
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Agilent.Analytical.GC7890.u18N", typeof(u18N).Assembly);
+                    // Enum names are looked up as keys, and some keys differ from them in case
+                    // only (PSI for psi).
+                    temp.IgnoreCase = true;
                     resourceMan = temp;
                 }
                 // All properties read through this getter, so they share one manager and its
@@ -7634,6 +7637,104 @@ namespace Agilent.Analytical.GC7890 {
         public static string ZERO_AT_0 {
             get {
                 return ResourceManager.GetString("ZERO_AT_0", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Emission Block.
+        /// </summary>
+        public static string FPD_EMISSION_BLOCK {
+            get {
+                return ResourceManager.GetString("FPD_EMISSION_BLOCK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Locked.
+        /// </summary>
+        public static string LOCKED {
+            get {
+                return ResourceManager.GetString("LOCKED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This column is locked. Change it anyway?.
+        /// </summary>
+        public static string LockedColumnAlert {
+            get {
+                return ResourceManager.GetString("LockedColumnAlert", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Locked Column.
+        /// </summary>
+        public static string LockedColumnAlertTitle {
+            get {
+                return ResourceManager.GetString("LockedColumnAlertTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to LTM.
+        /// </summary>
+        public static string LTM {
+            get {
+                return ResourceManager.GetString("LTM", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mini Sample Station.
+        /// </summary>
+        public static string MiniSampleStation {
+            get {
+                return ResourceManager.GetString("MiniSampleStation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MSS Carrier Gas.
+        /// </summary>
+        public static string MSS_CarrierGas {
+            get {
+                return ResourceManager.GetString("MSS_CarrierGas", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Valve 2/3.
+        /// </summary>
+        public static string VALVE_2_3_7820 {
+            get {
+                return ResourceManager.GetString("VALVE_2_3_7820", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to cm/sec.
+        /// </summary>
+        public static string cmpersec {
+            get {
+                return ResourceManager.GetString("cmpersec", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to %.
+        /// </summary>
+        public static string percent {
+            get {
+                return ResourceManager.GetString("percent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to V.
+        /// </summary>
+        public static string volts {
+            get {
+                return ResourceManager.GetString("volts", resourceCulture);
             }
         }
     }

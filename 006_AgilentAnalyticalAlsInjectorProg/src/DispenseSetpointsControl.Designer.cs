@@ -98,7 +98,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // 
             // txtDispenseAirGap
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtDispenseAirGap, Agilent.Analytical.UIShared.UnitsTypes.Percent);
+            this.qtyProvider.SetA0_UnitsType(this.txtDispenseAirGap, Agilent.Analytical.UIShared.UnitsTypes.Volume);
             this.qtyProvider.SetAllowEmpty(this.txtDispenseAirGap, true);
             this.txtDispenseAirGap.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtDispenseAirGap, "txtDispenseAirGap");
@@ -110,7 +110,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // 
             // txtDispenseDrawSpeed
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtDispenseDrawSpeed, Agilent.Analytical.UIShared.UnitsTypes.PercentSpeed);
+            this.qtyProvider.SetA0_UnitsType(this.txtDispenseDrawSpeed, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtDispenseDrawSpeed, true);
             this.txtDispenseDrawSpeed.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtDispenseDrawSpeed, "txtDispenseDrawSpeed");
@@ -122,7 +122,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // 
             // txtDispenseOffset
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtDispenseOffset, Agilent.Analytical.UIShared.UnitsTypes.PercentSpeed);
+            this.qtyProvider.SetA0_UnitsType(this.txtDispenseOffset, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtDispenseOffset, true);
             this.txtDispenseOffset.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtDispenseOffset, "txtDispenseOffset");
@@ -134,7 +134,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // 
             // txtDispenseDelay
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtDispenseDelay, Agilent.Analytical.UIShared.UnitsTypes.PercentSpeed);
+            this.qtyProvider.SetA0_UnitsType(this.txtDispenseDelay, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtDispenseDelay, true);
             this.txtDispenseDelay.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtDispenseDelay, "txtDispenseDelay");
@@ -146,7 +146,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // 
             // txtDispenseDispSpeed
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtDispenseDispSpeed, Agilent.Analytical.UIShared.UnitsTypes.PercentSpeed);
+            this.qtyProvider.SetA0_UnitsType(this.txtDispenseDispSpeed, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtDispenseDispSpeed, true);
             this.txtDispenseDispSpeed.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtDispenseDispSpeed, "txtDispenseDispSpeed");
@@ -158,7 +158,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // 
             // txtDispenseVolume
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtDispenseVolume, Agilent.Analytical.UIShared.UnitsTypes.Percent);
+            this.qtyProvider.SetA0_UnitsType(this.txtDispenseVolume, Agilent.Analytical.UIShared.UnitsTypes.Volume);
             resources.ApplyResources(this.txtDispenseVolume, "txtDispenseVolume");
             this.qtyProvider.SetMaximumValue(this.txtDispenseVolume, 100D);
             this.qtyProvider.SetMinimumValue(this.txtDispenseVolume, 0D);
@@ -176,11 +176,11 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             this.cboDispenseToTurretPos.AllowPositionCurrentVial = false;
             this.cboDispenseToTurretPos.AllowPositionHome = false;
             this.cboDispenseToTurretPos.AllowPositionNoMove = false;
-            this.cboDispenseToTurretPos.AlsConfig = ((Agilent.Analytical.Als.AlsSamplePrepConfig)(resources.GetObject("cboDispenseToTurretPos.AlsConfig")));
+            this.cboDispenseToTurretPos.AlsConfig = ((Agilent.Analytical.Als.InjectorProgramming.AlsSamplePrepConfig)(resources.GetObject("cboDispenseToTurretPos.AlsConfig")));
             this.cboDispenseToTurretPos.FormattingEnabled = true;
             resources.ApplyResources(this.cboDispenseToTurretPos, "cboDispenseToTurretPos");
             this.cboDispenseToTurretPos.Name = "cboDispenseToTurretPos";
-            this.cboDispenseToTurretPos.Value = Agilent.Analytical.Als.TurretPosition.T_Inject;
+            this.cboDispenseToTurretPos.Value = Agilent.Analytical.Als.InjectorProgramming.TurretPosition.T_Inject;
             this.cboDispenseToTurretPos.SelectedIndexChanged += new System.EventHandler(this.cboDispenseToTurretPos_SelectedIndexChanged);
             this.cboDispenseToTurretPos.Validated += new System.EventHandler(this.cboDispenseToTurretPos_Validated);
             // 
@@ -190,21 +190,21 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             this.cboDispenseFromTurretPos.AllowPositionCurrentVial = false;
             this.cboDispenseFromTurretPos.AllowPositionHome = false;
             this.cboDispenseFromTurretPos.AllowPositionNoMove = false;
-            this.cboDispenseFromTurretPos.AlsConfig = ((Agilent.Analytical.Als.AlsSamplePrepConfig)(resources.GetObject("cboDispenseFromTurretPos.AlsConfig")));
+            this.cboDispenseFromTurretPos.AlsConfig = ((Agilent.Analytical.Als.InjectorProgramming.AlsSamplePrepConfig)(resources.GetObject("cboDispenseFromTurretPos.AlsConfig")));
             this.cboDispenseFromTurretPos.FormattingEnabled = true;
             resources.ApplyResources(this.cboDispenseFromTurretPos, "cboDispenseFromTurretPos");
             this.cboDispenseFromTurretPos.Name = "cboDispenseFromTurretPos";
-            this.cboDispenseFromTurretPos.Value = Agilent.Analytical.Als.TurretPosition.T_Inject;
+            this.cboDispenseFromTurretPos.Value = Agilent.Analytical.Als.InjectorProgramming.TurretPosition.T_Inject;
             this.cboDispenseFromTurretPos.SelectedIndexChanged += new System.EventHandler(this.cboDispenseFromTurretPos_SelectedIndexChanged);
             this.cboDispenseFromTurretPos.Validated += new System.EventHandler(this.cboDispenseFromTurretPos_Validated);
             // 
             // cboDispenseTower
             // 
-            this.cboDispenseTower.AlsConfig = ((Agilent.Analytical.Als.AlsSamplePrepConfig)(resources.GetObject("cboDispenseTower.AlsConfig")));
+            this.cboDispenseTower.AlsConfig = ((Agilent.Analytical.Als.InjectorProgramming.AlsSamplePrepConfig)(resources.GetObject("cboDispenseTower.AlsConfig")));
             this.cboDispenseTower.FormattingEnabled = true;
             resources.ApplyResources(this.cboDispenseTower, "cboDispenseTower");
             this.cboDispenseTower.Name = "cboDispenseTower";
-            this.cboDispenseTower.Value = default(Agilent.Analytical.Als.TowerLocation);
+            this.cboDispenseTower.Value = default(Agilent.Analytical.Als.InjectorProgramming.TowerLocation);
             this.cboDispenseTower.SelectedIndexChanged += new System.EventHandler(this.cboDispenseTower_SelectedIndexChanged);
             this.cboDispenseTower.Validated += new System.EventHandler(this.cboDispenseTower_Validated);
             // 

@@ -84,7 +84,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			// 
 			// txtLoadSyringeOffset
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.txtLoadSyringeOffset, global::Agilent.Analytical.UIShared.UnitsTypes.Rel0_5m);
+			this.qtyProvider.SetA0_UnitsType(this.txtLoadSyringeOffset, global::Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
 			this.qtyProvider.SetAllowEmpty(this.txtLoadSyringeOffset, true);
 			this.txtLoadSyringeOffset.BackColor = System.Drawing.SystemColors.Window;
 			resources.ApplyResources(this.txtLoadSyringeOffset, "txtLoadSyringeOffset");
@@ -101,7 +101,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			// 
 			// txtLoadPlungerSpeed
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.txtLoadPlungerSpeed, global::Agilent.Analytical.UIShared.UnitsTypes.TimeSec);
+			this.qtyProvider.SetA0_UnitsType(this.txtLoadPlungerSpeed, global::Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
 			this.qtyProvider.SetAllowEmpty(this.txtLoadPlungerSpeed, true);
 			this.txtLoadPlungerSpeed.BackColor = System.Drawing.SystemColors.Window;
 			resources.ApplyResources(this.txtLoadPlungerSpeed, "txtLoadPlungerSpeed");
@@ -118,7 +118,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			// 
 			// txtLoadDelay
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.txtLoadDelay, global::Agilent.Analytical.UIShared.UnitsTypes.TimeSec);
+			this.qtyProvider.SetA0_UnitsType(this.txtLoadDelay, global::Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
 			this.qtyProvider.SetAllowEmpty(this.txtLoadDelay, true);
 			this.txtLoadDelay.BackColor = System.Drawing.SystemColors.Window;
 			resources.ApplyResources(this.txtLoadDelay, "txtLoadDelay");
@@ -140,7 +140,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			// 
 			// txtLoadAirGap
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.txtLoadAirGap, global::Agilent.Analytical.UIShared.UnitsTypes.LevelPercent);
+			this.qtyProvider.SetA0_UnitsType(this.txtLoadAirGap, global::Agilent.Analytical.UIShared.UnitsTypes.Volume);
 			resources.ApplyResources(this.txtLoadAirGap, "txtLoadAirGap");
 			this.qtyProvider.SetMaximumValue(this.txtLoadAirGap, 100D);
 			this.qtyProvider.SetMinimumValue(this.txtLoadAirGap, 0D);
@@ -149,7 +149,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			// 
 			// txtLoadPlungerVol
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.txtLoadPlungerVol, global::Agilent.Analytical.UIShared.UnitsTypes.LevelPercent);
+			this.qtyProvider.SetA0_UnitsType(this.txtLoadPlungerVol, global::Agilent.Analytical.UIShared.UnitsTypes.Volume);
 			resources.ApplyResources(this.txtLoadPlungerVol, "txtLoadPlungerVol");
 			this.qtyProvider.SetMaximumValue(this.txtLoadPlungerVol, 100D);
 			this.qtyProvider.SetMinimumValue(this.txtLoadPlungerVol, 0D);

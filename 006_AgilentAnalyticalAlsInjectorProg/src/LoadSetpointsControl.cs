@@ -21,7 +21,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			qtyProvider.SetEmptyPrompt(txtLoadSyringeOffset, Agilent.Analytical.Als.InjectorProgramming.CommandClasses.Resources.Str_Use_method_value);
 			qtyProvider.SetEmptyPrompt(txtLoadPlungerSpeed, Agilent.Analytical.Als.InjectorProgramming.CommandClasses.Resources.Str_Use_method_value);
 			qtyProvider.SetEmptyPrompt(txtLoadDelay, Agilent.Analytical.Als.InjectorProgramming.CommandClasses.Resources.Str_Use_method_value);
-			SamplerCommand = new Agilent.Analytical.Als.InjectorProgramming.CommandClasses.LoadCommand();
+			SamplerCommand = new Agilent.Analytical.Als.InjectorProgramming.LoadCommand();
 		}
 
 		void qtyProvider_StateChanged(object sender, EventArgs e)
@@ -55,8 +55,8 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			set
 			{
 				// A value that is not a LoadCommand is ignored, and the previous command stays.
-				if (value as Agilent.Analytical.Als.InjectorProgramming.CommandClasses.LoadCommand != null)
-					m_loadCommand = (Agilent.Analytical.Als.InjectorProgramming.CommandClasses.LoadCommand)value;
+				if (value as Agilent.Analytical.Als.InjectorProgramming.LoadCommand != null)
+					m_loadCommand = (Agilent.Analytical.Als.InjectorProgramming.LoadCommand)value;
 			}
 		}
 

@@ -110,7 +110,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			// 
 			// txtMixDwellTime
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.txtMixDwellTime, Agilent.Analytical.UIShared.UnitsTypes.PLAIN_NUMBER);
+			this.qtyProvider.SetA0_UnitsType(this.txtMixDwellTime, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
 			resources.ApplyResources(this.txtMixDwellTime, "txtMixDwellTime");
 			this.qtyProvider.SetMaximumValue(this.txtMixDwellTime, 15);
 			this.qtyProvider.SetMinimumValue(this.txtMixDwellTime, 0);
@@ -119,7 +119,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			// 
 			// txtMixRepTime
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.txtMixRepTime, Agilent.Analytical.UIShared.UnitsTypes.PLAIN_NUMBER);
+			this.qtyProvider.SetA0_UnitsType(this.txtMixRepTime, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
 			resources.ApplyResources(this.txtMixRepTime, "txtMixRepTime");
 			this.qtyProvider.SetMaximumValue(this.txtMixRepTime, 60);
 			this.qtyProvider.SetMinimumValue(this.txtMixRepTime, 1);
@@ -128,7 +128,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			// 
 			// txtMixSpeed
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.txtMixSpeed, Agilent.Analytical.UIShared.UnitsTypes.PLAIN_NUMBER);
+			this.qtyProvider.SetA0_UnitsType(this.txtMixSpeed, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
 			resources.ApplyResources(this.txtMixSpeed, "txtMixSpeed");
 			this.qtyProvider.SetMaximumValue(this.txtMixSpeed, 4000);
 			this.qtyProvider.SetMinimumValue(this.txtMixSpeed, 200);
@@ -137,7 +137,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			// 
 			// txtMixCount
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.txtMixCount, Agilent.Analytical.UIShared.UnitsTypes.PLAIN_NUMBER);
+			this.qtyProvider.SetA0_UnitsType(this.txtMixCount, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
 			resources.ApplyResources(this.txtMixCount, "txtMixCount");
 			this.qtyProvider.SetMaximumValue(this.txtMixCount, 100);
 			this.qtyProvider.SetMinimumValue(this.txtMixCount, 1);
@@ -151,7 +151,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 			// 
 			// txtTotalTime
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.txtTotalTime, Agilent.Analytical.UIShared.UnitsTypes.PLAIN_NUMBER);
+			this.qtyProvider.SetA0_UnitsType(this.txtTotalTime, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
 			resources.ApplyResources(this.txtTotalTime, "txtTotalTime");
 			this.qtyProvider.SetMaximumValue(this.txtTotalTime, 7500);
 			this.qtyProvider.SetMinimumValue(this.txtTotalTime, 0);

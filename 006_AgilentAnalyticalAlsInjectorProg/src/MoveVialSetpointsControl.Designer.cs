@@ -94,7 +94,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
       // 
       // textFromVial
       // 
-      this.qtyProvider.SetA0_UnitsType(this.textFromVial, Agilent.Analytical.UIShared.UnitsTypes.Count);
+      this.qtyProvider.SetA0_UnitsType(this.textFromVial, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
       this.textFromVial.AccessibleDescription = null;
       this.textFromVial.AccessibleName = null;
       resources.ApplyResources(this.textFromVial, "textFromVial");
@@ -118,7 +118,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
       // 
       // textToVial
       // 
-      this.qtyProvider.SetA0_UnitsType(this.textToVial, Agilent.Analytical.UIShared.UnitsTypes.Count);
+      this.qtyProvider.SetA0_UnitsType(this.textToVial, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
       this.textToVial.AccessibleDescription = null;
       this.textToVial.AccessibleName = null;
       resources.ApplyResources(this.textToVial, "textToVial");
@@ -136,7 +136,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
       // 
       // textFromTurret
       // 
-      this.qtyProvider.SetA0_UnitsType(this.textFromTurret, Agilent.Analytical.UIShared.UnitsTypes.Count);
+      this.qtyProvider.SetA0_UnitsType(this.textFromTurret, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
       this.textFromTurret.AccessibleDescription = null;
       this.textFromTurret.AccessibleName = null;
       resources.ApplyResources(this.textFromTurret, "textFromTurret");
@@ -149,7 +149,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
       // 
       // textToTurret
       // 
-      this.qtyProvider.SetA0_UnitsType(this.textToTurret, Agilent.Analytical.UIShared.UnitsTypes.Count);
+      this.qtyProvider.SetA0_UnitsType(this.textToTurret, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
       this.textToTurret.AccessibleDescription = null;
       this.textToTurret.AccessibleName = null;
       resources.ApplyResources(this.textToTurret, "textToTurret");
@@ -162,7 +162,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
       // 
       // textToSeqVial
       // 
-      this.qtyProvider.SetA0_UnitsType(this.textToSeqVial, Agilent.Analytical.UIShared.UnitsTypes.Count);
+      this.qtyProvider.SetA0_UnitsType(this.textToSeqVial, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
       this.textToSeqVial.AccessibleDescription = null;
       this.textToSeqVial.AccessibleName = null;
       this.qtyProvider.SetAllowEmpty(this.textToSeqVial, true);
@@ -178,7 +178,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
       // 
       // textFromSeqVial
       // 
-      this.qtyProvider.SetA0_UnitsType(this.textFromSeqVial, Agilent.Analytical.UIShared.UnitsTypes.Count);
+      this.qtyProvider.SetA0_UnitsType(this.textFromSeqVial, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
       this.textFromSeqVial.AccessibleDescription = null;
       this.textFromSeqVial.AccessibleName = null;
       this.qtyProvider.SetAllowEmpty(this.textFromSeqVial, true);

@@ -68,7 +68,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming {
             // 
             // txtSamplePumpsDrawSpeed
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSamplePumpsDrawSpeed, UnitsTypes.Unitless);
+            this.qtyProvider.SetA0_UnitsType(this.txtSamplePumpsDrawSpeed, UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtSamplePumpsDrawSpeed, true);
             this.txtSamplePumpsDrawSpeed.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtSamplePumpsDrawSpeed, "txtSamplePumpsDrawSpeed");
@@ -85,7 +85,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming {
             // 
             // txtSamplePumpsNumPumps
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSamplePumpsNumPumps, UnitsTypes.Unitless);
+            this.qtyProvider.SetA0_UnitsType(this.txtSamplePumpsNumPumps, UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtSamplePumpsNumPumps, true);
             this.txtSamplePumpsNumPumps.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtSamplePumpsNumPumps, "txtSamplePumpsNumPumps");
@@ -103,7 +103,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming {
             // 
             // txtSamplePumpsDelay
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSamplePumpsDelay, UnitsTypes.Unitless);
+            this.qtyProvider.SetA0_UnitsType(this.txtSamplePumpsDelay, UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtSamplePumpsDelay, true);
             this.txtSamplePumpsDelay.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtSamplePumpsDelay, "txtSamplePumpsDelay");
@@ -149,7 +149,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming {
             // 
             // txtSamplePumpsDispSpeed
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSamplePumpsDispSpeed, UnitsTypes.Unitless);
+            this.qtyProvider.SetA0_UnitsType(this.txtSamplePumpsDispSpeed, UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtSamplePumpsDispSpeed, true);
             this.txtSamplePumpsDispSpeed.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtSamplePumpsDispSpeed, "txtSamplePumpsDispSpeed");
@@ -161,7 +161,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming {
             // 
             // txtSamplePumpsOffset
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSamplePumpsOffset, UnitsTypes.Unitless);
+            this.qtyProvider.SetA0_UnitsType(this.txtSamplePumpsOffset, UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtSamplePumpsOffset, true);
             this.txtSamplePumpsOffset.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtSamplePumpsOffset, "txtSamplePumpsOffset");

@@ -98,7 +98,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // 
             // txtSampleWashesOffset
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSampleWashesOffset, Agilent.Analytical.UIShared.UnitsTypes.TimeStd);
+            this.qtyProvider.SetA0_UnitsType(this.txtSampleWashesOffset, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtSampleWashesOffset, true);
             this.txtSampleWashesOffset.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtSampleWashesOffset, "txtSampleWashesOffset");
@@ -110,7 +110,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // 
             // txtSampleWashesDrawSpeed
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSampleWashesDrawSpeed, Agilent.Analytical.UIShared.UnitsTypes.TimeStd);
+            this.qtyProvider.SetA0_UnitsType(this.txtSampleWashesDrawSpeed, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtSampleWashesDrawSpeed, true);
             this.txtSampleWashesDrawSpeed.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtSampleWashesDrawSpeed, "txtSampleWashesDrawSpeed");
@@ -122,7 +122,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // 
             // txtSampleWashesNumWashes
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSampleWashesNumWashes, Agilent.Analytical.UIShared.UnitsTypes.TimeStd);
+            this.qtyProvider.SetA0_UnitsType(this.txtSampleWashesNumWashes, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             this.txtSampleWashesNumWashes.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtSampleWashesNumWashes, "txtSampleWashesNumWashes");
             this.qtyProvider.SetMaximumValue(this.txtSampleWashesNumWashes, 15D);
@@ -132,7 +132,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // 
             // txtSampleWashesDelay
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSampleWashesDelay, Agilent.Analytical.UIShared.UnitsTypes.TimeStd);
+            this.qtyProvider.SetA0_UnitsType(this.txtSampleWashesDelay, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtSampleWashesDelay, true);
             this.txtSampleWashesDelay.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtSampleWashesDelay, "txtSampleWashesDelay");
@@ -144,7 +144,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // 
             // txtSampleWashesDispSpeed
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSampleWashesDispSpeed, Agilent.Analytical.UIShared.UnitsTypes.TimeStd);
+            this.qtyProvider.SetA0_UnitsType(this.txtSampleWashesDispSpeed, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             this.qtyProvider.SetAllowEmpty(this.txtSampleWashesDispSpeed, true);
             this.txtSampleWashesDispSpeed.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.txtSampleWashesDispSpeed, "txtSampleWashesDispSpeed");

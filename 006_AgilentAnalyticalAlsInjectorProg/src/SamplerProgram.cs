@@ -52,6 +52,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 
             // Blank out commands.
             m_samplerCommands = new BindingList<ISamplerCommand>();
+            listProgramSteps.DataSource = m_samplerCommands;
 
             //Make control read-only until connected to instrument
             // Off state initially since we don't know the instrument type
@@ -453,6 +454,13 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                         panelSetpoints.Controls.Clear();
                         panelSetpoints.Controls.Add(c);
                     }
+                    else
+                    {
+                        // No editor offers this verb (INIT, DONE, READ_BCR, or one the
+                        // configuration leaves out): Replace would write the previous editor's
+                        // command over this step.
+                        btnReplace.Enabled = false;
+                    }
                 }
             }
         }
@@ -549,7 +557,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             {
                 // Insert puts the new step at the selected index, so it lands before the selected
                 // step, which moves down by one.
-                m_samplerCommands.Insert(this.listProgramSteps.SelectedIndex, m_currentEditorControl.SamplerCommand.Clone());
+                m_samplerCommands.Insert(Math.Max(0, this.listProgramSteps.SelectedIndex), m_currentEditorControl.SamplerCommand.Clone());
                 this.btnCut.Enabled = true;
                 this.btnCopy.Enabled = true;
                 SetPrepProgramChanged(true);
@@ -566,7 +574,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                 ISamplerCommand newCommand = ct.Assembly.CreateInstance(ct.FullName) as ISamplerCommand;
                 if (newCommand != null)
                 {
-                    m_samplerCommands.Insert(this.listProgramSteps.SelectedIndex, newCommand);
+                    m_samplerCommands.Insert(Math.Max(0, this.listProgramSteps.SelectedIndex), newCommand);
                     this.btnCut.Enabled = true;
                     this.btnCopy.Enabled = true;
                     SetPrepProgramChanged(true);
@@ -656,7 +664,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                 if (m_samplerCommands.Count > 0)
                 {
                     // Add this item after the currently selected item.
-                    m_samplerCommands.Insert(this.listProgramSteps.SelectedIndex, m_pasteBuffer);
+                    m_samplerCommands.Insert(Math.Max(0, this.listProgramSteps.SelectedIndex), m_pasteBuffer);
                 }
                 else
                 {

@@ -526,6 +526,11 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         public static IEnumerable<ISamplerCommand> DeserializePretreatSettings(string xmlPretreatSettings, AlsSamplePrepConfig AlsConfig)
         {
             List<ISamplerCommand> pretreatCommands = new List<ISamplerCommand>();
+            // A new, empty method has no settings text yet: that is an empty program.
+            if (String.IsNullOrEmpty(xmlPretreatSettings))
+            {
+                return pretreatCommands;
+            }
             
             // This implementation parses the Xml step by step based on the way it was built
             // in SerializePretreatSettings

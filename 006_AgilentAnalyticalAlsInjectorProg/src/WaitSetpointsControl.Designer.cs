@@ -60,7 +60,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // 
             this.qtyProvider.Errors = null;
             this.qtyProvider.Tools = null;
-            this.qtyProvider.SetA0_UnitsType(this.txtWaitTime, Agilent.Analytical.UIShared.UnitsTypes.minute);
+            this.qtyProvider.SetA0_UnitsType(this.txtWaitTime, Agilent.Analytical.UIShared.UnitsTypes.Time);
             // 
             // txtWaitTime
             // 

@@ -44,7 +44,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         private void InitializeComponent()
         {
             // Capsule sample configuration with tower and tray.
-            AlsSamplePrepConfig m_alsConfig = new AlsSamplePrepConfig();
+            m_alsConfig = new AlsSamplePrepConfig();
 
             // Initialize capsule UI.
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RCPretreatmentShellBase));

@@ -68,7 +68,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactElectrometer
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactElectrometer, Agilent.Analytical.UIShared.UnitsTypes.t1_Generic);
+            this.qtyProvider.SetA0_UnitsType(this.spactElectrometer, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             this.spactElectrometer.Actual = 0;
             this.spactElectrometer.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactElectrometer.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -87,7 +87,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactHeaterTemp
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.t9_Temperature);
+            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             this.spactHeaterTemp.Actual = 0;
             this.spactHeaterTemp.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactHeaterTemp.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -253,9 +253,9 @@ namespace Agilent.Analytical.GC7890.GCModel
             {
                 // Default setpoints are heater off, temperature 0 and electronics off.
                 det.Setpoints = new DetectorMethodSetpoints();
-                det.Setpoints.Heater = OnOffState.off;
+                det.Setpoints.Heater = OnOffState.Off;
                 det.Setpoints.Temperature = 0;
-                det.Setpoints.Electronics = OnOffState.off;
+                det.Setpoints.Electronics = OnOffState.Off;
             }
             // Without a heater the control is hidden and disabled. Extract then leaves the heater
             // setpoints untouched.
@@ -263,11 +263,11 @@ namespace Agilent.Analytical.GC7890.GCModel
             spactHeaterTemp.Enabled = bHasHeater;
             if (bHasHeater)
             {
-                spactHeaterTemp.SetpointTurnedOn = (det.Setpoints.Heater == OnOffState.on);
+                spactHeaterTemp.SetpointTurnedOn = (det.Setpoints.Heater == OnOffState.On);
                 spactHeaterTemp.Setpoint = det.Setpoints.Temperature;
             }
             qtyProvider.SetDisplayUnits(spactElectrometer.ActualTextBox, Utility.DetectorUnits(m_aib.TypeId));
-            spactElectrometer.SetpointTurnedOn = (det.Setpoints.Electronics == OnOffState.on);
+            spactElectrometer.SetpointTurnedOn = (det.Setpoints.Electronics == OnOffState.On);
             detCCSelector1.SetCCMethod(m_aib.LabelSignal1, m_aib.Method.Setpoints, m_bReadOnlyMethod);
         } //SetEditor()
 
@@ -281,10 +281,10 @@ namespace Agilent.Analytical.GC7890.GCModel
                 return;
             if (m_aib.HasHeater)
             {
-                det.Setpoints.Heater = spactHeaterTemp.SetpointTurnedOn ? OnOffState.on : OnOffState.off;
+                det.Setpoints.Heater = spactHeaterTemp.SetpointTurnedOn ? OnOffState.On : OnOffState.Off;
                 det.Setpoints.Temperature = spactHeaterTemp.Setpoint;
             }
-            det.Setpoints.Electronics = spactElectrometer.SetpointTurnedOn ? OnOffState.on : OnOffState.off;
+            det.Setpoints.Electronics = spactElectrometer.SetpointTurnedOn ? OnOffState.On : OnOffState.Off;
             // The column compensation curve is always written back, whether or not there is a
             // heater.
             m_aib.Method.Setpoints.ColComp1 = detCCSelector1.CCCurve;

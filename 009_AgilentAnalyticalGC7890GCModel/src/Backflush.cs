@@ -106,7 +106,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         public class PurgeSource
         {
             private GasChromatograph m_GC;
-            private PneumaticConnectionEnum m_purgeID = PneumaticConnectionEnum.none;
+            private PneumaticConnectionEnum m_purgeID = PneumaticConnectionEnum.None;
             private int m_module;
             private int m_channel;
             private double m_BFPressure;
@@ -169,7 +169,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                     return m_purgeID;
                 }
 
-                m_purgeID = PneumaticConnectionEnum.none;
+                m_purgeID = PneumaticConnectionEnum.None;
                 return m_purgeID;
             }
             /// <summary>
@@ -198,7 +198,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
                     }
 
-                    return GasID.none;
+                    return GasID.None;
                 }
             }
             /// <summary>

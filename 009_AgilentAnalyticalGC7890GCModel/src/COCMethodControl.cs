@@ -350,7 +350,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         gcinlet.Setpoints = new InletMethodSetpoints();
         gcinlet.Setpoints.COCTrackOven = false;    // default to ramped
         gcinlet.Setpoints.SeptumPurgeFlow = 2.0;
-        gcinlet.Setpoints.SeptumPurgeState = Agilent.Analytical.WS7890.Client.OnOffState.ON;
+        gcinlet.Setpoints.SeptumPurgeState = Agilent.Analytical.WS7890.Client.OnOffState.On;
         gcinlet.Setpoints.TotalFlow = 0.0;
         gcinlet.Setpoints.TotalFlowState = Agilent.Analytical.WS7890.Client.OnOffState.MAINTAIN;
       }
@@ -359,7 +359,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         gcinlet.Setpoints.Pressure = new RampControl();
         gcinlet.Setpoints.Pressure.InitialHoldTime = 0.0;
         gcinlet.Setpoints.Pressure.InitialValue = 0.0;
-        gcinlet.Setpoints.Pressure.State = Agilent.Analytical.WS7890.Client.OnOffState.OFF;
+        gcinlet.Setpoints.Pressure.State = Agilent.Analytical.WS7890.Client.OnOffState.Off;
       }
 
       if (gcinlet.Setpoints.Temperature == null)
@@ -367,7 +367,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         gcinlet.Setpoints.Temperature = new RampControl();
         gcinlet.Setpoints.Temperature.InitialHoldTime = 0.0;
         gcinlet.Setpoints.Temperature.InitialValue = 50.0;
-        gcinlet.Setpoints.Temperature.State = Agilent.Analytical.WS7890.Client.OnOffState.ON;
+        gcinlet.Setpoints.Temperature.State = Agilent.Analytical.WS7890.Client.OnOffState.On;
       }
     }
 
@@ -379,10 +379,10 @@ namespace Agilent.Analytical.GC7890.GCModel
     {
       // Pressure on/off is read through m_coc.GetState(0), not Pressure.State. Extract writes it
       // back the same way.
-      spactHeaterTemp.SetpointTurnedOn = inlet.Setpoints.Temperature.State == Agilent.Analytical.WS7890.Client.OnOffState.ON;
-      spactPressure.SetpointTurnedOn = m_coc.GetState(0) == Agilent.Analytical.WS7890.Client.OnOffState.ON;
+      spactHeaterTemp.SetpointTurnedOn = inlet.Setpoints.Temperature.State == Agilent.Analytical.WS7890.Client.OnOffState.On;
+      spactPressure.SetpointTurnedOn = m_coc.GetState(0) == Agilent.Analytical.WS7890.Client.OnOffState.On;
       spactPressure.Setpoint = inlet.Setpoints.Pressure.InitialValue;
-      spactSeptumPurgeFlow.SetpointTurnedOn = inlet.Setpoints.SeptumPurgeState == Agilent.Analytical.WS7890.Client.OnOffState.ON;
+      spactSeptumPurgeFlow.SetpointTurnedOn = inlet.Setpoints.SeptumPurgeState == Agilent.Analytical.WS7890.Client.OnOffState.On;
       spactSeptumPurgeFlow.Setpoint = inlet.Setpoints.SeptumPurgeFlow;
       rampEditor.SetRamps(inlet.Setpoints.Temperature, CoolOnColumnInlet.MAX_TEMPERATURE_RAMPS, m_GC.RunTime());
 
@@ -420,14 +420,14 @@ namespace Agilent.Analytical.GC7890.GCModel
       // Makes sure Pressure and Temperature exist before their members are written.
       SetDefaultSetpoints(ref inlet);
 
-      m_coc.SetState(0, spactPressure.SetpointTurnedOn ? Agilent.Analytical.WS7890.Client.OnOffState.ON : Agilent.Analytical.WS7890.Client.OnOffState.OFF);
+      m_coc.SetState(0, spactPressure.SetpointTurnedOn ? Agilent.Analytical.WS7890.Client.OnOffState.On : Agilent.Analytical.WS7890.Client.OnOffState.Off);
       inlet.Setpoints.Pressure.InitialValue = spactPressure.Setpoint;
-      inlet.Setpoints.SeptumPurgeState = spactSeptumPurgeFlow.SetpointTurnedOn ? Agilent.Analytical.WS7890.Client.OnOffState.ON : Agilent.Analytical.WS7890.Client.OnOffState.OFF;
+      inlet.Setpoints.SeptumPurgeState = spactSeptumPurgeFlow.SetpointTurnedOn ? Agilent.Analytical.WS7890.Client.OnOffState.On : Agilent.Analytical.WS7890.Client.OnOffState.Off;
       inlet.Setpoints.SeptumPurgeFlow = spactSeptumPurgeFlow.Setpoint;
 
       // The ramp editor replaces the whole temperature ramp, so State must be set after this line.
       inlet.Setpoints.Temperature = rampEditor.GetWSDLRamps();
-      inlet.Setpoints.Temperature.State = spactHeaterTemp.SetpointTurnedOn ? Agilent.Analytical.WS7890.Client.OnOffState.ON : Agilent.Analytical.WS7890.Client.OnOffState.OFF;
+      inlet.Setpoints.Temperature.State = spactHeaterTemp.SetpointTurnedOn ? Agilent.Analytical.WS7890.Client.OnOffState.On : Agilent.Analytical.WS7890.Client.OnOffState.Off;
 
       // Ramp values are saved even in track-oven mode. Only this flag records the mode.
       inlet.Setpoints.COCTrackOven = (cboCOCMode.SelectedIndex == TrackOvenSelection);

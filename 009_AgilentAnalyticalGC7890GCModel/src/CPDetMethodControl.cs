@@ -82,7 +82,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.spactHeaterTemp.SetpointTurnedOn = true;
             this.spactHeaterTemp.ShowActualHeader = true;
             this.spactHeaterTemp.ShowHeaders = true;
-            this.qtyProvider.SetA0_UnitsType(this.spactElectrometer, Agilent.Analytical.UIShared.UnitsTypes.Decimal);
+            this.qtyProvider.SetA0_UnitsType(this.spactElectrometer, Agilent.Analytical.UIShared.UnitsTypes.Electrometer);
             this.spactElectrometer.Actual = 0D;
             this.spactElectrometer.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactElectrometer.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -277,7 +277,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 // The heater state and temperature are written only for detectors that have a
                 // heater, so others keep their stored values.
                 mSetpts.Heater = this.spactHeaterTemp.SetpointTurnedOn ?
-                    OnOffState.ON : OnOffState.OFF;
+                    OnOffState.On : OnOffState.Off;
                 mSetpts.Temperature = this.spactHeaterTemp.Setpoint;
             }
 
@@ -385,18 +385,18 @@ namespace Agilent.Analytical.GC7890.GCModel
             {
                 det.Setpoints = new DetectorMethodSetpoints();
 
-                det.Setpoints.Heater = OnOffState.OFF;
+                det.Setpoints.Heater = OnOffState.Off;
                 det.Setpoints.Temperature = 0.0;
-                det.Setpoints.Fuel = OnOffState.OFF;
+                det.Setpoints.Fuel = OnOffState.Off;
                 det.Setpoints.FuelFlow = 0.0;
-                det.Setpoints.Utility = OnOffState.OFF;
+                det.Setpoints.Utility = OnOffState.Off;
                 det.Setpoints.UtilityFlow = 0.0;
-                det.Setpoints.Makeup = OnOffState.OFF;
+                det.Setpoints.Makeup = OnOffState.Off;
                 det.Setpoints.MakeupFlow = 0.0;
                 det.Setpoints.ConstantTotalFlow = false;
                 det.Setpoints.ConstantTotalFuelSpecified = det.Setpoints.ConstantTotalFuel = false;
-                det.Setpoints.Flame = OnOffState.OFF;
-                det.Setpoints.Electronics = OnOffState.OFF;
+                det.Setpoints.Flame = OnOffState.Off;
+                det.Setpoints.Electronics = OnOffState.Off;
             }
 
             if (m_CPDet.HasHeater)
@@ -404,7 +404,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 ShowHeaterSetpoints(true);
 
                 this.spactHeaterTemp.SetpointTurnedOn =
-                        (det.Setpoints.Heater == OnOffState.ON);
+                        (det.Setpoints.Heater == OnOffState.On);
 
                 this.spactHeaterTemp.Setpoint = det.Setpoints.Temperature;
             }

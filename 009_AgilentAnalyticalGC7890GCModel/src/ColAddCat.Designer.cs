@@ -125,7 +125,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetMaximumValue(this.tbMaxTemperature, 400D);
             this.qtyProvider.SetMinimumValue(this.tbMaxTemperature, 0D);
             this.tbMaxTemperature.Name = "tbMaxTemperature";
-            this.qtyProvider.SetUnitsType(this.tbMaxTemperature, Agilent.Analytical.GC7890.UnitsTypes.CapTemperature);
+            this.qtyProvider.SetUnitsType(this.tbMaxTemperature, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             // 
             // lblLength
             // 
@@ -138,7 +138,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetMaximumValue(this.tbLength, 1000D);
             this.qtyProvider.SetMinimumValue(this.tbLength, 0D);
             this.tbLength.Name = "tbLength";
-            this.qtyProvider.SetUnitsType(this.tbLength, Agilent.Analytical.GC7890.UnitsTypes.Length);
+            this.qtyProvider.SetUnitsType(this.tbLength, Agilent.Analytical.UIShared.UnitsTypes.LongLengths);
             // 
             // lblDiamete
             // 
@@ -151,7 +151,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetMaximumValue(this.tbDiameter, 0.01D);
             this.qtyProvider.SetMinimumValue(this.tbDiameter, 0D);
             this.tbDiameter.Name = "tbDiameter";
-            this.qtyProvider.SetUnitsType(this.tbDiameter, Agilent.Analytical.GC7890.UnitsTypes.SmallLength);
+            this.qtyProvider.SetUnitsType(this.tbDiameter, Agilent.Analytical.UIShared.UnitsTypes.ShortLengths);
             // 
             // lblFilmThickness
             // 
@@ -164,7 +164,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetMaximumValue(this.tbFilmThickness, 0.01D);
             this.qtyProvider.SetMinimumValue(this.tbFilmThickness, 0D);
             this.tbFilmThickness.Name = "tbFilmThickness";
-            this.qtyProvider.SetUnitsType(this.tbFilmThickness, Agilent.Analytical.GC7890.UnitsTypes.SmallLength);
+            this.qtyProvider.SetUnitsType(this.tbFilmThickness, Agilent.Analytical.UIShared.UnitsTypes.ShortLengths);
             // 
             // gbCapColDimensions
             // 
@@ -254,6 +254,6 @@ namespace Agilent.Analytical.GC7890.GCModel
         private System.Windows.Forms.Button btnOk;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnHelp;
-        private Agilent.Analytical.GC7890.QuantityProvider qtyProvider;
+        private Agilent.Analytical.UIShared.QuantityProvider qtyProvider;
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Agilent.Analytical.GC7890;
+using Agilent.Analytical.UIShared;
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.Analytical.WS7890.Client;
 
@@ -80,7 +81,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.tbPressureIn = new System.Windows.Forms.TextBox();
             this.tbTemp = new System.Windows.Forms.TextBox();
             this.tbHoldUpTime = new System.Windows.Forms.TextBox();
-            this.qtyProvider = new Agilent.Analytical.GC7890.QuantityProvider(this.components);
+            this.qtyProvider = new Agilent.Analytical.UIShared.QuantityProvider(this.components);
             this.gbMeasConditions.SuspendLayout();
             this.gbGCConditions.SuspendLayout();
             this.SuspendLayout();
@@ -178,7 +179,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetMaximumValue(this.tbPressureOut, 6894757.293168362D);
             this.qtyProvider.SetMinimumValue(this.tbPressureOut, 0D);
             this.tbPressureOut.Name = "tbPressureOut";
-            this.qtyProvider.SetUnitsType(this.tbPressureOut, UnitsTypes.FlowPressureAbs);
+            this.qtyProvider.SetUnitsType(this.tbPressureOut, UnitsTypes.Pressure);
             // 
             // tbPressureIn
             // 
@@ -186,7 +187,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetMaximumValue(this.tbPressureIn, 6894757.293168362D);
             this.qtyProvider.SetMinimumValue(this.tbPressureIn, 0D);
             this.tbPressureIn.Name = "tbPressureIn";
-            this.qtyProvider.SetUnitsType(this.tbPressureIn, UnitsTypes.FlowPressureAbs);
+            this.qtyProvider.SetUnitsType(this.tbPressureIn, UnitsTypes.Pressure);
             // 
             // tbTemp
             // 

@@ -145,7 +145,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetMaximumValue(this.tbPressureOut, 6.894757293168362E+006D);
             this.qtyProvider.SetMinimumValue(this.tbPressureOut, 0D);
             this.tbPressureOut.Name = "tbPressureOut";
-            this.qtyProvider.SetUnitsType(this.tbPressureOut, Agilent.Analytical.GC7890.UnitsTypes.ApproxPressure);
+            this.qtyProvider.SetUnitsType(this.tbPressureOut, Agilent.Analytical.UIShared.UnitsTypes.Pressure);
             // 
             // tbPressureIn
             // 
@@ -153,7 +153,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetMaximumValue(this.tbPressureIn, 6.894757293168362E+006D);
             this.qtyProvider.SetMinimumValue(this.tbPressureIn, 0D);
             this.tbPressureIn.Name = "tbPressureIn";
-            this.qtyProvider.SetUnitsType(this.tbPressureIn, Agilent.Analytical.GC7890.UnitsTypes.ApproxPressure);
+            this.qtyProvider.SetUnitsType(this.tbPressureIn, Agilent.Analytical.UIShared.UnitsTypes.Pressure);
             // 
             // tbTemp
             // 
@@ -161,7 +161,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetMaximumValue(this.tbTemp, 400D);
             this.qtyProvider.SetMinimumValue(this.tbTemp, 0D);
             this.tbTemp.Name = "tbTemp";
-            this.qtyProvider.SetUnitsType(this.tbTemp, Agilent.Analytical.GC7890.UnitsTypes.CapTemperature);
+            this.qtyProvider.SetUnitsType(this.tbTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             // 
             // tbHoldUpTime
             // 
@@ -169,7 +169,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetMaximumValue(this.tbHoldUpTime, 999.99);
             this.qtyProvider.SetMinimumValue(this.tbHoldUpTime, 0D);
             this.tbHoldUpTime.Name = "tbHoldUpTime";
-            this.qtyProvider.SetUnitsType(this.tbHoldUpTime, Agilent.Analytical.GC7890.UnitsTypes.ElapsedTime);
+            this.qtyProvider.SetUnitsType(this.tbHoldUpTime, Agilent.Analytical.UIShared.UnitsTypes.Time);
             // 
             // qtyProvider
             // 
@@ -217,7 +217,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         private System.Windows.Forms.Label lblPressureIn;
         private System.Windows.Forms.TextBox tbTemp;
         private System.Windows.Forms.Label lblTemp;
-        private Agilent.Analytical.GC7890.QuantityProvider qtyProvider;
+        private Agilent.Analytical.UIShared.QuantityProvider qtyProvider;
         private System.Windows.Forms.CheckBox chkVacuum;
     }
 }

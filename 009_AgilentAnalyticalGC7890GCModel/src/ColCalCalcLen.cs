@@ -72,7 +72,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                     qtyProvider.SetRawValue(tbPressureOut, 0.0);
                 }
                 // Set from the connection type, whether or not an outlet source was found.
-                chkVacuum.Checked = (m_colinfo.OutletConnection == PneumaticConnectionEnum.VACUUM);
+                chkVacuum.Checked = (m_colinfo.OutletConnection == PneumaticConnectionEnum.Vacuum);
             }
             catch
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Agilent.Analytical.GC7890;
+using Agilent.Analytical.UIShared;
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.Analytical.WS7890.Client;
 
@@ -109,7 +110,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.btnCancel = new System.Windows.Forms.Button();
             this.tbManSpecValue = new System.Windows.Forms.TextBox();
             this.tbEstLength = new System.Windows.Forms.TextBox();
-            this.qtyProvider = new Agilent.Analytical.GC7890.QuantityProvider(this.components);
+            this.qtyProvider = new Agilent.Analytical.UIShared.QuantityProvider(this.components);
             this.SuspendLayout();
             // 
             // lblInstructions
@@ -149,7 +150,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.tbManSpecValue.Name = "tbManSpecValue";
             this.tbManSpecValue.ReadOnly = true;
             this.tbManSpecValue.TabStop = false;
-            this.qtyProvider.SetUnitsType(this.tbManSpecValue, UnitsTypes.SmallLength);
+            this.qtyProvider.SetUnitsType(this.tbManSpecValue, UnitsTypes.ShortLengths);
             // 
             // tbEstLength
             // 
@@ -157,7 +158,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetMaximumValue(this.tbEstLength, 1000D);
             this.qtyProvider.SetMinimumValue(this.tbEstLength, 0D);
             this.tbEstLength.Name = "tbEstLength";
-            this.qtyProvider.SetUnitsType(this.tbEstLength, UnitsTypes.SmallLength);
+            this.qtyProvider.SetUnitsType(this.tbEstLength, UnitsTypes.ShortLengths);
             // 
             // qtyProvider
             // 

@@ -37,7 +37,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 		private System.Windows.Forms.GroupBox gb;
 		private _6890COLDataSet _6890COLDataSet;
 		private Agilent.Analytical.GC7890.GCModel._6890COLDataSetTableAdapters.InstalledColumnTableAdapter installedColumnTableAdapter;
-		private Agilent.Analytical.GC7890.QuantityProvider qtyProvider;
+		private Agilent.Analytical.UIShared.QuantityProvider qtyProvider;
 		private System.Windows.Forms.TextBox tbCalStatus; 
 		int m_dbrownum;
 		bool m_recalibrated;
@@ -106,7 +106,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			this.gb = new System.Windows.Forms.GroupBox ();
 			this._6890COLDataSet = new _6890COLDataSet ();
 			this.installedColumnTableAdapter = new Agilent.Analytical.GC7890.GCModel._6890COLDataSetTableAdapters.InstalledColumnTableAdapter ();
-			this.qtyProvider = new Agilent.Analytical.GC7890.QuantityProvider (this.components);
+			this.qtyProvider = new Agilent.Analytical.UIShared.QuantityProvider (this.components);
 			this.gbInstalledCol.SuspendLayout ();
 			this.gbManSpecs.SuspendLayout ();
 			this.gbCalSetLen.SuspendLayout ();
@@ -244,7 +244,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			this.tbColFilmThickness.Name = "tbColFilmThickness";
 			this.tbColFilmThickness.ReadOnly = true;
 			this.tbColFilmThickness.TabStop = false;
-			this.qtyProvider.SetUnitsType (this.tbColFilmThickness, Agilent.Analytical.GC7890.UnitsTypes.Film_Thickness);
+			this.qtyProvider.SetUnitsType (this.tbColFilmThickness, Agilent.Analytical.UIShared.UnitsTypes.ShortLengths);
 			// 
 			// tbColDiameter
 			// 
@@ -257,7 +257,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			this.tbColDiameter.Name = "tbColDiameter";
 			this.tbColDiameter.ReadOnly = true;
 			this.tbColDiameter.TabStop = false;
-			this.qtyProvider.SetUnitsType (this.tbColDiameter, Agilent.Analytical.GC7890.UnitsTypes.Film_Thickness);
+			this.qtyProvider.SetUnitsType (this.tbColDiameter, Agilent.Analytical.UIShared.UnitsTypes.ShortLengths);
 			// 
 			// tbColLength
 			// 
@@ -270,7 +270,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			this.tbColLength.Name = "tbColLength";
 			this.tbColLength.ReadOnly = true;
 			this.tbColLength.TabStop = false;
-			this.qtyProvider.SetUnitsType (this.tbColLength, Agilent.Analytical.GC7890.UnitsTypes.Length);
+			this.qtyProvider.SetUnitsType (this.tbColLength, Agilent.Analytical.UIShared.UnitsTypes.LongLengths);
 			// 
 			// tbMaxTemp
 			// 
@@ -283,7 +283,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			this.tbMaxTemp.Name = "tbMaxTemp";
 			this.tbMaxTemp.ReadOnly = true;
 			this.tbMaxTemp.TabStop = false;
-			this.qtyProvider.SetUnitsType (this.tbMaxTemp, Agilent.Analytical.GC7890.UnitsTypes.Temperature);
+			this.qtyProvider.SetUnitsType (this.tbMaxTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
 			// 
 			// btnCalSetLength
 			// 

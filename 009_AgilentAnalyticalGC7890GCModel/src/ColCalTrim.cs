@@ -4,6 +4,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using Agilent.Analytical.UIShared;
 
     /// <summary>
     /// Dialog for entering the length trimmed from a column during calibration.
@@ -205,7 +206,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.lblManSpec = new System.Windows.Forms.Label();
             this.lblInstructions = new System.Windows.Forms.Label();
             this.lblPrevLength = new System.Windows.Forms.Label();
-            this.qtyProvider = new Agilent.Analytical.GC7890.QuantityProvider(this.components);
+            this.qtyProvider = new Agilent.Analytical.UIShared.QuantityProvider(this.components);
             this.tbManSpecValue = new System.Windows.Forms.TextBox();
             this.tbPrevLenValue = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
@@ -251,7 +252,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetMaximumValue(this.tbRemoved, 1000D);
             this.qtyProvider.SetMinimumValue(this.tbRemoved, 0D);
             this.tbRemoved.Name = "tbRemoved";
-            this.qtyProvider.SetUnitsType(this.tbRemoved, UnitsTypes.Length);
+            this.qtyProvider.SetUnitsType(this.tbRemoved, UnitsTypes.LongLengths);
             // 
             // lblManSpec
             // 
@@ -293,7 +294,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.tbManSpecValue.Name = "tbManSpecValue";
             this.tbManSpecValue.ReadOnly = true;
             this.tbManSpecValue.TabStop = false;
-            this.qtyProvider.SetUnitsType(this.tbManSpecValue, UnitsTypes.Length);
+            this.qtyProvider.SetUnitsType(this.tbManSpecValue, UnitsTypes.LongLengths);
             // 
             // tbPrevLenValue
             // 
@@ -306,7 +307,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.tbPrevLenValue.Name = "tbPrevLenValue";
             this.tbPrevLenValue.ReadOnly = true;
             this.tbPrevLenValue.TabStop = false;
-            this.qtyProvider.SetUnitsType(this.tbPrevLenValue, UnitsTypes.Length);
+            this.qtyProvider.SetUnitsType(this.tbPrevLenValue, UnitsTypes.LongLengths);
             // 
             // ColCalTrim
             // 

@@ -76,7 +76,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			infoMakeup.TabIndex = 0;
             // total control relayout...
             infoMakeup.Top = 4 + lblDetLocation.Bottom;
-            infoMakeup.DeleteGasChoices(new GasID[] { GasID.n2, GasID.he, GasID.nh3, GasID.ch4, GasID.h2 });
+            infoMakeup.DeleteGasChoices(new GasID[] { GasID.Nitrogen, GasID.Helium, GasID.nh3, GasID.Methane, GasID.Hydrogen });
 
             // if detector is an FPD or NPD, hide the controls
             if (det.TypeId == DeviceTypeID.FPD || det.TypeId == DeviceTypeID.NPD)
@@ -155,7 +155,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtLitOffset
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtLitOffset, Agilent.Analytical.UIShared.UnitsTypes.Generic);
+            this.qtyProvider.SetA0_UnitsType(this.txtLitOffset, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             resources.ApplyResources(this.txtLitOffset, "txtLitOffset");
             this.txtLitOffset.Name = "txtLitOffset";
             // 

@@ -66,7 +66,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactElectrometer
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactElectrometer, Agilent.Analytical.UIShared.UnitsTypes.Electrometer_nA);
+            this.qtyProvider.SetA0_UnitsType(this.spactElectrometer, Agilent.Analytical.UIShared.UnitsTypes.Electrometer);
             this.spactElectrometer.Actual = 0;
             this.spactElectrometer.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactElectrometer.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -85,7 +85,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactHeaterTemp
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature_C);
+            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             this.spactHeaterTemp.Actual = 0;
             this.spactHeaterTemp.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactHeaterTemp.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -106,7 +106,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // DetMakeup
             // 
-            this.qtyProvider.SetA0_UnitsType(this.DetMakeup, Agilent.Analytical.UIShared.UnitsTypes.Mass_Flow_ml_min);
+            this.qtyProvider.SetA0_UnitsType(this.DetMakeup, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             resources.ApplyResources(this.DetMakeup, "DetMakeup");
             this.qtyProvider.SetMaximumValue(this.DetMakeup, 1000D);
             this.qtyProvider.SetMinimumValue(this.DetMakeup, 0D);

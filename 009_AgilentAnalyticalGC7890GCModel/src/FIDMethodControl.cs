@@ -71,7 +71,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			// 
 			// spactHeaterTemp
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, UnitsTypes.DegreesC);
+			this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, UnitsTypes.Temperature);
 			this.spactHeaterTemp.Actual = 0;
 			this.spactHeaterTemp.ActualBackColor = System.Drawing.SystemColors.Control;
 			this.spactHeaterTemp.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -92,7 +92,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			// 
 			// DetFlows
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.DetFlows, UnitsTypes.mlMIN);
+			this.qtyProvider.SetA0_UnitsType(this.DetFlows, UnitsTypes.Flow);
             resources.ApplyResources(this.DetFlows, "DetFlows");
 			this.qtyProvider.SetMaximumValue(this.DetFlows, 1000);
 			this.qtyProvider.SetMinimumValue(this.DetFlows, 0);
@@ -100,7 +100,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			// 
 			// spactFlame
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.spactFlame, UnitsTypes.PSI);
+			this.qtyProvider.SetA0_UnitsType(this.spactFlame, UnitsTypes.Pressure);
 			this.spactFlame.Actual = 0;
 			this.spactFlame.ActualBackColor = System.Drawing.SystemColors.Control;
 			this.spactFlame.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -237,7 +237,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			if (spactHeaterTemp.HasActual == false)
 				SetupActuals(true);
 
-            int id = (int)((Agilent.Analytical.GC7890.GCComponent)m_fid).Id;
+            int id = (int)((GCComponent)m_fid).Id;
             // The component Id indexes the detector status array; with no array, or one too short,
             // the whole update is skipped.
             if (statusEx.status.Detector != null && statusEx.status.Detector.Length > id)
@@ -267,7 +267,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 if (value != null)
                 {
                     m_GC = value;
-                    SetEditor(((Agilent.Analytical.GC7890.GCDetector)m_fid).Method);
+                    SetEditor(((GCDetector)m_fid).Method);
                 }
             }
         }
@@ -279,10 +279,10 @@ namespace Agilent.Analytical.GC7890.GCModel
 			get
 			{
 				// Reading Label also renames the heading label to the component name.
-				if ( ((Agilent.Analytical.GC7890.GCComponent)m_fid).HasChannelPartnerLabels )
+				if ( ((GCComponent)m_fid).HasChannelPartnerLabels )
 				{
-					this.FID.Text = ((Agilent.Analytical.GC7890.GCComponent)m_fid).Name;
-					return ((Agilent.Analytical.GC7890.GCComponent)m_fid).Name;
+					this.FID.Text = ((GCComponent)m_fid).Name;
+					return ((GCComponent)m_fid).Name;
 				}
 				else
 					return i18N.LabelFID;
@@ -309,7 +309,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 				// the detector, so Extract has somewhere to write.
 				det = new WS.DetectorMethod();
 				det.DeterminesReadiness = true;
-                ((Agilent.Analytical.GC7890.GCDetector)m_fid).Method = det;
+                ((GCDetector)m_fid).Method = det;
 			}
 
 			if(det.Setpoints == null)
@@ -338,17 +338,17 @@ namespace Agilent.Analytical.GC7890.GCModel
 
             // set up channel partner labels
 			
-			if (((Agilent.Analytical.GC7890.GCComponent)m_fid).HasChannelPartnerLabels)
+			if (((GCComponent)m_fid).HasChannelPartnerLabels)
 			{
-				if (!String.IsNullOrEmpty(((Agilent.Analytical.GC7890.GCDetector)m_fid).LabelGas1))
-					DetFlows.spactH2Flow.Tag = ((Agilent.Analytical.GC7890.GCDetector)m_fid).LabelGas1;
-				if (!String.IsNullOrEmpty(((Agilent.Analytical.GC7890.GCDetector)m_fid).LabelGas2))
-                    DetFlows.spactAirFlow.SetpointText = ((Agilent.Analytical.GC7890.GCDetector)m_fid).LabelGas2;
+				if (!String.IsNullOrEmpty(((GCDetector)m_fid).LabelGas1))
+					DetFlows.spactH2Flow.Tag = ((GCDetector)m_fid).LabelGas1;
+				if (!String.IsNullOrEmpty(((GCDetector)m_fid).LabelGas2))
+                    DetFlows.spactAirFlow.SetpointText = ((GCDetector)m_fid).LabelGas2;
             }
 
             DetFlows.SetGasFlows(m_fid);
 
-			qtyProvider.SetDisplayUnits(spactFlame.ActualTextBox, Utility.DetectorUnits(((Agilent.Analytical.GC7890.GCComponent)m_fid).TypeId));
+			qtyProvider.SetDisplayUnits(spactFlame.ActualTextBox, Utility.DetectorUnits(((GCComponent)m_fid).TypeId));
 			spactFlame.SetpointTurnedOn = det.Setpoints.Flame == WS.OnOffState.On;
 
             chkFIDElectrometer.Checked = (det.Setpoints.Electronics == WS.OnOffState.On);
@@ -358,7 +358,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			chkFIDElectrometer.Enabled = false;
 
             // Method.Setpoints is non-null here because the steps above ensure it.
-            detCCSelector1.SetCCMethod(((Agilent.Analytical.GC7890.GCDetector)m_fid).LabelSignal1, ((Agilent.Analytical.GC7890.GCDetector)m_fid).Method.Setpoints, m_bReadOnlyMethod);
+            detCCSelector1.SetCCMethod(((GCDetector)m_fid).LabelSignal1, ((GCDetector)m_fid).Method.Setpoints, m_bReadOnlyMethod);
 		}
 
 		// -------------------------------------------------------------------
@@ -367,8 +367,8 @@ namespace Agilent.Analytical.GC7890.GCModel
 		{
 			WS.DetectorMethodSetpoints s = null;
 
-            if (m_fid != null && ((Agilent.Analytical.GC7890.GCDetector)m_fid).Method != null)
-                s = ((Agilent.Analytical.GC7890.GCDetector)m_fid).Method.Setpoints;
+            if (m_fid != null && ((GCDetector)m_fid).Method != null)
+                s = ((GCDetector)m_fid).Method.Setpoints;
 
             // With no detector, method or setpoints, nothing is written.
             if (s == null)
@@ -382,7 +382,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			s.Flame = spactFlame.SetpointTurnedOn ? WS.OnOffState.On : WS.OnOffState.Off;
 			s.Electronics = chkFIDElectrometer.Checked ? WS.OnOffState.On : WS.OnOffState.Off;
 
-            ((Agilent.Analytical.GC7890.GCDetector)m_fid).Method.Setpoints.ColComp1 = detCCSelector1.CCCurve;
+            ((GCDetector)m_fid).Method.Setpoints.ColComp1 = detCCSelector1.CCCurve;
         }
 
 		/// -------------------------------------------------------------------
@@ -401,7 +401,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 		}
 		/// -------------------------------------------------------------------
 
-		public void InitializeSubcomponent(GasChromatograph gc, Agilent.Analytical.GC7890.GCComponent component)
+		public void InitializeSubcomponent(GasChromatograph gc, GCComponent component)
 		{
             m_fid = component as Agilent.Analytical.GC7890.GCModel.FIDetector;
 			// m_fid must be set before GC, because the GC setter calls SetEditor, which reads

@@ -397,7 +397,7 @@ namespace Agilent.Analytical.GC7890.GCModel {
             // 
             // spactFlame
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactFlame, Agilent.Analytical.UIShared.UnitsTypes.Number);
+            this.qtyProvider.SetA0_UnitsType(this.spactFlame, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             this.spactFlame.Actual = 0;
             this.spactFlame.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactFlame.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;

@@ -164,6 +164,10 @@ namespace Agilent.Analytical.GC7890.GCModel
                 return;
             }
             page.Appearance.Header.BackColor = isValid ? Color.Empty : MethodEditor.AlarmColorTab;
+            if (page.Parent != null)
+            {
+                page.Parent.Invalidate();
+            }
         }
     }
 }

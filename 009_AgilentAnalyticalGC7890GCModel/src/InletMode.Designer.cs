@@ -89,7 +89,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtPulsePressure
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtPulsePressure, Agilent.Analytical.UIShared.UnitsTypes.Pressure_GC);
+            this.qtyProvider.SetA0_UnitsType(this.txtPulsePressure, Agilent.Analytical.UIShared.UnitsTypes.Pressure);
             resources.ApplyResources(this.txtPulsePressure, "txtPulsePressure");
             this.qtyProvider.SetMaximumValue(this.txtPulsePressure, 6894757.293168362D);
             this.qtyProvider.SetMinimumValue(this.txtPulsePressure, 0D);
@@ -192,7 +192,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtVentPressure
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtVentPressure, Agilent.Analytical.UIShared.UnitsTypes.Pressure_GC);
+            this.qtyProvider.SetA0_UnitsType(this.txtVentPressure, Agilent.Analytical.UIShared.UnitsTypes.Pressure);
             resources.ApplyResources(this.txtVentPressure, "txtVentPressure");
             this.qtyProvider.SetMaximumValue(this.txtVentPressure, 6894757.293168362D);
             this.qtyProvider.SetMinimumValue(this.txtVentPressure, 0D);

@@ -1013,7 +1013,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 // Vent pressure comes back in the wizard's units. It is converted to GC pressure
                 // units and clamped to that range before storing.
                 QPInfo qi = new QPInfo();
-                qi.UnitsType = UnitsTypes.Pressure_GC;
+                qi.UnitsType = UnitsTypes.Pressure;
                 UIShared.Units.ConvertUnits(ref value, Units.PU(gcdat.GCPressureUnits), qi);
                 if (value < qi.ValueRange.Minimum) { value = qi.ValueRange.Minimum; }
                 if (value > qi.ValueRange.Maximum) { value = qi.ValueRange.Maximum; }

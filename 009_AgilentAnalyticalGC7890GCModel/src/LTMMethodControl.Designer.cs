@@ -60,7 +60,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtPRHold
             // 
-            this.provider.SetA0_UnitsType(this.txtPRHold, UIShared.UnitsTypes.time);
+            this.provider.SetA0_UnitsType(this.txtPRHold, UIShared.UnitsTypes.Time);
             resources.ApplyResources(this.txtPRHold, "txtPRHold");
             this.provider.SetMaximumValue(this.txtPRHold, 999.99);
             this.provider.SetMinimumValue(this.txtPRHold, 0D);
@@ -68,7 +68,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtEquibTime
             // 
-            this.provider.SetA0_UnitsType(this.txtEquibTime, UIShared.UnitsTypes.time);
+            this.provider.SetA0_UnitsType(this.txtEquibTime, UIShared.UnitsTypes.Time);
             resources.ApplyResources(this.txtEquibTime, "txtEquibTime");
             this.provider.SetMaximumValue(this.txtEquibTime, 999.99);
             this.provider.SetMinimumValue(this.txtEquibTime, 0D);
@@ -76,7 +76,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactHeaterTemp
             // 
-            this.provider.SetA0_UnitsType(this.spactHeaterTemp, UIShared.UnitsTypes.temperature);
+            this.provider.SetA0_UnitsType(this.spactHeaterTemp, UIShared.UnitsTypes.Temperature);
             this.spactHeaterTemp.Actual = 0D;
             this.spactHeaterTemp.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactHeaterTemp.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -98,7 +98,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactIsoOven
             // 
-            this.provider.SetA0_UnitsType(this.spactIsoOven, UIShared.UnitsTypes.temperature);
+            this.provider.SetA0_UnitsType(this.spactIsoOven, UIShared.UnitsTypes.Temperature);
             this.spactIsoOven.Actual = 0D;
             this.spactIsoOven.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactIsoOven.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -120,7 +120,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactMSDXferLine
             // 
-            this.provider.SetA0_UnitsType(this.spactMSDXferLine, UIShared.UnitsTypes.temperature);
+            this.provider.SetA0_UnitsType(this.spactMSDXferLine, UIShared.UnitsTypes.Temperature);
             this.spactMSDXferLine.Actual = 0D;
             this.spactMSDXferLine.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactMSDXferLine.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -143,7 +143,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // rampEditor
             // 
-            this.provider.SetA0_UnitsType(this.rampEditor, UIShared.UnitsTypes.temperature);
+            this.provider.SetA0_UnitsType(this.rampEditor, UIShared.UnitsTypes.Temperature);
             resources.ApplyResources(this.rampEditor, "rampEditor");
             this.provider.SetMaximumValue(this.rampEditor, 400D);
             this.provider.SetMinimumValue(this.rampEditor, 0D);
@@ -154,7 +154,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtMaxTOverride
             // 
-            this.provider.SetA0_UnitsType(this.txtMaxTOverride, UIShared.UnitsTypes.temperature);
+            this.provider.SetA0_UnitsType(this.txtMaxTOverride, UIShared.UnitsTypes.Temperature);
             resources.ApplyResources(this.txtMaxTOverride, "txtMaxTOverride");
             this.provider.SetMaximumValue(this.txtMaxTOverride, 400D);
             this.provider.SetMinimumValue(this.txtMaxTOverride, 0D);

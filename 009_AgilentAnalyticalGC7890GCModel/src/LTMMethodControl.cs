@@ -290,7 +290,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         {
             WS7890.Client.RampControl rc = this.rampEditor.ReadWSDLRamps();
             double totalRamp = Utility.TotalRampTime(rc);
-            btnMagic.Text = string.Format(i18N.FMT_AdjustRunTimeTo, UIShared.Units.RawToFormat(totalRamp, UIShared.UnitsTypes.time, true));
+            btnMagic.Text = string.Format(i18N.FMT_AdjustRunTimeTo, UIShared.Units.RawToFormat(totalRamp, UIShared.UnitsTypes.Time, true));
         }
 
         private void txtPRHold_Validated(object sender, EventArgs e)
@@ -337,7 +337,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 				gcLtm.LTM.Temperature.InitialHoldTime = 1;
 				gcLtm.LTM.Temperature.InitialValue = 35;            // Recommended value
 				gcLtm.LTM.Temperature.PostRunValue = 35;            // Recommended value
-				gcLtm.LTM.Temperature.State = WS7890.Client.OnOffState.off;
+				gcLtm.LTM.Temperature.State = WS7890.Client.OnOffState.Off;
 			}
 		}
 
@@ -352,7 +352,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 // Set inside try so that finally clears it even if loading throws.
                 m_noEvents = true;
                 SetTemperatureLimits();
-                spactHeaterTemp.SetpointTurnedOn = (ltmColumn.LTM.Temperature.State == WS7890.Client.OnOffState.on);
+                spactHeaterTemp.SetpointTurnedOn = (ltmColumn.LTM.Temperature.State == WS7890.Client.OnOffState.On);
                 provider.SetRawValue(this.txtEquibTime, ltmColumn.LTM.EquilibrationTime);
 
                 //set the Riptide specific values ONLY...
@@ -365,12 +365,12 @@ namespace Agilent.Analytical.GC7890.GCModel
                     // heater or temperature leaves that control at its current values.
                     if (m_GC.AuxHeaters.Length > 0 && m_GC.AuxHeaters[0].MethodAuxT != null && m_GC.AuxHeaters[0].MethodAuxT.Temperature != null)
                     {
-                        spactIsoOven.SetpointTurnedOn = (m_GC.AuxHeaters[0].MethodAuxT.Temperature.State == WS7890.Client.OnOffState.on);
+                        spactIsoOven.SetpointTurnedOn = (m_GC.AuxHeaters[0].MethodAuxT.Temperature.State == WS7890.Client.OnOffState.On);
                         spactIsoOven.Setpoint = m_GC.AuxHeaters[0].MethodAuxT.Temperature.InitialValue;
                     }
                     if (m_GC.AuxHeaters.Length > 1 && m_GC.AuxHeaters[1].MethodAuxT != null && m_GC.AuxHeaters[1].MethodAuxT.Temperature != null)
                     {
-                        spactMSDXferLine.SetpointTurnedOn = (m_GC.AuxHeaters[1].MethodAuxT.Temperature.State == WS7890.Client.OnOffState.on);
+                        spactMSDXferLine.SetpointTurnedOn = (m_GC.AuxHeaters[1].MethodAuxT.Temperature.State == WS7890.Client.OnOffState.On);
                         spactMSDXferLine.Setpoint = m_GC.AuxHeaters[1].MethodAuxT.Temperature.InitialValue;
                     }
                 }
@@ -408,7 +408,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // ProgMaxTemp, which Extract writes when unchecked, reads back as not overridden.
             bool overridden = (m_gcLtm.ConfigLtm.MaxTempOverrideSpecified && m_gcLtm.ConfigLtm.MaxTempOverride > progMaxTemp);
 
-            chkMaxTOverride.Text = string.Format(i18N.FMT_OverrideColumnMax, UIShared.Units.RawToFormat(progMaxTemp, UIShared.UnitsTypes.temperature, true));
+            chkMaxTOverride.Text = string.Format(i18N.FMT_OverrideColumnMax, UIShared.Units.RawToFormat(progMaxTemp, UIShared.UnitsTypes.Temperature, true));
             if (chkMaxTOverride.CheckState == CheckState.Indeterminate)
             {
                 chkMaxTOverride.Checked = false;
@@ -453,7 +453,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 lblLowTempWarning.BringToFront();
                 // Tag keeps the designer text, so repeated calls do not append the minimum more
                 // than once.
-                lblLowTempWarning.Text = string.Format("{0} ({1})", lblLowTempWarning.Tag, UIShared.Units.RawToFormat(hardwareMinT, UIShared.UnitsTypes.temperature, true));
+                lblLowTempWarning.Text = string.Format("{0} ({1})", lblLowTempWarning.Tag, UIShared.Units.RawToFormat(hardwareMinT, UIShared.UnitsTypes.Temperature, true));
             }
             else
             {
@@ -474,7 +474,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // Replaces the whole temperature program with the table's contents, so State has to be
             // set again on the new object.
             gcLtm.LTM.Temperature = rampEditor.ReadWSDLRamps();
-            gcLtm.LTM.Temperature.State = (spactHeaterTemp.SetpointTurnedOn ? WS7890.Client.OnOffState.on : WS7890.Client.OnOffState.off);
+            gcLtm.LTM.Temperature.State = (spactHeaterTemp.SetpointTurnedOn ? WS7890.Client.OnOffState.On : WS7890.Client.OnOffState.Off);
             EvaluateMinimumTemperature(gcLtm.LTM.Temperature);
 
             //checking the riptide module accurately here to set the needed data
@@ -484,12 +484,12 @@ namespace Agilent.Analytical.GC7890.GCModel
 
                 if (m_GC.AuxHeaters.Length > 0 && m_GC.AuxHeaters[0].MethodAuxT != null && m_GC.AuxHeaters[0].MethodAuxT.Temperature != null)
                 {
-                    m_GC.AuxHeaters[0].MethodAuxT.Temperature.State = (spactIsoOven.SetpointTurnedOn ? WS7890.Client.OnOffState.on : WS7890.Client.OnOffState.off);
+                    m_GC.AuxHeaters[0].MethodAuxT.Temperature.State = (spactIsoOven.SetpointTurnedOn ? WS7890.Client.OnOffState.On : WS7890.Client.OnOffState.Off);
                     m_GC.AuxHeaters[0].MethodAuxT.Temperature.InitialValue = spactIsoOven.Setpoint;
                 }
                 if (m_GC.AuxHeaters.Length > 1 && m_GC.AuxHeaters[1].MethodAuxT != null && m_GC.AuxHeaters[1].MethodAuxT.Temperature != null)
                 {
-                    m_GC.AuxHeaters[1].MethodAuxT.Temperature.State = (spactMSDXferLine.SetpointTurnedOn ? WS7890.Client.OnOffState.on : WS7890.Client.OnOffState.off);
+                    m_GC.AuxHeaters[1].MethodAuxT.Temperature.State = (spactMSDXferLine.SetpointTurnedOn ? WS7890.Client.OnOffState.On : WS7890.Client.OnOffState.Off);
                     m_GC.AuxHeaters[1].MethodAuxT.Temperature.InitialValue = spactMSDXferLine.Setpoint;
                 }
             }
@@ -559,7 +559,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             }
             else
             {
-                theMethodEditor.theGraph.SetOtherRamp(saveRawRamps, UIShared.UnitsTypes.temperature);	// Not an oven tab
+                theMethodEditor.theGraph.SetOtherRamp(saveRawRamps, UIShared.UnitsTypes.Temperature);	// Not an oven tab
             }
         }
 

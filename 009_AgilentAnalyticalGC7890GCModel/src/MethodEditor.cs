@@ -14,6 +14,7 @@ using Agilent.Analytical.ColumnDB;
 using Agilent.Analytical.GC7890;
 using Agilent.Analytical.UIShared;
 using Agilent.Analytical.UIShared.Interfaces;
+using AuditTrailEntryType = Agilent.Analytical.WS7890.Client.AuditTrailEntryType;
 
 namespace Agilent.Analytical.GC7890.GCModel {
 	/// <summary>

@@ -68,8 +68,8 @@ namespace Agilent.Analytical.GC7890.GCModel
             // Only the first channel's editor gets the module name; it is cleared after the first
             // pass, so later channels get an empty string.
             string sWaypoint = Utility.APCModuleName(module.Id);
-            GasID[] prepInlet = new GasID[] {GasID.he,GasID.h2};
-            GasID[] oneInlet = new GasID[] { GasID.he, GasID.h2, GasID.n2 };
+            GasID[] prepInlet = new GasID[] {GasID.Helium,GasID.Hydrogen};
+            GasID[] oneInlet = new GasID[] { GasID.Helium, GasID.Hydrogen, GasID.Nitrogen };
             m_channels = new ModuleInfo[module.NumberOfChannels];
             for (int i = 0; i < m_channels.Length; i++)
             {

@@ -74,7 +74,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // spactBead
       // 
-      this.qtyProvider.SetA0_UnitsType( this.spactBead, Agilent.Analytical.UIShared.UnitsTypes.PERCENT );
+      this.qtyProvider.SetA0_UnitsType( this.spactBead, Agilent.Analytical.UIShared.UnitsTypes.Percent );
       this.spactBead.Actual = 0D;
       this.spactBead.ActualBackColor = System.Drawing.SystemColors.Control;
       this.spactBead.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -95,7 +95,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // spactHeaterTemp
       // 
-      this.qtyProvider.SetA0_UnitsType( this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.TEMPERATURE );
+      this.qtyProvider.SetA0_UnitsType( this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature );
       this.spactHeaterTemp.Actual = 0D;
       this.spactHeaterTemp.ActualBackColor = System.Drawing.SystemColors.Control;
       this.spactHeaterTemp.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -116,7 +116,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // DetFlows
       // 
-      this.qtyProvider.SetA0_UnitsType( this.DetFlows, Agilent.Analytical.UIShared.UnitsTypes.FLOW );
+      this.qtyProvider.SetA0_UnitsType( this.DetFlows, Agilent.Analytical.UIShared.UnitsTypes.Flow );
       resources.ApplyResources( this.DetFlows, "DetFlows" );
       this.qtyProvider.SetMaximumValue( this.DetFlows, 1000 );
       this.qtyProvider.SetMinimumValue( this.DetFlows, 0 );
@@ -308,22 +308,22 @@ namespace Agilent.Analytical.GC7890.GCModel
       if ( det.Setpoints == null )
       {
         det.Setpoints = new DetectorMethodSetpoints();
-        det.Setpoints.Heater = OnOffState.OFF;
+        det.Setpoints.Heater = OnOffState.Off;
         det.Setpoints.Temperature = 0; // Will be set later.
-        det.Setpoints.Fuel = OnOffState.OFF;
+        det.Setpoints.Fuel = OnOffState.Off;
         det.Setpoints.FuelFlow = 0; // Will be set later.
-        det.Setpoints.Utility = OnOffState.OFF;
+        det.Setpoints.Utility = OnOffState.Off;
         det.Setpoints.UtilityFlow = 0; // Will be set later.
-        det.Setpoints.Makeup = OnOffState.OFF;
+        det.Setpoints.Makeup = OnOffState.Off;
         det.Setpoints.MakeupFlow = 0;
         det.Setpoints.ConstantTotalFlow = false;
         det.Setpoints.ConstantTotalFuelSpecified = det.Setpoints.ConstantTotalFuel = false;
-        det.Setpoints.Flame = OnOffState.OFF;
-        det.Setpoints.Electronics = OnOffState.OFF;
+        det.Setpoints.Flame = OnOffState.Off;
+        det.Setpoints.Electronics = OnOffState.Off;
       }
 
 
-      spactHeaterTemp.SetpointTurnedOn = det.Setpoints.Heater == OnOffState.ON;
+      spactHeaterTemp.SetpointTurnedOn = det.Setpoints.Heater == OnOffState.On;
       spactHeaterTemp.Setpoint = det.Setpoints.Temperature;
 
 
@@ -345,7 +345,7 @@ namespace Agilent.Analytical.GC7890.GCModel
  
       qtyProvider.SetDisplayUnits(spactBead.ActualTextBox, Utility.DetectorUnits( m_npd.TypeId ) );
 
-      spactBead.SetpointTurnedOn = det.Setpoints.Flame == OnOffState.ON;
+      spactBead.SetpointTurnedOn = det.Setpoints.Flame == OnOffState.On;
       // Set up controls from the Column Comparison.
 
       detCCSelector1.SetCCMethod( m_npd.LabelSignal1, m_npd.Method.Setpoints, m_bReadOnlyMethod);
@@ -370,11 +370,11 @@ namespace Agilent.Analytical.GC7890.GCModel
         return; // Don't have enough information to extract.
       }
 
-      settings.Heater = spactHeaterTemp.SetpointTurnedOn ? OnOffState.ON : OnOffState.OFF;
+      settings.Heater = spactHeaterTemp.SetpointTurnedOn ? OnOffState.On : OnOffState.Off;
       settings.Temperature = spactHeaterTemp.Setpoint;
       DetFlows.GetGasFlows(settings);
 
-      settings.Flame = spactBead.SetpointTurnedOn ? OnOffState.ON : OnOffState.OFF;
+      settings.Flame = spactBead.SetpointTurnedOn ? OnOffState.On : OnOffState.Off;
 
       m_npd.Method.Setpoints.ColComp1 = detCCSelector1.CCCurve;
     }

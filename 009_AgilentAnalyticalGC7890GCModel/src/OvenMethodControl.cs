@@ -512,7 +512,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         {
             // Only ramps that are turned on count toward the minimum; when the lowest one is below
             // the warmest column minimum, the warning shows that column minimum.
-            double ovenMinimum = Utility.MinRampValue(setpoints.Temperature, requireOn: true);
+            double ovenMinimum = Utility.MinRampValue(setpoints.Temperature, includePostrun: true);
             double columnMin = m_GC.GCColumns.MaximumColumnMinTemp();
             if (ovenMinimum >= columnMin)
             {

@@ -126,7 +126,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtPCMCryoTemp
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtPCMCryoTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature_C);
+            this.qtyProvider.SetA0_UnitsType(this.txtPCMCryoTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             resources.ApplyResources(this.txtPCMCryoTemp, "txtPCMCryoTemp");
             this.qtyProvider.SetMaximumValue(this.txtPCMCryoTemp, 400D);
             this.qtyProvider.SetMinimumValue(this.txtPCMCryoTemp, 0D);
@@ -134,7 +134,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtPCMCryoTimeout
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtPCMCryoTimeout, Agilent.Analytical.UIShared.UnitsTypes.Time_min);
+            this.qtyProvider.SetA0_UnitsType(this.txtPCMCryoTimeout, Agilent.Analytical.UIShared.UnitsTypes.Time);
             resources.ApplyResources(this.txtPCMCryoTimeout, "txtPCMCryoTimeout");
             this.qtyProvider.SetMaximumValue(this.txtPCMCryoTimeout, 999.99D);
             this.qtyProvider.SetMinimumValue(this.txtPCMCryoTimeout, 0D);
@@ -142,7 +142,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // PCMTemperatureRamp
             // 
-            this.qtyProvider.SetA0_UnitsType(this.PCMTemperatureRamp, Agilent.Analytical.UIShared.UnitsTypes.Temperature_C);
+            this.qtyProvider.SetA0_UnitsType(this.PCMTemperatureRamp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             resources.ApplyResources(this.PCMTemperatureRamp, "PCMTemperatureRamp");
             this.qtyProvider.SetMaximumValue(this.PCMTemperatureRamp, 400D);
             this.qtyProvider.SetMinimumValue(this.PCMTemperatureRamp, 0D);
@@ -158,7 +158,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactPneumatics
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactPneumatics, Agilent.Analytical.UIShared.UnitsTypes.Pressure_psig);
+            this.qtyProvider.SetA0_UnitsType(this.spactPneumatics, Agilent.Analytical.UIShared.UnitsTypes.Pressure);
             this.spactPneumatics.Actual = 0D;
             this.spactPneumatics.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactPneumatics.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -179,7 +179,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactHeaterTemp
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature_C);
+            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             this.spactHeaterTemp.Actual = 0D;
             this.spactHeaterTemp.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactHeaterTemp.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -631,7 +631,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
             qtyProvider.SetUnitsType(this.spactPneumatics,
                 newControlMode == PneumaticControlMode.Flow ?
-                    UnitsTypes.Flow_CGC_mLpm : UnitsTypes.Pressure_psig);
+                    UnitsTypes.Flow : UnitsTypes.Pressure);
 
             if (newControlMode == PneumaticControlMode.Flow)
             {

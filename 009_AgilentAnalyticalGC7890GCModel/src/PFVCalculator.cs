@@ -26,7 +26,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 		private System.Windows.Forms.Label lblVelocity;
 		private System.Windows.Forms.Label lblHoldup;
 
-		private Agilent.Analytical.WS7890.Client.GasID m_gas = GasID.He;
+		private Agilent.Analytical.WS7890.Client.GasID m_gas = GasID.Helium;
 		private Agilent.Analytical.WS7890.Client.ThermalZoneID m_heaterId = ThermalZoneID.None;
 
 		/// <summary>
@@ -100,7 +100,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			// 
 			// txtHoldup
 			// 
-			this.qtyProvider.SetA0_UnitsType(this.txtHoldup, Agilent.Analytical.UIShared.UnitsTypes.Time_Minutes);
+			this.qtyProvider.SetA0_UnitsType(this.txtHoldup, Agilent.Analytical.UIShared.UnitsTypes.Time);
 			this.txtHoldup.Location = new System.Drawing.Point(159, 60);
 			// 
 			// _propProvider
@@ -664,12 +664,12 @@ namespace Agilent.Analytical.GC7890.GCModel
 				Environment.NewLine,
 				(m_rampNumber > 0 ? string.Format(u18N.FMT_RAMPNUMBER,  m_rampNumber.ToString()) : u18N.INITIAL),
 				GCLists.GasIds.Display (m_gas),
-				UnitsRaw.RawToFormat (m_time, UnitsTypes.Time_Minutes, true),
+				UnitsRaw.RawToFormat (m_time, UnitsTypes.Time, true),
 				UnitsRaw.RawToFormat (T, UnitsTypes.Temperature, true),
 				GCLists.TAuxName.Display(m_heaterId),
-				UnitsRaw.RawToFormat (L, UnitsTypes.Length_Meters, true),
-				UnitsRaw.RawToFormat (D, UnitsTypes.Length_Microns, true),
-				UnitsRaw.RawToFormat (t, UnitsTypes.Length_Microns, true),
+				UnitsRaw.RawToFormat (L, UnitsTypes.LongLengths, true),
+				UnitsRaw.RawToFormat (D, UnitsTypes.ShortLengths, true),
+				UnitsRaw.RawToFormat (t, UnitsTypes.ShortLengths, true),
 				poutText,
 				u18N.OUT);
 

@@ -123,7 +123,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtHoldup
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtHoldup, UnitsTypes.GCTime);
+            this.qtyProvider.SetA0_UnitsType(this.txtHoldup, UnitsTypes.Time);
             this.txtHoldup.Location = new System.Drawing.Point(159, 97);
             this.qtyProvider.SetMaximumValue(this.txtHoldup, 999.99);
             this.qtyProvider.SetMinimumValue(this.txtHoldup, 0);
@@ -134,7 +134,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtVelocity
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtVelocity, UnitsTypes.ColumnVelocity);
+            this.qtyProvider.SetA0_UnitsType(this.txtVelocity, UnitsTypes.LinearVelocity);
             this.txtVelocity.Location = new System.Drawing.Point(159, 73);
             this.qtyProvider.SetMinimumValue(this.txtVelocity, 0);
             this.txtVelocity.Name = "txtVelocity";
@@ -149,7 +149,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactFlow, UnitsTypes.GCFlow);
+            this.qtyProvider.SetA0_UnitsType(this.spactFlow, UnitsTypes.Flow);
             this.spactFlow.Actual = 0;
             this.spactFlow.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactFlow.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -185,7 +185,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactPressure
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactPressure, UnitsTypes.GCPressure);
+            this.qtyProvider.SetA0_UnitsType(this.spactPressure, UnitsTypes.Pressure);
             this.spactPressure.Actual = 0;
             this.spactPressure.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactPressure.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -378,12 +378,12 @@ namespace Agilent.Analytical.GC7890.GCModel
             // An outlet pressure of 0 is shown as atmospheric and -PNTP as vacuum. Any other value
             // is formatted as a pressure.
             string stringPressure = (this.Pout == 0) ? u18N.ATMOSPHERIC_PRESSURE :
-                (this.Pout == -UIShared.FlowEngine.PNTP) ? u18N.VACUUM : Units.RawToFormat(this.Pout, UnitsTypes.GCPressure, true);
+                (this.Pout == -UIShared.FlowEngine.PNTP) ? u18N.VACUUM : Units.RawToFormat(this.Pout, UnitsTypes.Pressure, true);
             string rangeString;
             if (this.L > 0)
             {
-                rangeString = string.Format("{0} x {1} x {2} {3}", Units.RawToFormat(this.L, UnitsTypes.ColumnLength, true),
-                    Units.RawToFormat(this.D, UnitsTypes.ColumnDiameter, true), Units.RawToFormat(this.t, UnitsTypes.ColumnDiameter, true),
+                rangeString = string.Format("{0} x {1} x {2} {3}", Units.RawToFormat(this.L, UnitsTypes.LongLengths, true),
+                    Units.RawToFormat(this.D, UnitsTypes.ShortLengths, true), Units.RawToFormat(this.t, UnitsTypes.ShortLengths, true),
                     GCColumn.IsCompoundColumn(m_columnInfo) ? "(Composite)" : string.Empty);
             }
             else
@@ -396,7 +396,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.txtParams.Text = string.Format("{1}: {3}{0}{2} @ {4} {5}{0}{8}: {7}{0}{6}", Environment.NewLine,
                 (this.m_rampNumber > 0) ? string.Format(u18N.FMT_RAMPNUMBER, this.m_rampNumber.ToString()) : u18N.INITIAL,
                 GCLists.GasIds.Display(this.m_gas),
-                Units.RawToFormat(this.m_time, UnitsTypes.GCTime, true), Units.RawToFormat(this.T, UnitsTypes.GCTemperature, true), GCLists.TAuxName.Display(m_heaterId),
+                Units.RawToFormat(this.m_time, UnitsTypes.Time, true), Units.RawToFormat(this.T, UnitsTypes.Temperature, true), GCLists.TAuxName.Display(m_heaterId),
                 rangeString,
                 stringPressure, u18N.OUT);
             // The calibrated suffix is added only when a calibration mode other than NotCalibrated

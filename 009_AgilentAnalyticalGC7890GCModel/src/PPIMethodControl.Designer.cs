@@ -61,7 +61,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactSeptumPurgeFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactSeptumPurgeFlow, Agilent.Analytical.UIShared.UnitsTypes.kFlow_NTP);
+            this.qtyProvider.SetA0_UnitsType(this.spactSeptumPurgeFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             this.spactSeptumPurgeFlow.Actual = 0D;
             this.spactSeptumPurgeFlow.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactSeptumPurgeFlow.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -87,7 +87,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactPneumatics
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactPneumatics, Agilent.Analytical.UIShared.UnitsTypes.kPressure_x_A);
+            this.qtyProvider.SetA0_UnitsType(this.spactPneumatics, Agilent.Analytical.UIShared.UnitsTypes.Pressure);
             this.spactPneumatics.Actual = 0D;
             this.spactPneumatics.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactPneumatics.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -108,7 +108,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactHeaterTemp
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.kTemperature);
+            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             this.spactHeaterTemp.Actual = 0D;
             this.spactHeaterTemp.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactHeaterTemp.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;

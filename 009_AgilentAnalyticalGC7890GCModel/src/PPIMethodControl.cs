@@ -18,7 +18,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         private double m_flowSetpoint;    // (ml/min)
         private double m_pressureSetpoint; // kpa
         private double m_purgeFlow; 
-        private PneumaticControlMode m_controlMode = PneumaticControlMode.kPressure;
+        private PneumaticControlMode m_controlMode = PneumaticControlMode.Pressure;
 
         public PPIMethodControl()
         {
@@ -163,10 +163,10 @@ namespace Agilent.Analytical.GC7890.GCModel
             {
                 gcinlet.Setpoints = new InletMethodSetpoints();
                 gcinlet.Setpoints.TotalFlow = 0.0;
-                gcinlet.Setpoints.TotalFlowState = OnOffState.kOff;
-                gcinlet.Setpoints.ControlMode = PneumaticControlMode.kPressure;
+                gcinlet.Setpoints.TotalFlowState = OnOffState.Off;
+                gcinlet.Setpoints.ControlMode = PneumaticControlMode.Pressure;
                 gcinlet.Setpoints.SeptumPurgeFlow = 2.0;
-                gcinlet.Setpoints.SeptumPurgeState = OnOffState.kOn;
+                gcinlet.Setpoints.SeptumPurgeState = OnOffState.On;
             }
 
             if (gcinlet.Setpoints.Pressure == null)
@@ -174,7 +174,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 gcinlet.Setpoints.Pressure = new RampControl();
                 gcinlet.Setpoints.Pressure.InitialHoldTime = 0.0;
                 gcinlet.Setpoints.Pressure.InitialValue = 0.0;
-                gcinlet.Setpoints.Pressure.State = OnOffState.kOff;
+                gcinlet.Setpoints.Pressure.State = OnOffState.Off;
             }
 
             if (gcinlet.Setpoints.Temperature == null)
@@ -182,13 +182,13 @@ namespace Agilent.Analytical.GC7890.GCModel
                 gcinlet.Setpoints.Temperature = new RampControl();
                 gcinlet.Setpoints.Temperature.InitialHoldTime = 0.0;
                 gcinlet.Setpoints.Temperature.InitialValue = 50.0;
-                gcinlet.Setpoints.Temperature.State = OnOffState.kOn;
+                gcinlet.Setpoints.Temperature.State = OnOffState.On;
             }
         }
 
         private void SetEditor(InletMethod inlet)
         {
-            this.spactPneumatics.SetpointTurnedOn = m_ppi.GetState(0) == OnOffState.kOn;
+            this.spactPneumatics.SetpointTurnedOn = m_ppi.GetState(0) == OnOffState.On;
 
             // Forcing kOff makes the next call always see a mode change. Because the previous mode
             // is then kOff, it loads the stored setpoints into the control instead of overwriting
@@ -198,10 +198,10 @@ namespace Agilent.Analytical.GC7890.GCModel
             m_pressureSetpoint = inlet.Setpoints.Pressure.InitialValue;
             m_flowSetpoint = inlet.Setpoints.TotalFlow;
 
-            spactHeaterTemp.SetpointTurnedOn = (inlet.Setpoints.Temperature.State == OnOffState.kOn);
+            spactHeaterTemp.SetpointTurnedOn = (inlet.Setpoints.Temperature.State == OnOffState.On);
             spactHeaterTemp.Setpoint = inlet.Setpoints.Temperature.InitialValue;
 
-            spactSeptumPurgeFlow.SetpointTurnedOn = (inlet.Setpoints.SeptumPurgeState == OnOffState.kOn);
+            spactSeptumPurgeFlow.SetpointTurnedOn = (inlet.Setpoints.SeptumPurgeState == OnOffState.On);
             spactSeptumPurgeFlow.Setpoint = inlet.Setpoints.SeptumPurgeFlow;
             // This is the starting point for the purge differences measured in OnPurgeChange.
             m_purgeFlow = RequiredPurgeFlow();
@@ -224,7 +224,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             else
                 m_pressureSetpoint = spactPneumatics.Setpoint;
 
-            m.Setpoints.Temperature.State = spactHeaterTemp.SetpointTurnedOn ? OnOffState.kOn : OnOffState.kOff;
+            m.Setpoints.Temperature.State = spactHeaterTemp.SetpointTurnedOn ? OnOffState.On : OnOffState.Off;
             m.Setpoints.Temperature.InitialValue = spactHeaterTemp.Setpoint;
             m.Setpoints.Temperature.InitialHoldTime = 0.0;
             // Only the initial value is edited, so any hold time or ramp is dropped.
@@ -232,11 +232,11 @@ namespace Agilent.Analytical.GC7890.GCModel
 
             // The on/off state of the pneumatics is kept on the inlet as state 0, not in
             // Setpoints.
-            m_ppi.SetState(0, spactPneumatics.SetpointTurnedOn ? OnOffState.kOn : OnOffState.kOff);
+            m_ppi.SetState(0, spactPneumatics.SetpointTurnedOn ? OnOffState.On : OnOffState.Off);
             m.Setpoints.Pressure.InitialValue = m_pressureSetpoint;
             m.Setpoints.TotalFlow = m_flowSetpoint;
 
-            m.Setpoints.SeptumPurgeState = spactSeptumPurgeFlow.SetpointTurnedOn ? OnOffState.kOn : OnOffState.kOff;
+            m.Setpoints.SeptumPurgeState = spactSeptumPurgeFlow.SetpointTurnedOn ? OnOffState.On : OnOffState.Off;
             m.Setpoints.SeptumPurgeFlow = spactSeptumPurgeFlow.Setpoint;
             m_ppi.UpdatePPIColumn(m_controlMode);
          
@@ -309,7 +309,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             if (cmChoice != m_controlMode)
             {
                 double before = spactPneumatics.Setpoint;
-                qtyProvider.SetUnitsType(spactPneumatics, cmChoice == PneumaticControlMode.kTotalFlow ? UnitsTypes.kFlow_NTP : UnitsTypes.kPressure_x_A);
+                qtyProvider.SetUnitsType(spactPneumatics, cmChoice == PneumaticControlMode.kTotalFlow ? UnitsTypes.Flow : UnitsTypes.Pressure);
 
                 if (cmChoice == PneumaticControlMode.kTotalFlow)
                 {

@@ -152,10 +152,10 @@ namespace Agilent.Analytical.GC7890.GCModel
             {
                 gcinlet.Setpoints = new InletMethodSetpoints();
                 gcinlet.Setpoints.TotalFlow = 0.0;
-                gcinlet.Setpoints.TotalFlowState = OnOffState.OFF;
+                gcinlet.Setpoints.TotalFlowState = OnOffState.Off;
                 gcinlet.Setpoints.ControlMode = PneumaticControlMode.Pressure;
                 gcinlet.Setpoints.SeptumPurgeFlow = 2.0;
-                gcinlet.Setpoints.SeptumPurgeState = OnOffState.ON;
+                gcinlet.Setpoints.SeptumPurgeState = OnOffState.On;
             }
 
             if (gcinlet.Setpoints.Pressure == null)
@@ -163,7 +163,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 gcinlet.Setpoints.Pressure = new RampControl();
                 gcinlet.Setpoints.Pressure.InitialHoldTime = 0.0;
                 gcinlet.Setpoints.Pressure.InitialValue = 0.0;
-                gcinlet.Setpoints.Pressure.State = OnOffState.OFF;
+                gcinlet.Setpoints.Pressure.State = OnOffState.Off;
             }
 
             if (gcinlet.Setpoints.Temperature == null)
@@ -171,7 +171,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 gcinlet.Setpoints.Temperature = new RampControl();
                 gcinlet.Setpoints.Temperature.InitialHoldTime = 0.0;
                 gcinlet.Setpoints.Temperature.InitialValue = 50.0;
-                gcinlet.Setpoints.Temperature.State = OnOffState.ON;
+                gcinlet.Setpoints.Temperature.State = OnOffState.On;
             }
         }
 
@@ -196,7 +196,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 cboPPControlMode.Enabled = true;
             }
 
-            spactPneumatics.SetpointTurnedOn = m_ppi.GetState(0) == OnOffState.ON;
+            spactPneumatics.SetpointTurnedOn = m_ppi.GetState(0) == OnOffState.On;
 
             // NotReady forces EnablePressureFlowFields to see a mode change. It also stops that
             // method from copying the control's leftover value over the setpoints loaded below.
@@ -216,9 +216,9 @@ namespace Agilent.Analytical.GC7890.GCModel
             spactSeptumPurgeFlow.Enabled = false;
             spactSeptumPurgeFlow.Visible = false;
             cboPPControlMode.SelectedItem = WrapEnum<PneumaticControlMode>.GetItem(cboPPControlMode.Items, controlMode);
-            spactHeaterTemp.SetpointTurnedOn = (inlet.Setpoints.Temperature.State == OnOffState.ON);
+            spactHeaterTemp.SetpointTurnedOn = (inlet.Setpoints.Temperature.State == OnOffState.On);
             spactHeaterTemp.Setpoint = inlet.Setpoints.Temperature.InitialValue;
-            spactSeptumPurgeFlow.SetpointTurnedOn = inlet.Setpoints.SeptumPurgeState == OnOffState.ON;
+            spactSeptumPurgeFlow.SetpointTurnedOn = inlet.Setpoints.SeptumPurgeState == OnOffState.On;
             spactSeptumPurgeFlow.Setpoint = inlet.Setpoints.SeptumPurgeFlow;
             // Must run after m_controlMode is set to NotReady and the combo selection is made,
             // because it compares the two.
@@ -240,7 +240,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             else
                 m_pressureSetpoint = spactPneumatics.Setpoint;
 
-            gcinlet.Setpoints.Temperature.State = spactHeaterTemp.SetpointTurnedOn ? OnOffState.ON : OnOffState.OFF;
+            gcinlet.Setpoints.Temperature.State = spactHeaterTemp.SetpointTurnedOn ? OnOffState.On : OnOffState.Off;
             gcinlet.Setpoints.Temperature.InitialValue = spactHeaterTemp.Setpoint;
             gcinlet.Setpoints.Temperature.InitialHoldTime = 0.0;
             // The method keeps just an isothermal initial value; any ramp is dropped.
@@ -248,11 +248,11 @@ namespace Agilent.Analytical.GC7890.GCModel
 
             // The pneumatics on/off goes through the inlet's state for index 0, not through
             // Pressure.State.
-            m_ppi.SetState(0, (spactPneumatics.SetpointTurnedOn) ? OnOffState.ON : OnOffState.OFF);
+            m_ppi.SetState(0, (spactPneumatics.SetpointTurnedOn) ? OnOffState.On : OnOffState.Off);
             gcinlet.Setpoints.Pressure.InitialValue = m_pressureSetpoint;
             gcinlet.Setpoints.TotalFlow = m_flowSetpoint;
 
-            gcinlet.Setpoints.SeptumPurgeState = spactSeptumPurgeFlow.SetpointTurnedOn ? OnOffState.ON : OnOffState.OFF;
+            gcinlet.Setpoints.SeptumPurgeState = spactSeptumPurgeFlow.SetpointTurnedOn ? OnOffState.On : OnOffState.Off;
             gcinlet.Setpoints.SeptumPurgeFlow = spactSeptumPurgeFlow.Setpoint;
 
             m_ppi.UpdatePPIColumn(((WrapEnum<PneumaticControlMode>)cboPPControlMode.SelectedItem).Value);

@@ -100,7 +100,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtPRTotalFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtPRTotalFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow_MLPMIN);
+            this.qtyProvider.SetA0_UnitsType(this.txtPRTotalFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             resources.ApplyResources(this.txtPRTotalFlow, "txtPRTotalFlow");
             this.qtyProvider.SetMaximumValue(this.txtPRTotalFlow, 1000);
             this.qtyProvider.SetMinimumValue(this.txtPRTotalFlow, 0D);
@@ -108,7 +108,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactSeptumPurgeFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactSeptumPurgeFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow_MLPMIN);
+            this.qtyProvider.SetA0_UnitsType(this.spactSeptumPurgeFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             this.spactSeptumPurgeFlow.Actual = 0D;
             this.spactSeptumPurgeFlow.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactSeptumPurgeFlow.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -129,7 +129,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactTotalFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactTotalFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow_MLPMIN);
+            this.qtyProvider.SetA0_UnitsType(this.spactTotalFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             this.spactTotalFlow.Actual = 0D;
             this.spactTotalFlow.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactTotalFlow.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -150,7 +150,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactPressure
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactPressure, Agilent.Analytical.UIShared.UnitsTypes.Pressure_PSI);
+            this.qtyProvider.SetA0_UnitsType(this.spactPressure, Agilent.Analytical.UIShared.UnitsTypes.Pressure);
             this.spactPressure.Actual = 0D;
             this.spactPressure.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactPressure.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -171,7 +171,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactHeaterTemp
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature_C);
+            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             this.spactHeaterTemp.Actual = 0D;
             this.spactHeaterTemp.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactHeaterTemp.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -192,7 +192,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // PTVTemperatureRamp
             // 
-            this.qtyProvider.SetA0_UnitsType(this.PTVTemperatureRamp, Agilent.Analytical.UIShared.UnitsTypes.Temperature_C);
+            this.qtyProvider.SetA0_UnitsType(this.PTVTemperatureRamp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             resources.ApplyResources(this.PTVTemperatureRamp, "PTVTemperatureRamp");
             this.qtyProvider.SetMaximumValue(this.PTVTemperatureRamp, 400);
             this.qtyProvider.SetMinimumValue(this.PTVTemperatureRamp, 0);
@@ -203,7 +203,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtPTVGasSaverTime
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtPTVGasSaverTime, Agilent.Analytical.UIShared.UnitsTypes.Time_MIN);
+            this.qtyProvider.SetA0_UnitsType(this.txtPTVGasSaverTime, Agilent.Analytical.UIShared.UnitsTypes.Time);
             resources.ApplyResources(this.txtPTVGasSaverTime, "txtPTVGasSaverTime");
             this.qtyProvider.SetMaximumValue(this.txtPTVGasSaverTime, 999.99);
             this.qtyProvider.SetMinimumValue(this.txtPTVGasSaverTime, 0D);
@@ -211,7 +211,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtPTVGasSaverFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtPTVGasSaverFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow_MLPMIN);
+            this.qtyProvider.SetA0_UnitsType(this.txtPTVGasSaverFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             resources.ApplyResources(this.txtPTVGasSaverFlow, "txtPTVGasSaverFlow");
             this.qtyProvider.SetMaximumValue(this.txtPTVGasSaverFlow, 1000);
             this.qtyProvider.SetMinimumValue(this.txtPTVGasSaverFlow, -1000);
@@ -878,7 +878,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         /// </summary>
         public void RegraphRequest() {
             RampProgram viewProgram = PTVTemperatureRamp.ReadRamps();
-            theMethodEditor.theGraph.SetOtherRamp(viewProgram, UnitsTypes.Temperature_C);
+            theMethodEditor.theGraph.SetOtherRamp(viewProgram, UnitsTypes.Temperature);
         }
         #endregion
     }

@@ -85,7 +85,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             this.qtyProvider.Errors = null;
             this.qtyProvider.Tools = null;
-            this.qtyProvider.SetA0_UnitsType(this.txtPTVGasSaverTime, Agilent.Analytical.UIShared.UnitsTypes.min);
+            this.qtyProvider.SetA0_UnitsType(this.txtPTVGasSaverTime, Agilent.Analytical.UIShared.UnitsTypes.Time);
             resources.ApplyResources(this.txtPTVGasSaverTime, "txtPTVGasSaverTime");
             this.qtyProvider.SetMaximumValue(this.txtPTVGasSaverTime, 999.99D);
             this.qtyProvider.SetMinimumValue(this.txtPTVGasSaverTime, 0D);
@@ -93,7 +93,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtPTVGasSaverFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtPTVGasSaverFlow, Agilent.Analytical.UIShared.UnitsTypes.mLmin);
+            this.qtyProvider.SetA0_UnitsType(this.txtPTVGasSaverFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             resources.ApplyResources(this.txtPTVGasSaverFlow, "txtPTVGasSaverFlow");
             this.qtyProvider.SetMaximumValue(this.txtPTVGasSaverFlow, 1000D);
             this.qtyProvider.SetMinimumValue(this.txtPTVGasSaverFlow, -1000D);
@@ -101,7 +101,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // PTVTemperatureRamp
             // 
-            this.qtyProvider.SetA0_UnitsType(this.PTVTemperatureRamp, Agilent.Analytical.UIShared.UnitsTypes.degC);
+            this.qtyProvider.SetA0_UnitsType(this.PTVTemperatureRamp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             resources.ApplyResources(this.PTVTemperatureRamp, "PTVTemperatureRamp");
             this.qtyProvider.SetMaximumValue(this.PTVTemperatureRamp, 400D);
             this.qtyProvider.SetMinimumValue(this.PTVTemperatureRamp, 0D);
@@ -112,7 +112,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactSeptumPurgeFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactSeptumPurgeFlow, Agilent.Analytical.UIShared.UnitsTypes.mLmin);
+            this.qtyProvider.SetA0_UnitsType(this.spactSeptumPurgeFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             this.spactSeptumPurgeFlow.Actual = 0D;
             this.spactSeptumPurgeFlow.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactSeptumPurgeFlow.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -133,7 +133,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactTotalFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactTotalFlow, Agilent.Analytical.UIShared.UnitsTypes.mLmin);
+            this.qtyProvider.SetA0_UnitsType(this.spactTotalFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             this.spactTotalFlow.Actual = 0D;
             this.spactTotalFlow.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactTotalFlow.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -154,7 +154,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactPressure
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactPressure, Agilent.Analytical.UIShared.UnitsTypes.kPa);
+            this.qtyProvider.SetA0_UnitsType(this.spactPressure, Agilent.Analytical.UIShared.UnitsTypes.Pressure);
             this.spactPressure.Actual = 0D;
             this.spactPressure.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactPressure.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -175,7 +175,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactHeaterTemp
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.degC);
+            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             this.spactHeaterTemp.Actual = 0D;
             this.spactHeaterTemp.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactHeaterTemp.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -838,7 +838,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         public void RegraphRequest()
         {
             RampProgram p = this.PTVTemperatureRamp.ReadRamps();
-            this.theMethodEditor.theGraph.SetOtherRamp(p, UnitsTypes.degC);
+            this.theMethodEditor.theGraph.SetOtherRamp(p, UnitsTypes.Temperature);
         }
 
         // Lock down GCControl while the setpoint is clicked

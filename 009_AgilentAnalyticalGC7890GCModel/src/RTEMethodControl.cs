@@ -391,7 +391,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             var deviceType = default(WS7890.DeviceTypeID);
             // Units default to flow. Only AUXT switches to temperature. If nothing below sets a
             // range, min and max stay 0.
-            var q = new QPInfo() { UnitsType = UnitsTypes.Flux };
+            var q = new QPInfo() { UnitsType = UnitsTypes.Flow };
 
             double min = 0.0, max = 0.0;
 

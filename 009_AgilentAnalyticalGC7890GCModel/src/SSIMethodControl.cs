@@ -111,7 +111,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtSSGasSaverFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSSGasSaverFlow, Agilent.Analytical.UIShared.UnitsTypes.FlowPGCSetPt);
+            this.qtyProvider.SetA0_UnitsType(this.txtSSGasSaverFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             resources.ApplyResources(this.txtSSGasSaverFlow, "txtSSGasSaverFlow");
             this.qtyProvider.SetMaximumValue(this.txtSSGasSaverFlow, 1000D);
             this.qtyProvider.SetMinimumValue(this.txtSSGasSaverFlow, 0D);
@@ -130,7 +130,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtSSGasSaverTime
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSSGasSaverTime, Agilent.Analytical.UIShared.UnitsTypes.Duration1dp10m);
+            this.qtyProvider.SetA0_UnitsType(this.txtSSGasSaverTime, Agilent.Analytical.UIShared.UnitsTypes.Time);
             resources.ApplyResources(this.txtSSGasSaverTime, "txtSSGasSaverTime");
             this.qtyProvider.SetMaximumValue(this.txtSSGasSaverTime, 999.99D);
             this.qtyProvider.SetMinimumValue(this.txtSSGasSaverTime, 0D);
@@ -164,7 +164,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.grpSSSetpoints.TabStop = false;
 
             // spactSeptumPurgeFlow
-            this.qtyProvider.SetA0_UnitsType(this.spactSeptumPurgeFlow, Agilent.Analytical.UIShared.UnitsTypes.FlowPGCSetPt);
+            this.qtyProvider.SetA0_UnitsType(this.spactSeptumPurgeFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             this.spactSeptumPurgeFlow.Actual = 0D;
             this.spactSeptumPurgeFlow.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactSeptumPurgeFlow.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -193,7 +193,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.cboSeptumPurgeFlowMode.Name = "cboSeptumPurgeFlowMode";
 
             // spactTotalFlow
-            this.qtyProvider.SetA0_UnitsType(this.spactTotalFlow, Agilent.Analytical.UIShared.UnitsTypes.FlowPGCSetPt);
+            this.qtyProvider.SetA0_UnitsType(this.spactTotalFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             this.spactTotalFlow.Actual = 0D;
             this.spactTotalFlow.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactTotalFlow.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -213,7 +213,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.spactTotalFlow.ShowHeaders = false;
 
             // spactPressure
-            this.qtyProvider.SetA0_UnitsType(this.spactPressure, Agilent.Analytical.UIShared.UnitsTypes.InletPressGaugePSI);
+            this.qtyProvider.SetA0_UnitsType(this.spactPressure, Agilent.Analytical.UIShared.UnitsTypes.Pressure);
             this.spactPressure.Actual = 0D;
             this.spactPressure.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactPressure.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -234,7 +234,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactHeaterTemp
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.HeatZonePGCSetPt);
+            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             this.spactHeaterTemp.Actual = 0D;
             this.spactHeaterTemp.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactHeaterTemp.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;

@@ -65,7 +65,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtSSGasSaverFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSSGasSaverFlow, Agilent.Analytical.UIShared.UnitsTypes.FLOW);
+            this.qtyProvider.SetA0_UnitsType(this.txtSSGasSaverFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             resources.ApplyResources(this.txtSSGasSaverFlow, "txtSSGasSaverFlow");
             this.qtyProvider.SetMaximumValue(this.txtSSGasSaverFlow, 1000);
             this.qtyProvider.SetMinimumValue(this.txtSSGasSaverFlow, 0D);
@@ -84,7 +84,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtSSGasSaverTime
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtSSGasSaverTime, Agilent.Analytical.UIShared.UnitsTypes.TIMESHORT);
+            this.qtyProvider.SetA0_UnitsType(this.txtSSGasSaverTime, Agilent.Analytical.UIShared.UnitsTypes.Time);
             resources.ApplyResources(this.txtSSGasSaverTime, "txtSSGasSaverTime");
             this.qtyProvider.SetMaximumValue(this.txtSSGasSaverTime, 999.99D);
             this.qtyProvider.SetMinimumValue(this.txtSSGasSaverTime, 0D);
@@ -120,7 +120,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactSeptumPurgeFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactSeptumPurgeFlow, Agilent.Analytical.UIShared.UnitsTypes.FLOW);
+            this.qtyProvider.SetA0_UnitsType(this.spactSeptumPurgeFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             this.spactSeptumPurgeFlow.Actual = 0D;
             this.spactSeptumPurgeFlow.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactSeptumPurgeFlow.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -141,7 +141,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactTotalFlow
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactTotalFlow, Agilent.Analytical.UIShared.UnitsTypes.FLOW);
+            this.qtyProvider.SetA0_UnitsType(this.spactTotalFlow, Agilent.Analytical.UIShared.UnitsTypes.Flow);
             this.spactTotalFlow.Actual = 0D;
             this.spactTotalFlow.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactTotalFlow.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -162,7 +162,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactPressure
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactPressure, Agilent.Analytical.UIShared.UnitsTypes.PRESSURE);
+            this.qtyProvider.SetA0_UnitsType(this.spactPressure, Agilent.Analytical.UIShared.UnitsTypes.Pressure);
             this.spactPressure.Actual = 0D;
             this.spactPressure.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactPressure.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -183,7 +183,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // spactHeaterTemp
             // 
-            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.TEMPERATURE);
+            this.qtyProvider.SetA0_UnitsType(this.spactHeaterTemp, Agilent.Analytical.UIShared.UnitsTypes.Temperature);
             this.spactHeaterTemp.Actual = 0D;
             this.spactHeaterTemp.ActualBackColor = System.Drawing.SystemColors.Control;
             this.spactHeaterTemp.ActualBorderStyle = System.Windows.Forms.BorderStyle.None;

@@ -82,7 +82,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			// 
 			// seTime
 			// 
-			this.qtyProvider.SetA0_DGUnitsType(this.seTime, Agilent.Analytical.UIShared.UnitsTypes.TimeTinyMinutes);
+			this.qtyProvider.SetA0_DGUnitsType(this.seTime, Agilent.Analytical.UIShared.UnitsTypes.Time);
 			this.seTime.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
 			this.qtyProvider.SetDGMaximumValue(this.seTime, 999.99D);
 			this.qtyProvider.SetDGMinimumValue(this.seTime, 0.0D);

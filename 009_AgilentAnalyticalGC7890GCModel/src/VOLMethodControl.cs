@@ -129,7 +129,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // txtVOLGasSaverTime
             // 
             resources.ApplyResources(this.txtVOLGasSaverTime, "txtVOLGasSaverTime");
-            this.qtyProvider.SetA0_UnitsType(this.txtVOLGasSaverTime, Agilent.Analytical.UIShared.UnitsTypes.Time_Minute);
+            this.qtyProvider.SetA0_UnitsType(this.txtVOLGasSaverTime, Agilent.Analytical.UIShared.UnitsTypes.Time);
             this.txtVOLGasSaverTime.Name = "txtVOLGasSaverTime";
             this.qtyProvider.SetMaximumValue(this.txtVOLGasSaverTime, 999.99);
             this.qtyProvider.SetMinimumValue(this.txtVOLGasSaverTime, 0);

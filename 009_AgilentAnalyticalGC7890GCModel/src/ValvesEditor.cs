@@ -142,7 +142,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // LoadTime
             // 
-            this.qtyProvider.SetA0_DGUnitsType(this.LoadTime, Agilent.Analytical.UIShared.UnitsTypes.RO_ActualTime);
+            this.qtyProvider.SetA0_DGUnitsType(this.LoadTime, Agilent.Analytical.UIShared.UnitsTypes.Time);
             this.qtyProvider.SetDGMaximumValue(this.LoadTime, 999.99);
             this.qtyProvider.SetDGMinimumValue(this.LoadTime, 0.01);
             resources.ApplyResources(this.LoadTime, "LoadTime");
@@ -151,7 +151,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // InjectTime
             // 
-            this.qtyProvider.SetA0_DGUnitsType(this.InjectTime, Agilent.Analytical.UIShared.UnitsTypes.RO_ActualTime);
+            this.qtyProvider.SetA0_DGUnitsType(this.InjectTime, Agilent.Analytical.UIShared.UnitsTypes.Time);
             this.qtyProvider.SetDGMaximumValue(this.InjectTime, 999.99);
             this.qtyProvider.SetDGMinimumValue(this.InjectTime, 0.01);
             resources.ApplyResources(this.InjectTime, "InjectTime");
@@ -175,7 +175,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtDelayTime
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtDelayTime, Agilent.Analytical.UIShared.UnitsTypes.RO_ActualTime);
+            this.qtyProvider.SetA0_UnitsType(this.txtDelayTime, Agilent.Analytical.UIShared.UnitsTypes.Time);
             resources.ApplyResources(this.txtDelayTime, "txtDelayTime");
             this.qtyProvider.SetMaximumValue(this.txtDelayTime, 999.99);
             this.qtyProvider.SetMinimumValue(this.txtDelayTime, 0F);

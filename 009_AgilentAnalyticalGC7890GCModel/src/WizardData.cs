@@ -1,7 +1,7 @@
 using System;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.UIShared;
-using Agilent.Analytical.UIShared.Units;
+using static Agilent.Analytical.UIShared.Units;
 using SolventVentCalculator;
 
 namespace Agilent.Analytical.GC7890.GCModel

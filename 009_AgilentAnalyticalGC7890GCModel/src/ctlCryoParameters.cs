@@ -322,7 +322,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtHoldTime
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtHoldTime, Agilent.Analytical.UIShared.UnitsTypes.Time_Timeout);
+            this.qtyProvider.SetA0_UnitsType(this.txtHoldTime, Agilent.Analytical.UIShared.UnitsTypes.Time);
             resources.ApplyResources(this.txtHoldTime, "txtHoldTime");
             this.qtyProvider.SetMaximumValue(this.txtHoldTime, 999.99D);
             this.qtyProvider.SetMinimumValue(this.txtHoldTime, 0D);
@@ -368,7 +368,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtTimeout
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtTimeout, Agilent.Analytical.UIShared.UnitsTypes.Time_Timeout);
+            this.qtyProvider.SetA0_UnitsType(this.txtTimeout, Agilent.Analytical.UIShared.UnitsTypes.Time);
             resources.ApplyResources(this.txtTimeout, "txtTimeout");
             this.qtyProvider.SetMaximumValue(this.txtTimeout, 999.99D);
             this.qtyProvider.SetMinimumValue(this.txtTimeout, 0D);

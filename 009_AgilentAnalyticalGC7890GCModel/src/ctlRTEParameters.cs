@@ -27,7 +27,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         public ctlRTEParameters()
         {
             InitializeComponent();
-            qtyProvider.SetUnitsType(txtSetpointValue, UnitsTypes.t1_Generic);
+            qtyProvider.SetUnitsType(txtSetpointValue, UnitsTypes.Dimensionless);
             qtyProvider.StartupBinding();
             TabStop = false;
         }
@@ -106,7 +106,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             }
             else                                  // No quantity provider info so revert to basic provider
             {
-                qtyProvider.SetUnitsType(txtSetpointValue, UnitsTypes.t1_Generic);
+                qtyProvider.SetUnitsType(txtSetpointValue, UnitsTypes.Dimensionless);
                 qtyProvider.SetRange(txtSetpointValue, 0.0, 0.0);
             }
             // make sure the value shows up

@@ -234,7 +234,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtStepTime
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtStepTime, Agilent.Analytical.UIShared.UnitsTypes.Number);
+            this.qtyProvider.SetA0_UnitsType(this.txtStepTime, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             resources.ApplyResources(this.txtStepTime, "txtStepTime");
             this.txtStepTime.Name = "txtStepTime";
             this.txtStepTime.TextChanged += new System.EventHandler(this.ValueChangedHandler);
@@ -255,7 +255,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // 
             // txtLoopVolume
             // 
-            this.qtyProvider.SetA0_UnitsType(this.txtLoopVolume, Agilent.Analytical.UIShared.UnitsTypes.Number);
+            this.qtyProvider.SetA0_UnitsType(this.txtLoopVolume, Agilent.Analytical.UIShared.UnitsTypes.Dimensionless);
             resources.ApplyResources(this.txtLoopVolume, "txtLoopVolume");
             this.txtLoopVolume.MinimumSize = new System.Drawing.Size(100, 20);
             this.txtLoopVolume.Name = "txtLoopVolume";

@@ -181,7 +181,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // dgvColMaxFlow
       // 
-      this.qtyProvider.SetA0_DGUnitsType(this.dgvColMaxFlow, UnitsTypes.LINEAR_FLOW);
+      this.qtyProvider.SetA0_DGUnitsType(this.dgvColMaxFlow, UnitsTypes.Flow);
       this.qtyProvider.SetDGMaximumValue(this.dgvColMaxFlow, 1000);
       this.qtyProvider.SetDGMinimumValue(this.dgvColMaxFlow, 0);
       resources.ApplyResources(this.dgvColMaxFlow, "dgvColMaxFlow");
@@ -191,7 +191,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // dgvColAllowedPressure
       // 
-      this.qtyProvider.SetA0_DGUnitsType(this.dgvColAllowedPressure, UnitsTypes.PRESSURE);
+      this.qtyProvider.SetA0_DGUnitsType(this.dgvColAllowedPressure, UnitsTypes.Pressure);
       this.qtyProvider.SetDGMaximumValue(this.dgvColAllowedPressure, 6894757.293168362);
       this.qtyProvider.SetDGMinimumValue(this.dgvColAllowedPressure, 0);
       resources.ApplyResources(this.dgvColAllowedPressure, "dgvColAllowedPressure");
@@ -201,7 +201,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // dgvColActualFlow
       // 
-      this.qtyProvider.SetA0_DGUnitsType(this.dgvColActualFlow, UnitsTypes.LINEAR_FLOW);
+      this.qtyProvider.SetA0_DGUnitsType(this.dgvColActualFlow, UnitsTypes.Flow);
       this.qtyProvider.SetDGMaximumValue(this.dgvColActualFlow, 1000);
       this.qtyProvider.SetDGMinimumValue(this.dgvColActualFlow, 0);
       resources.ApplyResources(this.dgvColActualFlow, "dgvColActualFlow");
@@ -216,7 +216,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // txtOvenTemperature
       // 
-      this.qtyProvider.SetA0_UnitsType(this.txtOvenTemperature, UnitsTypes.TEMPERATURE);
+      this.qtyProvider.SetA0_UnitsType(this.txtOvenTemperature, UnitsTypes.Temperature);
       resources.ApplyResources(this.txtOvenTemperature, "txtOvenTemperature");
       this.qtyProvider.SetMaximumValue(this.txtOvenTemperature, 400);
       this.qtyProvider.SetMinimumValue(this.txtOvenTemperature, 0);
@@ -228,7 +228,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // txtXferLineTemperature
       // 
-      this.qtyProvider.SetA0_UnitsType(this.txtXferLineTemperature, UnitsTypes.TEMPERATURE);
+      this.qtyProvider.SetA0_UnitsType(this.txtXferLineTemperature, UnitsTypes.Temperature);
       resources.ApplyResources(this.txtXferLineTemperature, "txtXferLineTemperature");
       this.qtyProvider.SetMaximumValue(this.txtXferLineTemperature, 400);
       this.qtyProvider.SetMinimumValue(this.txtXferLineTemperature, 0);
@@ -248,7 +248,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // txtBackflushPressure
       // 
-      this.qtyProvider.SetA0_UnitsType(this.txtBackflushPressure, UnitsTypes.PRESSURE);
+      this.qtyProvider.SetA0_UnitsType(this.txtBackflushPressure, UnitsTypes.Pressure);
       resources.ApplyResources(this.txtBackflushPressure, "txtBackflushPressure");
       this.qtyProvider.SetMaximumValue(this.txtBackflushPressure, 6894757.293168362);
       this.qtyProvider.SetMinimumValue(this.txtBackflushPressure, 0);
@@ -258,7 +258,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // txtInletPressure
       // 
-      this.qtyProvider.SetA0_UnitsType(this.txtInletPressure, UnitsTypes.PRESSURE);
+      this.qtyProvider.SetA0_UnitsType(this.txtInletPressure, UnitsTypes.Pressure);
       resources.ApplyResources(this.txtInletPressure, "txtInletPressure");
       this.qtyProvider.SetMaximumValue(this.txtInletPressure, 6894757.293168362);
       this.qtyProvider.SetMinimumValue(this.txtInletPressure, 0);
@@ -273,7 +273,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // txtBackflow
       // 
-      this.qtyProvider.SetA0_UnitsType(this.txtBackflow, UnitsTypes.LINEAR_FLOW);
+      this.qtyProvider.SetA0_UnitsType(this.txtBackflow, UnitsTypes.Flow);
       resources.ApplyResources(this.txtBackflow, "txtBackflow");
       this.txtBackflow.Name = "txtBackflow";
       // Computed output from Recalculate. It is not editable and has no Validated handler.
@@ -287,7 +287,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // txtVoidTime
       // 
-      this.qtyProvider.SetA0_UnitsType(this.txtVoidTime, UnitsTypes.ELAPSED_TIME);
+      this.qtyProvider.SetA0_UnitsType(this.txtVoidTime, UnitsTypes.Time);
       resources.ApplyResources(this.txtVoidTime, "txtVoidTime");
       this.txtVoidTime.Name = "txtVoidTime";
       this.txtVoidTime.ReadOnly = true;
@@ -300,7 +300,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // txtVoidVolumes
       // 
-      this.qtyProvider.SetA0_UnitsType(this.txtVoidVolumes, UnitsTypes.UNITLESS);
+      this.qtyProvider.SetA0_UnitsType(this.txtVoidVolumes, UnitsTypes.Dimensionless);
       resources.ApplyResources(this.txtVoidVolumes, "txtVoidVolumes");
       this.qtyProvider.SetMaximumValue(this.txtVoidVolumes, 100);
       this.qtyProvider.SetMinimumValue(this.txtVoidVolumes, 0);
@@ -315,7 +315,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // txtBackflushTime
       // 
-      this.qtyProvider.SetA0_UnitsType(this.txtBackflushTime, UnitsTypes.ELAPSED_TIME);
+      this.qtyProvider.SetA0_UnitsType(this.txtBackflushTime, UnitsTypes.Time);
       resources.ApplyResources(this.txtBackflushTime, "txtBackflushTime");
       this.qtyProvider.SetMaximumValue(this.txtBackflushTime, 999.99);
       this.qtyProvider.SetMinimumValue(this.txtBackflushTime, 0);
@@ -357,7 +357,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       // 
       // txtRunTime
       // 
-      this.qtyProvider.SetA0_UnitsType(this.txtRunTime, UnitsTypes.ELAPSED_TIME);
+      this.qtyProvider.SetA0_UnitsType(this.txtRunTime, UnitsTypes.Time);
       resources.ApplyResources(this.txtRunTime, "txtRunTime");
       this.qtyProvider.SetMaximumValue(this.txtRunTime, 999.99);
       this.qtyProvider.SetMinimumValue(this.txtRunTime, 0);
@@ -824,7 +824,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       }
       else
       {
-        finalReview.AppendFormat(i18N.BFReviewNewRunTime, Units.RawToDisplay(curRunTime, UnitsTypes.ELAPSED_TIME), txtRunTime.Text).AppendLine();
+        finalReview.AppendFormat(i18N.BFReviewNewRunTime, Units.RawToDisplay(curRunTime, UnitsTypes.Time), txtRunTime.Text).AppendLine();
       }
 
       // Main portion of review

@@ -54,9 +54,10 @@ namespace Agilent.RapidControl.UI.UnifiedStatusInterfaces
 namespace Agilent.RapidControl.UI.PretreatInterfaces
 {
 	/// <summary>
-	/// Pretreat (sample-prep) editor, settings in and out as XML.
+	/// Pretreat (sample-prep) editor, settings in and out as XML. A driver object, so the bridge's
+	/// Interface hands it to the host.
 	/// </summary>
-	public interface IRCUIPretreatBase
+	public interface IRCUIPretreatBase : IRCIFBase
 	{
 		void SetConfigSettings(string xmlConfigSettings);
 		void SetPretreatSettings(string xmlPretreatSettings);
@@ -86,7 +87,7 @@ namespace Agilent.RapidControl.UI.PretreatInterfaces
 		event RequestResponseEventHandler RequestResponse;
 	}
 
-	public interface IRCUIPretreatModifyState
+	public interface IRCUIPretreatModifyState : IRCUIPretreatBase
 	{
 		bool IsDirty();
 		void SetReadOnlyMode(bool readOnly);

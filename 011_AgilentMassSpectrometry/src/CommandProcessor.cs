@@ -604,7 +604,7 @@ namespace Agilent.MassSpectrometry {
                 return;
             }
             VARNAME_RECORD monRecord = m_VarMonitorList[name];
-            CPVariableChangedEventArgs e = new CPVariableChangedEventArgs(name, value.ToString());
+            CPVariableChangedEventArgs e = new CPVariableChangedEventArgs(name, value == null ? null : value.ToString());
             monRecord.CPVariableChanged(value, e);
         }
 
@@ -3238,7 +3238,7 @@ namespace Agilent.MassSpectrometry {
 
         /// <summary>
         /// MACRO loads every macro in the file into the macro list; with a second argument starting
-        /// with G or g, the name of the first macro in the file is pushed back as typeahead so it
+        /// with G or g, the name of the last macro in the file is pushed back as typeahead so it
         /// runs at once.
         /// </summary>
         public static void cp_command_macro(CCpClient pCpClient, OBJ_BASECLASS[] args)

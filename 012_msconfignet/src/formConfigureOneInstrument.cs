@@ -304,7 +304,7 @@ namespace msconfig.net
             // The INI file is looked for beside the assembly's parent folder. For example, an
             // assembly in <root>\bin gives <root>\mssetup\ini\ctc.ini.
             string strCTCDriverFolder = Directory.GetParent(strExecutingAssemblyDirectory).ToString();
-            strCTCDriverFolder = Path.Combine(strCTCDriverFolder, "mssetup\\ini\\ctc.ini");
+            strCTCDriverFolder = Path.Combine(strCTCDriverFolder, "mssetup", "ini", "ctc.ini");
             if (File.Exists(strCTCDriverFolder))
             {
                 m_bCTCDriverFolderPresent = true;

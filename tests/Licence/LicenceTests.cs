@@ -76,7 +76,8 @@ namespace Tests.Licence
 
             Assembly a = typeof(AgLicenseKey).Assembly;
             Assert.Equal(AgLicenseKey.Alder32Hash(a.FullName), AgLicenseAttribute.AssemblyContext(a, false));
-            Assert.Equal(AgLicenseKey.Alder32Hash(a.GetName().Name), AgLicenseAttribute.AssemblyContext(a, true));
+            // Unsigned: an empty token, so the name and a space.
+            Assert.Equal(AgLicenseKey.Alder32Hash(a.GetName().Name + " "), AgLicenseAttribute.AssemblyContext(a, true));
         }
 
         [Fact]
@@ -95,7 +96,7 @@ namespace Tests.Licence
             Assert.False(p.IsLicensedAssembly(typeof(AgLicenseKey).Assembly));
             using (AgTemporaryLicense t = new AgTemporaryLicense(KeyText))
             {
-                Assert.Same(null, AgTemporaryLicense.Keys);
+                Assert.Null(AgTemporaryLicense.Keys);
                 Assert.Equal(key, t.Key);
             }
         }

@@ -52,6 +52,18 @@ namespace Agilent.Analytical.WS7890.Client {
         /// </summary>
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string InjectorID;
+
+        /// <summary>
+        /// Per signal, the events (such as a signal delay) at given data points; null until set.
+        /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public SignalEventList[] signalTimeEvents;
+
+        /// <summary>
+        /// Per signal, the zero offset sent with SubscribeToData; null until set.
+        /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public SubscribeToDataRequestZeroInfo[] signalZero;
 	
         /// <summary>
         /// Each call returns a new instance, so callers can change the result without affecting

@@ -288,6 +288,18 @@ namespace Agilent.Analytical.WS7890.Client {
                 this.serialNumberField = value;
             }
         }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool Locked { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool LockedSpecified { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("EMF", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public EMF[] EMFs { get; set; }
     }
 
     /// <remarks/>
@@ -298,13 +310,13 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class APCInfoType {
         
-        private ChannelType[] channelField;
+        private APCChannelInfo[] channelField;
         
         private string nameField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Channel", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ChannelType[] Channel {
+        public APCChannelInfo[] Channel {
             get {
                 return this.channelField;
             }

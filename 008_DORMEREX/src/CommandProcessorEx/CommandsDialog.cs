@@ -103,7 +103,14 @@ namespace CommandProcessorEx
             Process p = new Process();
             p.StartInfo.FileName = "NOTEPAD.EXE";
             p.StartInfo.Arguments = fileName;
-            p.Start();
+            try
+            {
+                p.Start();
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // No Notepad here: the report file is written all the same.
+            }
 
            
         }

@@ -353,7 +353,7 @@ internal class MNU_MENU_NODE : ITreeNodeCompare
             // The root must already have a child.
             node = hdr.idLC.idNode;
 
-            while (!node.Equals(default(T)))
+            while (node != null)
             {
                 hdr = theTree[node];
 
@@ -361,9 +361,10 @@ internal class MNU_MENU_NODE : ITreeNodeCompare
 
                 nodeNext.TreeNodeCompare((string)path[i], out relLocation);
 
+                // Running off the last sibling or child ends the search with no node.
                 if (relLocation == TreeDirections.RIGHT_SIBLING)
                 {
-                    node = hdr.idRS.idNode;
+                    node = hdr.idRS == null ? default(T) : hdr.idRS.idNode;
                 }
                 else
                 {
@@ -373,7 +374,7 @@ internal class MNU_MENU_NODE : ITreeNodeCompare
                     {
                         break;
                     }
-                    node = hdr.idLC.idNode;
+                    node = hdr.idLC == null ? default(T) : hdr.idLC.idNode;
                 }
             }
         }

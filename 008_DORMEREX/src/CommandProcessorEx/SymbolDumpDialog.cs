@@ -165,7 +165,14 @@ namespace CommandProcessorEx
                 process.StartInfo.FileName = "NOTEPAD.EXE";
                 // Quoted because the file name contains spaces.
                 process.StartInfo.Arguments = "\"" + filename + "\"";
-                process.Start();
+                try
+                {
+                    process.Start();
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // No Notepad here: the dump file is written all the same.
+                }
             }
 
         protected override void Dispose(bool disposing)

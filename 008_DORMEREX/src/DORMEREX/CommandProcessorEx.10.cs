@@ -980,7 +980,14 @@ namespace DORMEREX
             {
                 /* Get the string. */
                 StringBuilder returnName = new StringBuilder(255);
-                cpres32_GetString((int)id, returnName, 255);
+                try
+                {
+                    cpres32_GetString((int)id, returnName, 255);
+                }
+                catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
+                {
+                    returnName.Length = 0;
+                }
 
                 // An empty resource string falls back to the name the caller passed in.
                 resultString = returnName.Length == 0 ? varName : returnName.ToString();

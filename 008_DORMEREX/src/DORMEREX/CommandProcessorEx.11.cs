@@ -233,6 +233,7 @@ public partial class CommandProcessorEx : System.IDisposable
                 pClientCpx.m_hLastPopupMenu = new ToolStripMenuItem();
                 pClientCpx.m_hLastPopupMenu.DropDownOpening += new EventHandler( MenuPopupHandler );
                 pClientCpx.m_hLastPopupMenu.Text = pNode.LabelStrId;
+                pClientCpx.m_hLastPopupMenu.Name = pNode.LabelStrId;
                 pClientCpx.m_hTempBar.Items.Add( pClientCpx.m_hLastPopupMenu );
                 break;
             case MenuNodeTypes.MNU_VARASSIGN:
@@ -289,6 +290,7 @@ public partial class CommandProcessorEx : System.IDisposable
         else
         {
             menuItem = new ToolStripMenuItem( label, null, new EventHandler( MenuSelectHandler ) );
+            menuItem.Name = label;
             menuSection.DropDownItems.Add( menuItem );
         }
         menuItem.Tag = nodeid;
@@ -559,12 +561,13 @@ public partial class CommandProcessorEx : System.IDisposable
 
     private static bool ChangeLabel( CommandProcessorEx pClient, OBJ_MENU p, MNU_MENU_NODE NodeId, MNU_MENU_NODE pNode, OBJ_BASECLASS[] argv )
     {
-        // The top-level bar item is looked up by key using the node's current label text. If no
-        // item is found, the label change fails.
-        ToolStripMenuItem pMenuItem = ( ToolStripMenuItem )p.pMenu.Items[NodeId.LabelStrId];
+        // The bar item, at any depth, is looked up by key using the node's current label text. If
+        // no item is found, the label change fails.
+        ToolStripMenuItem pMenuItem = FindMenuItem( p.pMenu.Items, NodeId.LabelStrId );
         if ( null != pMenuItem )
         {
             pMenuItem.Text = OBJ_STRING.CP_STRINGPARAM( argv, 3 );
+            pMenuItem.Name = pMenuItem.Text;
             // The node label is updated as well, so that a later change finds the item under its
             // new text.
             NodeId.LabelStrId = OBJ_STRING.CP_STRINGPARAM( argv, 3 );// slam it
@@ -572,6 +575,34 @@ public partial class CommandProcessorEx : System.IDisposable
         }
         return false;
     }// ChangeLabel
+
+    /// <summary>
+    /// The first item named key, searching the drop-down items too.
+    /// </summary>
+    private static ToolStripMenuItem FindMenuItem( ToolStripItemCollection items, string key )
+    {
+        foreach ( ToolStripItem item in items )
+        {
+            ToolStripMenuItem menuItem = item as ToolStripMenuItem;
+            if ( null == menuItem )
+            {
+                continue;
+            }
+
+            if ( menuItem.Name == key )
+            {
+                return menuItem;
+            }
+
+            ToolStripMenuItem found = FindMenuItem( menuItem.DropDownItems, key );
+            if ( null != found )
+            {
+                return found;
+            }
+        }
+
+        return null;
+    }
 
     private static bool IsNodeOk( Tree<MNU_MENU_NODE> pMenuTree, MNU_MENU_NODE NodeId, out MNU_MENU_NODE pNode )
     {

@@ -183,15 +183,15 @@ namespace DORMEREX
             {
                 throw new CommandProcessorException("ERR_CP_PASSWORD_NOT_CONFIRMED", Properties.Resources.ERR_CP_PASSWORD_NOT_CONFIRMED);
             }
-
-            fsInput.Close();
-            fsOutput.Close();
+            finally
+            {
+                fsInput.Close();
+                fsOutput.Close();
+            }
         }
 
         #endregion
         #region corecp_command_input6
-        public delegate bool EnumWindowsProc(int hWnd, int lParam);
-
         private static void VerifyMacroName(CommandProcessor cp, ref string pName)
         {
             string strDefaultMacroDir = null;
@@ -371,7 +371,7 @@ namespace DORMEREX
                 cp.SetScalar("_BUTTON", (double)c6d.Button);
                 if (c6d.Button != 0)
                 {
-                    bsParam = new OBJ_STRINGARRAY();
+                    OBJ_STRINGARRAY.OBJOP_CREATE(nCount, out bsParam);
                     for (sParam = 0; sParam < nCount; ++sParam)
                     {
                         bsParam[sParam] = iniDlg.m_Text[sParam];

@@ -88,14 +88,14 @@ namespace DORMEREX
             cp.AddFunction("GETCWD$", new CP_FUNCTIONHANDLER(corecp_function_getcwdDolr), new System.Type[] {}, cpClient);
             cp.AddFunction("GETINIINT", new CP_FUNCTIONHANDLER(corecp_function_getiniint), new System.Type[] {typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_STRING)}, cpClient);
             cp.AddFunction("GETINISTRING$", new CP_FUNCTIONHANDLER(corecp_function_getinistringDolr), new System.Type[] {typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_STRING)}, cpClient);
-            cp.AddFunction("INISTRFORINT$", new CP_FUNCTIONHANDLER(corecp_function_inistrforintDolr), new System.Type[] {typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_STRING)}, cpClient);
+            cp.AddFunction("INISTRFORINT$", new CP_FUNCTIONHANDLER(corecp_function_inistrforintDolr), new System.Type[] {typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_SCALAR)}, cpClient);
             cp.AddFunction("INSTR", new CP_FUNCTIONHANDLER(corecp_function_instr), new System.Type[] {typeof(OBJ_STRING), typeof(OBJ_STRING)}, cpClient);
             cp.AddFunction("ISOPEN", new CP_FUNCTIONHANDLER(corecp_function_isopen), new System.Type[] {typeof(OBJ_SCALAR)}, cpClient);
             cp.AddFunction("LEN", new CP_FUNCTIONHANDLER(corecp_function_len), new System.Type[] {typeof(OBJ_STRING)}, cpClient);
             cp.AddFunction("LN", new CP_FUNCTIONHANDLER(corecp_function_ln), new System.Type[] {typeof(OBJ_SCALAR)}, cpClient);
             cp.AddFunction("LOG", new CP_FUNCTIONHANDLER(corecp_function_log), new System.Type[] {typeof(OBJ_SCALAR)}, cpClient);
             cp.AddFunction("LOWER$", new CP_FUNCTIONHANDLER(corecp_function_lowerDolr), new System.Type[] {typeof(OBJ_STRING)}, cpClient);
-            cp.AddFunction("MOD", new CP_FUNCTIONHANDLER(corecp_function_mod), new System.Type[] {typeof(OBJ_SCALAR)}, cpClient);
+            cp.AddFunction("MOD", new CP_FUNCTIONHANDLER(corecp_function_mod), new System.Type[] {typeof(OBJ_SCALAR), typeof(OBJ_SCALAR)}, cpClient);
             cp.AddFunction("MTIME", new CP_FUNCTIONHANDLER(corecp_function_mtime), new System.Type[] {}, cpClient);
             // NUM is registered four times under one name. The processor tells these apart only by
             // the argument type list, so each overload needs a distinct single-argument type:
@@ -104,7 +104,7 @@ namespace DORMEREX
             cp.AddFunction("NUM", new CP_FUNCTIONHANDLER(ScalarArrayNum), new System.Type[] {typeof(OBJ_SCALARARRAY)}, cpClient);
             cp.AddFunction("NUM", new CP_FUNCTIONHANDLER(StringNum), new System.Type[] {typeof(OBJ_STRING)}, cpClient);
             cp.AddFunction("NUM", new CP_FUNCTIONHANDLER(StringArrayNum), new System.Type[] {typeof(OBJ_STRINGARRAY)}, cpClient);
-            cp.AddFunction("REVERSEINSTR", new CP_FUNCTIONHANDLER(corecp_function_instr), new System.Type[] {typeof(OBJ_STRING), typeof(OBJ_STRING)}, cpClient);
+            cp.AddFunction("REVERSEINSTR", new CP_FUNCTIONHANDLER(corecp_function_reverseinstr), new System.Type[] {typeof(OBJ_STRING), typeof(OBJ_STRING)}, cpClient);
             cp.AddFunction("ROUND", new CP_FUNCTIONHANDLER(corecp_function_round), new System.Type[] {typeof(OBJ_SCALAR)}, cpClient);
             cp.AddFunction("ROWS", new CP_FUNCTIONHANDLER(ScalarMatrixRows), new System.Type[] {typeof(OBJ_SCALARMATRIX)}, cpClient);
             // SETINISTRING takes four strings, one more than the GETINI readers. The extra string

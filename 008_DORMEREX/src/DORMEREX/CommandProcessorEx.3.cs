@@ -93,20 +93,20 @@ namespace DORMEREX
             // SELECTFILE accepts from 0 to 7 arguments. It has three OBJ_VARNAMECLASS slots, which
             // take variable names rather than values.
             m_pCP.AddCommandEx("SELECTFILE", new CP_COMMANDHANDLER(CommandProcessorEx.corecp_command_selectfile), 0, 7, new Type[] { typeof(OBJ_SCALAR), typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_VARNAMECLASS), typeof(OBJ_VARNAMECLASS), typeof(OBJ_VARNAMECLASS), typeof(OBJ_SCALAR) }, null, cpClient);
-            // This entry and SETREGVALUE are the only registrations here that use
-            // CP_STYLE_INTERNALLY_MARKED. The overload added on the next line carries no style
-            // argument of its own.
-            m_pCP.AddCommand("SETMSDREGVALUE", new CP_COMMANDHANDLER(CommandProcessorEx.corecp_command_setmsdregvalue_scalar), CommandProcessor.PARAMS(typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_SCALAR), typeof(OBJ_SCALAR)), cpClient, CPCommandStyle.CP_STYLE_INTERNALLY_MARKED);
+            // This entry and SETREGVALUE are the only overloadable registrations here: the type
+            // of parameter 3 picks the handler. The overload added on the next line carries no
+            // style argument of its own.
+            m_pCP.AddCommandEx("SETMSDREGVALUE", new CP_COMMANDHANDLER(CommandProcessorEx.corecp_command_setmsdregvalue_scalar), 3, 4, CommandProcessor.PARAMS(typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_SCALAR), typeof(OBJ_SCALAR)), null, cpClient);
             // A second instance of SETMSDREGVALUE is added under the same name, and the argument
             // types choose the handler. When the third argument is a scalar, the scalar handler
             // from the previous line runs. When it is a string, this handler runs. The first entry
             // must be registered with AddCommand before this overload is attached to it.
             m_pCP.AddOverloadedCommandInstance("SETMSDREGVALUE", new CP_COMMANDHANDLER(CommandProcessorEx.corecp_command_setmsdregvalue_string), 4, new Type[] { typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_SCALAR) }, cpClient);
-            m_pCP.AddCommand("SETREGVALUE", new CP_COMMANDHANDLER(CommandProcessorEx.corecp_command_setregvalue_scalar), CommandProcessor.PARAMS(typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_SCALAR), typeof(OBJ_SCALAR)), cpClient, CPCommandStyle.CP_STYLE_INTERNALLY_MARKED);
+            m_pCP.AddCommandEx("SETREGVALUE", new CP_COMMANDHANDLER(CommandProcessorEx.corecp_command_setregvalue_scalar), 3, 4, CommandProcessor.PARAMS(typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_SCALAR), typeof(OBJ_SCALAR)), null, cpClient);
             // SETREGVALUE works the same way as SETMSDREGVALUE. The scalar form is registered
             // first, and this instance, whose third argument is a string, is added under the same
-            // name. Both of these first entries use the internally marked style, not the
-            // externally marked style used by the other commands.
+            // name. Both of these first entries are overloadable, not the externally marked style
+            // used by the other commands.
             m_pCP.AddOverloadedCommandInstance("SETREGVALUE", new CP_COMMANDHANDLER(CommandProcessorEx.corecp_command_setregvalue_string), 4, new Type[] { typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_SCALAR) }, cpClient);
             m_pCP.AddCommand("SLEEP", new CP_COMMANDHANDLER(CommandProcessorEx.corecp_command_sleep), CommandProcessor.PARAMS(typeof(OBJ_SCALAR), null, null, null), cpClient, CPCommandStyle.CP_STYLE_EXTERNALLY_MARKED);
             m_pCP.AddOldStyleCommand("SPRINT", new CP_OLDCOMMANDHANDLER(CommandProcessorEx.corecp_command_sprint), null, cpClient);

@@ -8,7 +8,6 @@ using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.MSDChem;
 using CommandProcessorEx;
 using CommandProcessorEx.Properties;
-using DORMEREX.Functions;
 
 #endregion
 

@@ -378,8 +378,8 @@ namespace DORMEREX
             }
             GetSubkey(subkey, out mainbranch, instNum);
 
-            // Sets value regardless of its type.
-            Registry.SetValue(mainbranch, valueName, dataDWord);
+            // Written as a DWORD under HKEY_LOCAL_MACHINE.
+            Registry.SetValue(TranslateMainKeyParameter(0) + mainbranch, valueName, unchecked((int)dataDWord));
         }
 
         /// <summary>
@@ -392,7 +392,7 @@ namespace DORMEREX
             string str;
             rValue = "Software\\Agilent\\";
 
-            StringBuilder strbldr = new StringBuilder();
+            StringBuilder strbldr = new StringBuilder(rValue);
             if (instNum == 0)
             {
                 strbldr.Append("MSD ChemStation");
@@ -455,7 +455,7 @@ namespace DORMEREX
             }
             GetSubkey(subkey, out mainbranch, instNum);
 
-            Registry.SetValue(mainbranch, valueName, data);
+            Registry.SetValue(TranslateMainKeyParameter(0) + mainbranch, valueName, data);
         }
 
         public static void corecp_command_setmsdregvalue_scalar(CCpClient pCpClient, OBJ_BASECLASS[] args)
@@ -505,7 +505,7 @@ namespace DORMEREX
                 subkey += UserConfigKeyTail;
             }
 
-            Registry.SetValue(subkey, valueName, dataDWord);
+            Registry.SetValue(TranslateMainKeyParameter(1) + subkey, valueName, unchecked((int)dataDWord));
         }
 
         public static void corecp_command_setmsdregvalue_string(CCpClient pCpClient, OBJ_BASECLASS[] args)
@@ -553,7 +553,7 @@ namespace DORMEREX
                 subkey += UserConfigKeyTail;
             }
 
-            Registry.SetValue(subkey, valueName, data);
+            Registry.SetValue(TranslateMainKeyParameter(1) + subkey, valueName, data);
         }
 
         /// <summary>
@@ -758,9 +758,9 @@ namespace DORMEREX
             }
             if (!fs.bCancel)            // succeeded or failed ?
             {
-                // _METHPATH$ always gets a trailing backslash, so scripts can append the file name
+                // _METHPATH$ always gets a trailing separator, so scripts can append the file name
                 // directly.
-                fs.strPath = String.Format("{0}\\", fs.strPath);
+                fs.strPath = String.Format("{0}{1}", fs.strPath, Path.DirectorySeparatorChar);
 
                 pCP.SetString("_METHPATH$", fs.strPath);
                 pCP.SetString("_METHFILE$", fs.strName);
@@ -876,7 +876,7 @@ namespace DORMEREX
                 // We expect only simple file names in this function.
                 if (sfParms.bNeedPostProcessing)
                 {
-                    GetOutputPathAndName(sfParms.strPathSelected, sfParms.strFinalPath, sfParms.strFinalFile);
+                    GetOutputPathAndName(sfParms.strPathSelected, out sfParms.strFinalPath, out sfParms.strFinalFile);
                 }
                 pFS.strPath = sfParms.strFinalPath;
                 pFS.strName = sfParms.strFinalFile;

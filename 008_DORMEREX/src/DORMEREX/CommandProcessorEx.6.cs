@@ -228,9 +228,8 @@ private static void SelectFolderForOpen(CommandProcessor pCP, CORECP_SELECTFILE_
                 strFilter += "|";
             }
             pFilterStringOutput = strFilter;
-            // Scans from the end and cuts the string at every '|' found, so after the loop no '|'
-            // remains and only the text before the first '|' is kept.
-            for (n = pFilterStringOutput.Length; n > 0; n--)
+            // A trailing '|' is cut, so the filter ends with a pattern.
+            for (n = pFilterStringOutput.Length; n > 0 && '|' == pFilterStringOutput[n - 1]; n--)
             {
                 if ('|' == pFilterStringOutput[n - 1])
                 {
@@ -366,11 +365,9 @@ private static void SelectFolderForOpen(CommandProcessor pCP, CORECP_SELECTFILE_
 
         }
        private static void GetOutputPathAndName(String pStrPath,
-                                                String pStrFinalPath,
-                                                String pStrFinalFile)
+                                                out String pStrFinalPath,
+                                                out String pStrFinalFile)
         {
-            // Parameters are passed by value, so the computed path and file are not visible to the
-            // caller.
             pStrFinalPath = Path.GetDirectoryName(pStrPath);
             pStrFinalPath += Path.DirectorySeparatorChar;
             pStrFinalFile = Path.GetFileName(pStrPath);
@@ -462,7 +459,7 @@ private static void SelectFolderForOpen(CommandProcessor pCP, CORECP_SELECTFILE_
                 }
                 else
                 {
-                    if (strResult[n - 1] != '\\')
+                    if (strResult[n - 1] != Path.DirectorySeparatorChar)
                     {
                         strResult += Path.DirectorySeparatorChar;
                     }

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using System.Security.Cryptography;
+using CommandProcessorEx;
 
 namespace DORMEREX
 {
@@ -93,16 +94,6 @@ namespace DORMEREX
         private delegate bool EnumWindowsProc(int hWnd, int lParam);
 
         /// <summary>
-        /// Used with GetWindowText to walk all top-level windows and read their titles; the
-        /// callback returns true to keep enumerating and false to stop.
-        /// </summary>
-        [DllImport("user32.dll", EntryPoint = "EnumWindows")]
-        static extern int EnumWindows(EnumWindowsProc ewp, int lParam);
-
-        [DllImport("user32.dll", EntryPoint = "GetWindowText")]
-        static extern int GetWindowText(int hWnd, StringBuilder title, int size);
-
-        /// <summary>
         /// Holds a window title between EnumWindows callbacks, since the callback can only reach
         /// instance state, not locals of the caller.
         /// </summary>
@@ -131,6 +122,12 @@ namespace DORMEREX
             internal int _sec;
             internal int _msec;
 
+            /// <summary>
+            /// Files found by FindFirstFile, and the one FindNextFile returned last (0 is the
+            /// first, which FindFirstFile already handed out).
+            /// </summary>
+            internal int m_currentIndex;
+            internal List<FileInfo> m_listOfFiles;
         }
 
         /// <summary>
@@ -145,54 +142,10 @@ namespace DORMEREX
 
         #endregion
 
-        #region private classes used by CPOpenFile, CPReadFile, CPWriteFile and CpCloseFile
-
-        private class CP_OPENFILE
-        {
-            /// <summary>
-            /// Current position in the file, kept between read and write calls so each call
-            /// continues where the previous one stopped.
-            /// </summary>
-            internal long lfOffset;
-            internal string strFileName;
-            /// <summary>
-            /// Open flag kept as an int, not a bool; zero means closed, and every new entry starts
-            /// closed until it is opened.
-            /// </summary>
-            internal int m_bIsOpen;
-            internal CP_OPENFILE()
-            {
-                m_bIsOpen = 0;
-            }
-        }
-
-        #endregion
         #endregion
 		//--------------------------------------------------------------------------------
 
         #region INI File API functions
-
-	    [DllImport("KERNEL32.DLL", EntryPoint = "WritePrivateProfileStringA", CharSet = CharSet.Ansi)]
-	    private static extern uint WritePrivateProfileString(string lpApplicationName, string lpKeyName, string lpString, string lpFileName); 
-
-        /// <summary>
-        /// ANSI entry point, so section, key and value strings are marshalled in the system code
-        /// page; characters outside it do not survive a round trip through the INI file.
-        /// </summary>
-        [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileStringA", CharSet = CharSet.Ansi)]
-        private static extern uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString, int nSize, string lpFileName);
-
-        [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileIntA", CharSet = CharSet.Ansi)]
-        private static extern uint GetPrivateProfileInt(string lpAppName, string lpKeyName, int lpDefault, string lpFileName);
-
-        /// <summary>
-        /// Char-array overload, separate from the StringBuilder one, for calls whose returned
-        /// buffer may hold several null-separated names, such as a key list; a StringBuilder would
-        /// stop at the first null.
-        /// </summary>
-        [DllImport("kernel32.dll")]
-        private static extern uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault,
-            [In, Out]char[] lpReturnedString, uint nSize, string lpFileName);
 
         //--------------------------------------------------------------------------------
 
@@ -208,12 +161,6 @@ namespace DORMEREX
 		//--------------------------------------------------------------------------------
 		//	DISK FUNCTIONS
 
-        [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
-        static extern bool GetDiskFreeSpaceEx(
-        [MarshalAs(UnmanagedType.LPTStr)] string lpDirectoryName,
-        ref long lpFreeBytesAvailable,
-        ref long lpTotalNumberOfBytes,
-        ref long lpTotalNumberOfFreeBytes);
 
 		//--------------------------------------------------------------------------------
 

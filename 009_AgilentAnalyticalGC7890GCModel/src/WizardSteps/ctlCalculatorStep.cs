@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SolventVentCalculator;
-using Agilent.Analytical.UIShared.Units;
+using static Agilent.Analytical.UIShared.Units;
 
 
 namespace Agilent.Analytical.GC7890.GCModel.WizardSteps
@@ -107,13 +107,13 @@ namespace Agilent.Analytical.GC7890.GCModel.WizardSteps
 		{
 			switch (DesiredPressureUnits)
 			{
-				case EPressureUnits._bar:
+				case EPressureUnits.bar:
 					elimRateCalc1.PressureUnits = SolventVentCalculator.Units.BAR;
 					break;
 				case EPressureUnits.psi:
 					elimRateCalc1.PressureUnits = SolventVentCalculator.Units.PSI;
 					break;
-				case EPressureUnits.Kilo_Pascal:
+				case EPressureUnits.kPa:
 					elimRateCalc1.PressureUnits = SolventVentCalculator.Units.KPA;
 					break;
             // Any unit not listed falls back to PSI.
