@@ -995,14 +995,13 @@ public class QuantityProvider : Component, IExtenderProvider {
 			}
 		}
 		// The range check runs even after a failed parse and compares the converted raw value
-		// against the raw limits. On any failure e.Value stays the empty string set above and
-		// RawValue keeps its old value, so the next format pass sees IsValid false.
+		// against the raw limits. On any failure the old raw value is handed back, so RawValue
+		// keeps it, the error is shown and the next format pass sees IsValid false.
 		info.IsValid &= (info.AllowOverRange || (displayValue.CompareTo(info.MaxValue) <= 0)) && !(displayValue.CompareTo(info.MinValue) < 0);
 		if (info.IsValid) {
 			e.Value = displayValue;
 			info.RawValue = displayValue;
 		} else {
-			// the rejected entry is kept in the box long enough to show why
 			e.Value = info.RawValue;
 		}
 		ShowError(ctrl, info, info.IsValid ? null : stringValue);

@@ -4,24 +4,67 @@ namespace Agilent.Analytical.GC7890.WSMetadata
 {
     /// <summary>
     /// The instrument's limits (metadata) for the editors. The driver sets Current from the
-    /// instrument's GetMetadata reply when it connects; until then an empty Metadata is used.
+    /// instrument's GetMetadata reply when it connects; until then default limits are used, in
+    /// raw units (°C, °C/min, min, mL/min, dyn/cm²).
     /// </summary>
     public static class Supplier
     {
-        private static Metadata s_current = new Metadata();
+        private static Metadata s_current = DefaultLimits();
 
         public static Metadata Current
         {
             get { return s_current; }
-            set { s_current = value ?? new Metadata(); }
+            set { s_current = value ?? DefaultLimits(); }
+        }
+
+        private const double Psi = 68947.572931684;
+
+        private static MetadataElementType E(double minimum, double maximum)
+        {
+            return new MetadataElementType { Minimum = minimum, Maximum = maximum };
+        }
+
+        private static MetadataTemperatureElementType T(double minimum, double maximum)
+        {
+            return new MetadataTemperatureElementType { Minimum = minimum, Maximum = maximum,
+                MinimumCO2Cryo = -40, MinimumCO2CryoSpecified = true, MinimumN2Cryo = -80, MinimumN2CryoSpecified = true };
+        }
+
+        private static InletMetadataType Inlet(double temperatureMaximum)
+        {
+            return new InletMetadataType { Temperatures = T(0, temperatureMaximum), TemperatureRamps = E(0, 900),
+                TotalFlowHeH2 = E(0, 1250), TotalFlowArN2 = E(0, 200), SeptumPurgeFlow = E(0, 30), FlowRamps = E(0, 1000),
+                Pressures = E(0, 150 * Psi), PressureRamps = E(0, 150 * Psi), SplitRatio = E(0, 7500) };
+        }
+
+        private static DetectorMetadataType Detector(double temperatureMaximum)
+        {
+            return new DetectorMetadataType { Temperatures = T(0, temperatureMaximum), FuelFlow = E(0, 100),
+                UtilityFlow = E(0, 800), MakeupFlow = E(0, 100) };
+        }
+
+        private static Metadata DefaultLimits()
+        {
+            return new Metadata
+            {
+                Oven = new MetadataOven { Temperatures = T(0, 450), TemperatureRamps = E(0, 120), MaximumTemperatureLimit = E(0, 450) },
+                Inlet = new MetadataInlet { SS100 = Inlet(400), SS150 = Inlet(400), PP = Inlet(400), PTV = Inlet(450), COC = Inlet(450), VI = Inlet(400) },
+                Detector = new MetadataDetector { FID = Detector(450), FPD = Detector(250), NPD = Detector(400), TCD = Detector(400),
+                    ECD = Detector(400), AIB = new MetadataDetectorAIB { Temperatures = T(0, 400) } },
+                AUX_EPC = new MetadataAUX_EPC { Pressures = E(0, 150 * Psi) },
+                PCM = Inlet(400),
+                Times = new MetadataTimes { MaxRunTime = Utility.MaxRunTime },
+                Lengths = new MetadataLengths { Column = E(0, 1000) },
+                Column = new MetadataColumn { Flows = E(0, 100), FlowRamps = E(0, 1000), Pressures = E(0, 150 * Psi), PressureRamps = E(0, 150 * Psi) },
+                ThermalAuxZones = new MetadataThermalAuxZones { Temperatures = T(0, 400), ValveBox = E(0, 400) },
+                Valves = new MetadataValves { LoopVolume = E(0, 10000) },
+            };
         }
     }
 }
 
-/// <summary>
-/// Limits of options the instrument's metadata does not describe, in raw units (°C, °C/min,
-/// min, mL/min, dyn/cm²; seconds where Units says so).
-/// </summary>
+// Limits of options the instrument's metadata does not describe, in raw units (°C, °C/min,
+// min, mL/min, dyn/cm²; seconds where Units says so).
 namespace Agilent.Analytical.GC7890.WSMetadata.Extensions
 {
     public static class AIB

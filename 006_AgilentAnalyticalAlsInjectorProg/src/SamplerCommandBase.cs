@@ -82,6 +82,14 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         
         public abstract CommandChannel CommandChannel { get; }
 
+        /// <summary>
+        /// The program list shows each step by this text.
+        /// </summary>
+        public override string ToString()
+        {
+            return DisplayString;
+        }
+
         public abstract ISamplerCommand Clone();
 
         public virtual void ReplaceSampleVials(int? frontSampleVial, int? backSampleVial)

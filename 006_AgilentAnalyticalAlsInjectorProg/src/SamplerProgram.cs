@@ -102,7 +102,6 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                 // The list box must be rebound because the backing list is a new object. From then
                 // on BindingList keeps the display in step with Add, Insert and RemoveAt.
                 listProgramSteps.DataSource = m_samplerCommands; // m_samplerCommands is a BindingList<ALSCommand>.
-                listProgramSteps.DisplayMember = "DisplayString";
                 listProgramSteps.Sorted = false;
                 // Editing buttons are turned on only for a non-empty program when editing is
                 // allowed.
@@ -198,7 +197,6 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                     throw;
                 }
                 listProgramSteps.DataSource = m_samplerCommands; // m_samplerCommands is a BindingList<ALSCommand>.
-                listProgramSteps.DisplayMember = "DisplayString";
                 listProgramSteps.Sorted = false;
                 if ((m_samplerCommands.Count > 0) && (m_readOnlyMode == false))
                 {

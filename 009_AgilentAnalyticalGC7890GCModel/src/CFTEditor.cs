@@ -386,7 +386,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         pfvhCalculator.OperatingMode = PFVHCalculator.ShowItems.ShowAll;
       else
         pfvhCalculator.OperatingMode = colFlowMode.IsFlowControl() ?
-          PFVHCalculator.ShowItems.FlowForm : PFVHCalculator.ShowItems.PressureForm;
+          PFVHCalculator.ShowItems.ShowF : PFVHCalculator.ShowItems.ShowP;
 
       pfvhCalculator.NewValues += pfvhCalculator_NewValues;
       rampPneumatics.RampChanged += rampPneumatics_RampChanged;
@@ -540,7 +540,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       {
         source.SetControlMode(0, m_PorF);
         pfvhCalculator.OperatingMode = m_PorF.IsFlowControl() ?
-          PFVHCalculator.ShowItems.FlowForm : PFVHCalculator.ShowItems.PressureForm;
+          PFVHCalculator.ShowItems.ShowF : PFVHCalculator.ShowItems.ShowP;
         if (m_info.IsPrimary)
           lblControlledBy.Text = String.Empty;
         if (m_info.SharesSource && m_PorF.IsFlowControl())

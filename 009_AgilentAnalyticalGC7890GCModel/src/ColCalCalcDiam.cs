@@ -238,7 +238,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         public ColCalCalcDiam(ref GC_ColumnInfo colinfo, GasChromatograph gc)
         {
             InitializeComponent();
-            chkVacuum.Text = i18N.VACUUM;
+            chkVacuum.Text = u18N.VACUUM;
 
             qtyProvider.StartupBinding();
 

@@ -1,4 +1,5 @@
 using System;
+using Agilent.Analytical.UIShared;
 
 namespace Agilent.Analytical.GC7890.GCModel
 {

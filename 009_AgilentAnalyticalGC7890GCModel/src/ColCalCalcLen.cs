@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Agilent.Analytical.GC7890;
+using Agilent.Analytical.UIShared;
 using Agilent.Analytical.WS7890.Client;
 
 namespace Agilent.Analytical.GC7890.GCModel
@@ -26,7 +27,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         public ColCalCalcLen(ref GC_ColumnInfo colinfo, GasChromatograph gc)
         {
             InitializeComponent();
-            chkVacuum.Text = i18N.VACUUM;
+            chkVacuum.Text = u18N.VACUUM;
             qtyProvider.StartupBinding();
 
             m_GC = gc;

@@ -59,6 +59,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 		GasChromatograph m_GC;
 		public static double s_minMaxTemp = 70;
 		public static double s_maxLengthAdjust = 500;
+		public static double s_maxDiamChange = 0.1;
 
 		protected override void Dispose (bool disposing)
 		{
@@ -745,7 +746,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			colInfo.CalculatedLength = m_calclength * 0.01;
 			colInfo.NominalLength = m_nominallength * 0.01;
 			colInfo.CalibrationDateTime = m_caldatetime;
-			tbCalStatus.Text = ColumnConfig.SummmarizeCalibration (colInfo);
+			tbCalStatus.Text = m_GC.GCColumns.SummarizeCalibration (colInfo);
 		}
 
 		private void btnCalReset_Click (object sender, System.EventArgs e)

@@ -503,9 +503,9 @@ namespace Agilent.Analytical.GC7890.GCModel
             {
                 info = new GC_ColumnInfo();
             }
-            if (info.CalibrationMode == CalibrationModeID.None)
+            if (info.CalibrationMode == WS7890.Client.CalibrationModeID.None)
             {
-                info.CalibrationMode = CalibrationModeID.TemperatureProgrammed;
+                info.CalibrationMode = WS7890.Client.CalibrationModeID.TemperatureProgrammed;
             }
             info.InletConnection = ((WrapEnum<PneumaticConnectionEnum>)row.Cells[InletColumn.Index].Value).Value;
             info.OutletConnection = ((WrapEnum<PneumaticConnectionEnum>)row.Cells[OutletColumn.Index].Value).Value;
@@ -864,7 +864,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // position before its lock flag is cleared for the method.
             if (column.Locked)
             {
-                DBAccess.InstallColumn(column.SerialNumber, column.GCSerialNumber, column.Location);
+                ColumnDB.DBAccess.InstallColumn(column.SerialNumber, column.GCSerialNumber, column.Location);
             }
             column.Locked = false;
             m_GC.GCColumns.SetColInfo(column, info);

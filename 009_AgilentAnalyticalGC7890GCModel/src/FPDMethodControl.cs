@@ -7,6 +7,7 @@ using Agilent.Analytical.WS7890.Client;
 using static Agilent.Analytical.GC7890.GCLists;
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.Analytical.GC7890.WSMetadata;
+using Extensions = Agilent.Analytical.GC7890.WSMetadata.Extensions;
 
 namespace Agilent.Analytical.GC7890.GCModel {
     public class FPDMethodControl : GCComponentEditor, IGCSubcomponentEditor {

@@ -514,7 +514,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
             if (Utility.IsGCModelNumber(Utility.GC78SeriesModelNumber.Riptide))
             {
-                m_label = u18N.HEATERS;
+                m_label = i18N.HEATERS;
             }
             else
             {

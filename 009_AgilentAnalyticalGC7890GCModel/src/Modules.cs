@@ -121,7 +121,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         /// Delete the gas choices from the list.
         /// </summary>
         /// <param name="gases">gass to remove</param>
-        public void DeleteGasChoices(GasID[] gases)
+        public void DeleteGasChoices(params GasID[] gases)
         {
             foreach (GasID gas in gases)
                 WrapEnum<GasID>.RemoveItem(cboGasSelection.Items, gas); 

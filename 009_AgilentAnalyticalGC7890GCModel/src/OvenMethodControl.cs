@@ -9,7 +9,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     using System.Diagnostics;
 
     /// <summary>Oven method editor</summary>
-    public class OvenMethodControl : GCComponentEditor, IGCSubcomponentEditor
+    public class OvenMethodControl : GCComponentEditor, IGCSubcomponentEditor, IGraphClient
     {
         #region fields
         static TraceSource tsME = new TraceSource("ME7890:", System.Diagnostics.SourceLevels.Off);

@@ -39,7 +39,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         private System.Windows.Forms.Panel pnlFaultDetection;
 
         private Agilent.Analytical.WS7890.Client.PneumaticControlMode m_controlMode = Agilent.Analytical.WS7890.Client.PneumaticControlMode.Pressure;
-        PCMInlet m_PCM;
+        GCPcmInlet m_PCM;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -600,7 +600,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         {
             // m_PCM must be assigned first because the GC setter reads it. A component that is not
             // a PCMInlet leaves m_PCM null.
-            this.m_PCM = component as PCMInlet;
+            this.m_PCM = component as GCPcmInlet;
             this.GC = gc;
         }
 

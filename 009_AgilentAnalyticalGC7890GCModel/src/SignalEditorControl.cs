@@ -342,6 +342,8 @@ public partial class SignalEditorControl : GCComponentEditor
 
         SetupSignalCombo();
 
+        this.seEvent.ValueMember = "EventId";
+        this.seEvent.DisplayMember = "Name";
         this.seEvent.Items.AddRange(m_GC.AvailableSignalEvents);
 
         this.seEvent.DisplayMember = "ModuleDisplay";

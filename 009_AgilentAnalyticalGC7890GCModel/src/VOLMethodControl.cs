@@ -590,7 +590,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 					return m_gcInlet.Name;
 				}
 				else
-					return this.i18N.LabelVOL;
+					return i18N.LabelVOL;
 			}
 		}
 

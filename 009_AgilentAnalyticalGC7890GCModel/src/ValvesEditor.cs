@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Agilent.Analytical.GC7890.WSMetadata;
+using Extensions = Agilent.Analytical.GC7890.WSMetadata.Extensions;
 using Agilent.Analytical.WS7890.Client;
 
 namespace Agilent.Analytical.GC7890.GCModel
@@ -676,7 +677,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         }
         private void SetupActuals(bool isOnline)
         {
-            theMethodEditor.SetActualsLookAndFeel(isOnline, this.spactHeaterTemp, this.qtyProvider);
+            theMethodEditor.SetActualsLookAndFeel(isOnline, new Agilent.Analytical.UIShared.SetpointAndActual[] { this.spactHeaterTemp }, this.qtyProvider);
 
             this.spactHeaterTemp.HeaderSetpointText = string.Empty;
             this.spactHeaterTemp.HeadingRowHeight = 16;

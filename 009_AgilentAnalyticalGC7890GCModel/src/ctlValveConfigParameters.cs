@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.GC7890.GCModel;
+using Agilent.Analytical.GC7890.WSMetadata;
 
 namespace Agilent.Analytical.GC7890.GCModel
 {

@@ -3975,12 +3975,13 @@ namespace Agilent.MassSpectrometry {
     */
    private bool mac_ReadFile(string pMacroFileName, out char[] theMacroFile)
    {
-         // The array is sized by byte length; for multibyte encodings fewer chars are read and the
-         // tail stays NUL.
+         // The array is sized by byte length plus one NUL that ends the text, so a last line
+         // without a line end keeps its last character; for multibyte encodings fewer chars are
+         // read and the tail stays NUL.
          FileStream hFile = new FileStream(pMacroFileName, FileMode.Open, FileAccess.Read);
         
          StreamReader rd = new StreamReader(hFile) ;
-         theMacroFile = new Char[hFile.Length];
+         theMacroFile = new Char[hFile.Length + 1];
          rd.ReadBlock(theMacroFile, 0, (int) hFile.Length);         
          rd.Close(); 
          return true; 

@@ -227,6 +227,61 @@ namespace Agilent.Analytical.ColumnDB
         }
     }
 
+    /// <summary>
+    /// Dialog that calibrates a column from a measured hold-up time under given conditions:
+    /// the length (Length) or the diameter (Diameter) is adjusted so that the calculated
+    /// hold-up matches, with the column flow solver of UIShared.FlowEngine.
+    /// </summary>
+    public static class ColumnCalibration
+    {
+        public static DialogResult calibratecol(ColumnEx column, string id, CalibrationConditions conditions)
+        {
+            using (Form f = new Form())
+            {
+                f.Text = "Calibrate column " + id;
+                f.FormBorderStyle = FormBorderStyle.FixedDialog;
+                f.ClientSize = new Size(360, 210);
+                TextBox holdup = ColumnEditor.AddField(f, "Hold-up time (min)", string.Empty, 10);
+                CheckBox diameter = new CheckBox { Text = "Calibrate the diameter", Location = new Point(10, 40), Size = new Size(300, 20) };
+                f.Controls.Add(diameter);
+                ColumnEditor.AddButton(f, "OK", DialogResult.OK, 10);
+                ColumnEditor.AddButton(f, "Cancel", DialogResult.Cancel, 250);
+                if (f.ShowDialog() != DialogResult.OK)
+                {
+                    return DialogResult.Cancel;
+                }
+                double t;
+                if (!double.TryParse(holdup.Text, out t) || t <= 0)
+                {
+                    return DialogResult.Cancel;
+                }
+                return Calibrate(column, conditions, t, diameter.Checked) ? DialogResult.OK : DialogResult.Abort;
+            }
+        }
+
+        /// <summary>Adjusts the column's actual length or diameter to a measured hold-up time.</summary>
+        public static bool Calibrate(ColumnEx column, CalibrationConditions conditions, double holdupMinutes, bool diameter)
+        {
+            double pamb = Agilent.Analytical.UIShared.FlowEngine.PNTP;
+            double pout = conditions.OutletAtmospheric ? 0.0 : conditions.OutletPressure;
+            double L = column.ActualLength > 0 ? column.ActualLength : column.NominalLength;
+            double D = column.ActualDiameter > 0 ? column.ActualDiameter : column.NominalDiameter;
+            double calL, calD;
+            bool ok = Agilent.Analytical.UIShared.FlowEngine.CalibrateColumn(out calL, out calD, conditions.InletPressure, pout,
+                conditions.OvenTemperature, L, D, column.FilmThickness, conditions.CarrierGas, pamb, 0.0, holdupMinutes,
+                diameter ? Agilent.Analytical.UIShared.FlowEngine.CalibrationMode.Diameter : Agilent.Analytical.UIShared.FlowEngine.CalibrationMode.Speed);
+            if (!ok)
+            {
+                return false;
+            }
+            column.ActualLength = calL;
+            column.ActualDiameter = calD;
+            column.CalibrationMode = diameter ? CalibrationModeID.Diameter : CalibrationModeID.Length;
+            column.CalibrationDateTime = DateTime.Now;
+            return true;
+        }
+    }
+
     /// <summary>Dialog that picks an uninstalled column from the inventory.</summary>
     public static class ColumnSelection
     {

@@ -86,6 +86,9 @@ namespace DevExpress.XtraTab
         public XtraTabPage() { }
         public XtraTabPage(string text) : base(text) { }
 
+        /// <summary>The tab control that holds this page.</summary>
+        public XtraTabControl TabControl { get { return Parent as XtraTabControl; } }
+
         /// <summary>Header colours; a change repaints the owning tab strip.</summary>
         public PageAppearance Appearance { get { return m_appearance; } }
     }

@@ -43,6 +43,8 @@ namespace GCDeviceStandIn
             listener.Prefixes.Add(prefix.EndsWith("/") ? prefix : prefix + "/");
             var importer = new XmlReflectionImporter();
             importer.IncludeTypes(typeof(IGCDevice));
+            var ops = new List<Operation>();
+            var mappings = new List<XmlMapping>();
             foreach (MethodInfo m in typeof(IGCDevice).GetMethods())
             {
                 var soap = (SoapDocumentMethodAttribute)Attribute.GetCustomAttribute(m, typeof(SoapDocumentMethodAttribute));
@@ -51,15 +53,23 @@ namespace GCDeviceStandIn
                 ParameterInfo p = m.GetParameters()[0];
                 var request = new XmlReflectionMember { MemberName = p.Name, MemberType = p.ParameterType, XmlAttributes = new XmlAttributes(p) };
                 var response = new XmlReflectionMember { MemberName = m.Name + "Result", MemberType = m.ReturnType, XmlAttributes = new XmlAttributes(m.ReturnParameter) };
-                var op = new Operation
-                {
-                    Method = m,
-                    Request = XmlSerializer.FromMappings(new[] { importer.ImportMembersMapping(p.Name, Ns, new[] { request }, false) })[0],
-                    Response = XmlSerializer.FromMappings(new[] { importer.ImportMembersMapping(m.Name + "Response", Ns, new[] { response }, false) })[0],
-                    HasHeader = Attribute.IsDefined(m, typeof(SoapHeaderAttribute)),
-                };
+                XmlMembersMapping input = importer.ImportMembersMapping(p.Name, Ns, new[] { request }, false);
+                XmlMembersMapping output = importer.ImportMembersMapping(m.Name + "Response", Ns, new[] { response }, false);
+                input.SetKey(m.Name + ":Request");
+                output.SetKey(m.Name + ":Response");
+                mappings.Add(input);
+                mappings.Add(output);
+                var op = new Operation { Method = m, HasHeader = Attribute.IsDefined(m, typeof(SoapHeaderAttribute)) };
+                ops.Add(op);
                 byAction[soap.Action] = op;
                 byElement[p.Name] = op;
+            }
+            // One set of serializers for all operations, so that each knows every type of the service.
+            XmlSerializer[] serializers = XmlSerializer.FromMappings(mappings.ToArray());
+            for (int i = 0; i < ops.Count; i++)
+            {
+                ops[i].Request = serializers[2 * i];
+                ops[i].Response = serializers[2 * i + 1];
             }
         }
 
@@ -91,6 +101,7 @@ namespace GCDeviceStandIn
         void Handle(HttpListenerContext ctx)
         {
             byte[] reply;
+
             int status = 200;
             try
             {
@@ -117,8 +128,9 @@ namespace GCDeviceStandIn
 
         byte[] Dispatch(HttpListenerRequest request)
         {
-            var doc = new XmlDocument { PreserveWhitespace = false };
-            doc.Load(request.InputStream);
+            string text = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
+            var doc = new XmlDocument();
+            doc.LoadXml(text);
             var nsm = new XmlNamespaceManager(doc.NameTable);
             nsm.AddNamespace("soap", SoapNs);
             XmlElement body = (XmlElement)doc.SelectSingleNode("/soap:Envelope/soap:Body", nsm);
@@ -141,9 +153,9 @@ namespace GCDeviceStandIn
             object argument = null;
             if (first != null)
             {
-                using (var reader = new XmlNodeReader(body))
+                using (var reader = XmlReader.Create(new StringReader(text)))
                 {
-                    reader.MoveToContent();
+                    reader.ReadToFollowing("Body", SoapNs);
                     reader.ReadStartElement();
                     reader.MoveToContent();
                     object[] values = (object[])op.Request.Deserialize(reader);
@@ -185,6 +197,7 @@ namespace GCDeviceStandIn
                 w.WriteStartElement("Fault", SoapNs);
                 w.WriteElementString("faultcode", code);
                 w.WriteElementString("faultstring", message);
+                w.WriteElementString("detail", "");
                 w.WriteEndElement();
                 w.WriteEndElement();
                 w.WriteEndElement();

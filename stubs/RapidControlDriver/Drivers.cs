@@ -11,6 +11,7 @@ using Agilent.RapidControl.UI.MethodInterfaces;
 using Agilent.RapidControl.UI.UnifiedStatusInterfaces;
 using Agilent.RapidControl.UI.ConfigInterfaces;
 using Agilent.RapidControl.UI.TrayInterfaces;
+using Agilent.RapidControl.UI.PretreatInterfaces;
 
 namespace RapidControlDriver
 {
@@ -183,6 +184,26 @@ namespace RapidControlDriver
 			LogEntry?.Invoke("Vial 3 gewählt", "Vial 3 selected");
 			AskHost(DriverRequest);
 			VialAction?.Invoke("3", ERCVialActions.eSelect);
+		}
+	}
+
+	/// <summary>
+	/// Pretreat editor events only (PretreatUI). The project's own pretreat editor is the ALS
+	/// pretreatment shell, which never raises these; this one does, so the relay can be seen.
+	/// </summary>
+	public class PretreatDriver : DriverBase, IRCUIPretreatControlEvents
+	{
+		public event LogEntryEventHandler LogEntry;
+		public event DriverRequestEventHandler DriverRequest;
+		public event DirectControlEventHandler DirectControl;
+		public event RequestResponseEventHandler RequestResponse;
+
+		protected override void RaiseOwnEvents()
+		{
+			LogEntry?.Invoke("Programm geprüft", "Program checked");
+			AskHost(DriverRequest);
+			DirectControl?.Invoke("<DirectControl Command=\"Prepare\"/>");
+			RequestResponse?.Invoke("<Request Item=\"Vials\"/>");
 		}
 	}
 }

@@ -2,7 +2,8 @@
 // Agilent.RapidControl.RCNetCOMInterop (the real host program can't be had). It creates the
 // bridge named on the command line, advises its own sink (HostSink), loads the driver with
 // CreateRCObject, embeds the driver UI in its window with InitControl, hands a pretreat driver
-// its configuration, and on closing unadvises and calls DestroyControl.
+// its configuration and settings (and listens to its DirtyEvent), and on closing unadvises and
+// calls DestroyControl.
 //
 //   mono RapidControlHost.exe <Bridge> <DriverAssembly> <DriverClass> [options]
 //     <Bridge>          ControlIF, UnifiedControlIF, ProcessIF, ConfigIF, AutoConfigIF, AutoConfigUI,
@@ -10,6 +11,8 @@
 //     <DriverAssembly>  driver dll, absolute or relative to the bridge dll's folder
 //     --config TEXT / --config-file PATH      configuration for a pretreat driver (SetConfigSettings)
 //     --settings-file PATH                    pretreat settings for it (SetPretreatSettings)
+//     --readonly                              put the pretreat editor in read-only mode
+//     --save-settings PATH                    write what GetPretreatSettings gives to PATH
 //     --instrument ID                         value the host answers for "InstrumentID"
 //     --auto                                  press the driver's "Raise events" button twice,
 //                                             unadvise, press it once more, destroy and exit
@@ -29,11 +32,11 @@ namespace RapidControlHost
 		{
 			if (args.Length < 3)
 			{
-				Console.WriteLine("usage: RapidControlHost <Bridge> <DriverAssembly> <DriverClass> [--config TEXT | --config-file PATH] [--settings-file PATH] [--instrument ID] [--auto]");
+				Console.WriteLine("usage: RapidControlHost <Bridge> <DriverAssembly> <DriverClass> [--config TEXT | --config-file PATH] [--settings-file PATH] [--readonly] [--save-settings PATH] [--instrument ID] [--auto]");
 				return 2;
 			}
-			string config = null, settings = null, instrument = null;
-			bool auto = false;
+			string config = null, settings = null, instrument = null, dump = null;
+			bool auto = false, readOnly = false;
 			for (int i = 3; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -42,6 +45,8 @@ namespace RapidControlHost
 					case "--config-file": config = File.ReadAllText(args[++i]); break;
 					case "--settings-file": settings = File.ReadAllText(args[++i]); break;
 					case "--instrument": instrument = args[++i]; break;
+					case "--readonly": readOnly = true; break;
+					case "--save-settings": dump = args[++i]; break;
 					case "--auto": auto = true; break;
 					default: Console.WriteLine("unknown option " + args[i]); return 2;
 				}
@@ -99,6 +104,11 @@ namespace RapidControlHost
 			IRCUIPretreatBase pretreat = bridge.Interface as IRCUIPretreatBase;
 			if (pretreat != null)
 			{
+				IRCUIPretreatModifyStateEvents dirtyEvents = pretreat as IRCUIPretreatModifyStateEvents;
+				if (dirtyEvents != null)
+				{
+					dirtyEvents.DirtyEvent += sink.Dirty;
+				}
 				if (config != null)
 				{
 					pretreat.SetConfigSettings(config);
@@ -109,10 +119,25 @@ namespace RapidControlHost
 					pretreat.SetPretreatSettings(settings);
 					Console.WriteLine("[host] SetPretreatSettings: " + settings.Length + " characters handed over");
 				}
+				IRCUIPretreatModifyState modifyState = pretreat as IRCUIPretreatModifyState;
+				if (modifyState != null)
+				{
+					Console.WriteLine("[host] IsDirty -> " + modifyState.IsDirty());
+					if (readOnly)
+					{
+						modifyState.SetReadOnlyMode(true);
+						Console.WriteLine("[host] SetReadOnlyMode(true)");
+					}
+				}
 				string current;
 				pretreat.GetPretreatSettings(out current);
-				Console.WriteLine("[host] GetPretreatSettings -> " + (current == null ? "null" : current.Length + " characters"));
+				Console.WriteLine("[host] GetPretreatSettings -> " + (current == null ? "null" : current.Length + " characters")
+					+ (settings == null ? "" : ", round trip: " + ((current ?? "").Trim() == settings.Trim() ? "same" : "different")));
 				Console.WriteLine("[host] ValidatePretreatSettings -> " + pretreat.ValidatePretreatSettings());
+				if (dump != null)
+				{
+					File.WriteAllText(dump, current ?? "");
+				}
 			}
 			else if (config != null || settings != null)
 			{

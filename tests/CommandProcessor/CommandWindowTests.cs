@@ -91,7 +91,7 @@ namespace Tests.CommandProcessor
                     "GENERATE ERROR 7, \"boom\"\r\n" +
                     "\"not reached\"\r\n");
                 string trap = w.WriteFile("trap.mac",
-                    "NAME MASTERTRAP\r\n\"mastertrap saw \" + _ERRMSG$ + \" in \" + _ERRMACRO$\r\n");
+                    "NAME MASTERTRAP\r\n\"mastertrap saw \" + _ERRMSG$ + \" in \" + _ERRMACRO$");
 
                 string output = w.Type("MACRO \"" + Path.Combine(w.Folder, "errs.mac") + "\"", "TRAPPED", "GENERR", "UNTRAPPED", "_ERROR", "_ERRMSG$");
                 Assert.Contains("trapped: Undefined symbol NOSUCH", output);
@@ -135,14 +135,15 @@ namespace Tests.CommandProcessor
                 Assert.Contains("ONE has been removed", output);
                 Assert.DoesNotContain("one ran", output);
 
-                // A menu handed over as a macro-built menu is: its item runs PerformCmd on the
-                // window's thread.
-                var menu = new MenuStrip();
-                var item = new ToolStripMenuItem("Set", null, (s, e) => w.CP.PerformCmd("M = 11"));
-                menu.Items.Add(new ToolStripMenuItem("Macro menu", null, item));
-                w.Type();
-                w.CP.AdviseMenu(menu);
-                Assert.Same(menu, w.OnUi(() => w.Window.MainMenuStrip));
+                // A macro-built menu (MENU commands of the plug-in the window installs by DLLINSTALL):
+                // its item runs PerformCmd on the window's thread.
+                w.WriteFile("menu.mac", "NAME MKMENU\nMENUBEG\nMENUNEW \"Tools\"\nMENUCMD \"Set M\", \"M = 11\"\nMENUEND\n");
+                w.Type("ID = DLLINSTALL(_EXEPATH$ + \"CommandProcessorEx.dll\")",
+                    "MACRO \"" + Path.Combine(w.Folder, "menu.mac") + "\"", "MKMENU");
+                ToolStripMenuItem item = w.OnUi(() =>
+                    (ToolStripMenuItem)((ToolStripMenuItem)w.Window.MainMenuStrip.Items[0]).DropDownItems[0]);
+                Assert.Equal("Set M", item.Text);
+                Assert.True(w.OnUi(() => w.Window.Controls.Contains(w.Window.MainMenuStrip)));
                 w.OnUi(() => { item.PerformClick(); return 0; });
                 Assert.Contains("> M" + Environment.NewLine + "11" + Environment.NewLine, w.Type("M"));
             }
@@ -207,6 +208,17 @@ namespace Tests.CommandProcessor
                 string output = w.Type("BOOM(1)", "1 + 1");
                 Assert.Contains("plug-in failed", output);
                 Assert.Contains("> 1 + 1" + Environment.NewLine + "2" + Environment.NewLine, output);
+            }
+        }
+
+        [Fact]
+        public void ASelectorWithNoMatchingOverloadIsABadArrayReference()
+        {
+            using (var w = new WindowSession())
+            {
+                string output = w.Type("ID = DLLINSTALL(_EXEPATH$ + \"CommandProcessorEx.dll\")", "DIM A, 3", "A[2] = 5", "A[2]", "A[\"x\"]");
+                Assert.Contains("> A[2]" + Environment.NewLine + "5" + Environment.NewLine, output);
+                Assert.True(output.EndsWith("> A[\"x\"]" + Environment.NewLine + "Invalid array reference " + Environment.NewLine), output);
             }
         }
 

@@ -16,6 +16,20 @@ namespace Tests.CommandProcessorEx
     public class PluginJobTests
     {
         [Fact]
+        public void PluginIsInstalledFromTheCommandWindow()
+        {
+            using (var w = new Tests.CommandProcessor.WindowSession())
+            {
+                string nl = Environment.NewLine;
+                string output = w.Type("DLLINSTALL(\"" + typeof(DORMEREX.CommandProcessorEx).Assembly.Location + "\")",
+                                       "MOD(7, 3)", "DIM A, 2", "A[2] = 5", "A[2] * NUM(A)");
+
+                Assert.Contains("> MOD(7, 3)" + nl + "1" + nl, output);
+                Assert.Contains("> A[2] * NUM(A)" + nl + "10" + nl, output);
+            }
+        }
+
+        [Fact]
         public void ScalarAndStringFunctions()
         {
             using (var h = new CpExHost())

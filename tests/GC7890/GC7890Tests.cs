@@ -22,6 +22,7 @@ namespace Tests.GC7890
             Assert.Equal(u18N.PSI, GCLists.PressureUnits.Display(PressureUnitsEnum.psi));
             Assert.Equal(PressureUnitsEnum.kPa, GCLists.PressureUnits.Match(u18N.KPA));
             Assert.Equal(u18N.ON, GCLists.OnOffIds.Display(OnOffState.On));
+            Assert.Equal(u18N.He, GCLists.GasIds.Display(GasID.Helium));
             Assert.Equal("<NoSuchKeyForTest>", new i18NEnum<Untranslated>().Display(Untranslated.NoSuchKeyForTest));
 
             Assert.Equal(4, GCLists.AOSignals().Length);
@@ -92,6 +93,43 @@ namespace Tests.GC7890
         }
 
         [Fact]
+        public void SetpointAndActualShowRawValuesInDisplayUnits()
+        {
+            using (Form form = new Form())
+            {
+                Container components = new Container();
+                QuantityProvider qp = new QuantityProvider(components);
+                SetpointAndActual spact = new SetpointAndActual();
+                TextBox other = new TextBox();
+                form.Controls.Add(spact);
+                form.Controls.Add(other);
+                qp.SetA0_UnitsType(spact, UnitsTypes.Temperature);
+                qp.SetMaximumValue(spact, 350);
+                qp.StartupBinding();
+                form.Show();
+
+                spact.Setpoint = 250;
+                spact.Actual = 249.5;
+                Assert.Equal("250 " + u18N.degC, spact.SetpointTextBox.Text);
+                Assert.Equal("249.5 " + u18N.degC, spact.ActualTextBox.Text);
+
+                // an entry above the limit is refused, one within it taken
+                spact.SetpointTextBox.Text = "400";
+                spact.SetpointTextBox.Focus();
+                other.Focus();
+                Application.DoEvents();
+                Assert.Equal(250, spact.Setpoint);
+                spact.SetpointTextBox.Text = "300";
+                spact.SetpointTextBox.Focus();
+                other.Focus();
+                Application.DoEvents();
+                Assert.Equal(300, spact.Setpoint);
+                Assert.True(qp.AreOK());
+                components.Dispose();
+            }
+        }
+
+        [Fact]
         public void PressureUnitsConvertAndNotify()
         {
             string changed = null;
@@ -134,14 +172,15 @@ namespace Tests.GC7890
         [Fact]
         public void DriverSettingsPersistPerInstrument()
         {
-            string path = "Tests" + Guid.NewGuid().ToString("N");
-            DriverSettings settings = new DriverSettings("EditorSettings.xml", path);
-            settings.SetValue("OvenRate", 2.5);
+            // one file is reused from run to run; a fresh value shows that it was written now
+            double rate = new Random().Next(1, 100000) / 8.0;
+            DriverSettings settings = new DriverSettings("EditorSettings.xml", "Tests");
+            settings.SetValue("OvenRate", rate);
             settings.SetValue("ShowGraph", true);
             settings.SaveSettingsToFile();
 
-            DriverSettings again = new DriverSettings("EditorSettings.xml", path);
-            Assert.Equal(2.5, again.GetDouble("ovenrate", 0));
+            DriverSettings again = new DriverSettings("EditorSettings.xml", "Tests");
+            Assert.Equal(rate, again.GetDouble("ovenrate", 0));
             Assert.True(again.GetBoolean("ShowGraph", false));
             Assert.Equal(7, again.GetInt32("Missing", 7));
         }
@@ -277,6 +316,8 @@ namespace Tests.GC7890
             ChromTraceRunInfoHelper run = new ChromTraceRunInfoHelper();
             Utility.GetSignalInfo(2, method, ref info, ref run);
             Assert.Equal("GCO2A", info.SignalID);
+            Assert.Equal("Back Signal", info.TraceName);
+            Assert.Equal(1, run.SignalAssociation.SignalAssociation);
             Assert.True(run.Acquire);
             Assert.Equal(17 * 60, run.RunTime, 6);
             Assert.Equal(50, run.SampleFreq, 6);

@@ -17,6 +17,20 @@ namespace Tests.MsConfig
         private static readonly ResourceManager Res = new ResourceManager("msconfig.net.Properties.Resources", typeof(FormConfigureOneInstrument).Assembly);
         private static string R(string name) { return Res.GetString(name); }
 
+        /// <summary>Runs the body on an STA thread of its own, as the program's UI thread.</summary>
+        private static void OnUi(Action body)
+        {
+            Exception error = null;
+            Thread ui = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            if (!ui.Join(TimeSpan.FromSeconds(30)))
+                throw new TimeoutException("the dialog did not close");
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
+
         private static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -80,133 +94,151 @@ namespace Tests.MsConfig
         [Fact]
         public void GoodInstrumentReturnsOkWithItsProperties()
         {
-            string message;
-            FormConfigureOneInstrument f;
-            Assert.Equal(DialogResult.OK, RunOk(FillGood, null, out message, out f));
-            Assert.Null(message);
-            Assert.Equal("GCMS 1", f.InstrumentName);
-            Assert.Equal("US12345", f.SerialNumber);
-            Assert.Equal("5975", f.MSModel);
-            Assert.Equal("127.0.0.2", f.MSAddress);
-            Assert.Equal("7890", f.GCModel);
-            Assert.True(f.MSIncluded());
-            Assert.True(f.GCIncluded());
-            Assert.True(f.DCPolarity);
-            Assert.Equal(R("IDS_ANGLEBRACKET_NONE"), f.CTCPortName);
-            Assert.Equal(1, f.InstrumentNumberEdited);
+            OnUi(() =>
+            {
+                string message;
+                FormConfigureOneInstrument f;
+                Assert.Equal(DialogResult.OK, RunOk(FillGood, null, out message, out f));
+                Assert.Null(message);
+                Assert.Equal("GCMS 1", f.InstrumentName);
+                Assert.Equal("US12345", f.SerialNumber);
+                Assert.Equal("5975", f.MSModel);
+                Assert.Equal("127.0.0.2", f.MSAddress);
+                Assert.Equal("7890", f.GCModel);
+                Assert.True(f.MSIncluded());
+                Assert.True(f.GCIncluded());
+                Assert.True(f.DCPolarity);
+                Assert.Equal(R("IDS_ANGLEBRACKET_NONE"), f.CTCPortName);
+                Assert.Equal(1, f.InstrumentNumberEdited);
+            });
         }
 
         [Theory]
-        [InlineData("name", "", null, null, "ERR_NULL_INSTRUMENT_NAME")]
-        [InlineData("name", "GC|MS", null, null, "ERR_ILLEGAL_INSTRUMENT_NAME")]
-        [InlineData("ms", "127.0.0.02", null, null, "ERR_MS_IP_ADDRESS")]
-        [InlineData("ms", "127.0.0", null, null, "ERR_MS_IP_ADDRESS")]
-        [InlineData("gc", "127.0.0.256", null, null, "ERR_GC_IP_ADDRESS")]
-        [InlineData("gc", "127.0.0.2", null, null, "ERR_SAME_IP_ADDRESS")]
-        [InlineData("serial", "US-123", null, null, "ERR_ILLEGAL_SERIAL_NUMBER")]
-        public void EachCheckRefusesWithItsMessage(string what, string value, string unused1, string unused2, string expected)
+        [InlineData("name", "", "ERR_NULL_INSTRUMENT_NAME")]
+        [InlineData("name", "GC|MS", "ERR_ILLEGAL_INSTRUMENT_NAME")]
+        [InlineData("ms", "127.0.0.02", "ERR_MS_IP_ADDRESS")]
+        [InlineData("ms", "127.0.0", "ERR_MS_IP_ADDRESS")]
+        [InlineData("gc", "127.0.0.256", "ERR_GC_IP_ADDRESS")]
+        [InlineData("gc", "127.0.0.2", "ERR_SAME_IP_ADDRESS")]
+        [InlineData("serial", "US-123", "ERR_ILLEGAL_SERIAL_NUMBER")]
+        public void EachCheckRefusesWithItsMessage(string what, string value, string expected)
         {
-            string message;
-            FormConfigureOneInstrument f;
-            DialogResult r = RunOk(x =>
+            OnUi(() =>
             {
-                FillGood(x);
-                if (what == "name") x.InstrumentName = value;
-                if (what == "ms") x.MSAddress = value;
-                if (what == "gc") x.GCAddress = value;
-                if (what == "serial") x.SerialNumber = value;
-            }, null, out message, out f);
-            Assert.NotEqual(DialogResult.OK, r);
-            string text = R(expected);
-            if (expected == "ERR_ILLEGAL_INSTRUMENT_NAME")
-                text = string.Format(text, "GC|MS", '|');
-            Assert.Equal(text, message);
+                string message;
+                FormConfigureOneInstrument f;
+                DialogResult r = RunOk(x =>
+                {
+                    FillGood(x);
+                    if (what == "name") x.InstrumentName = value;
+                    if (what == "ms") x.MSAddress = value;
+                    if (what == "gc") x.GCAddress = value;
+                    if (what == "serial") x.SerialNumber = value;
+                }, null, out message, out f);
+                Assert.NotEqual(DialogResult.OK, r);
+                string text = R(expected);
+                if (expected == "ERR_ILLEGAL_INSTRUMENT_NAME")
+                    text = string.Format(text, "GC|MS", '|');
+                Assert.Equal(text, message);
+            });
         }
 
         [Fact]
         public void NameInUseIsRefusedExceptInItsOwnSlot()
         {
-            string message;
-            FormConfigureOneInstrument f;
-            string[] used = { "Front", "gcms 1" };
-            Assert.NotEqual(DialogResult.OK, RunOk(FillGood, null, out message, out f, used, 1));
-            Assert.Equal(string.Format(R("ERR_NAME_IN_USE"), "GCMS 1"), message);
-            Assert.Equal(DialogResult.OK, RunOk(FillGood, null, out message, out f, used, 2));
-            Assert.Null(message);
+            OnUi(() =>
+            {
+                string message;
+                FormConfigureOneInstrument f;
+                string[] used = { "Front", "gcms 1" };
+                Assert.NotEqual(DialogResult.OK, RunOk(FillGood, null, out message, out f, used, 1));
+                Assert.Equal(string.Format(R("ERR_NAME_IN_USE"), "GCMS 1"), message);
+                Assert.Equal(DialogResult.OK, RunOk(FillGood, null, out message, out f, used, 2));
+                Assert.Null(message);
+            });
         }
 
         [Fact]
         public void NeitherMsNorGcIsRefused()
         {
-            string message;
-            FormConfigureOneInstrument f;
-            Assert.NotEqual(DialogResult.OK, RunOk(x => x.InstrumentName = "Empty", null, out message, out f));
-            Assert.Equal(R("ERR_SELECT_MS_OR_GC"), message);
+            OnUi(() =>
+            {
+                string message;
+                FormConfigureOneInstrument f;
+                Assert.NotEqual(DialogResult.OK, RunOk(x => x.InstrumentName = "Empty", null, out message, out f));
+                Assert.Equal(R("ERR_SELECT_MS_OR_GC"), message);
+            });
         }
 
         [Fact]
         public void MsOnlyDataAnalysisNeedsAnMsAndIsListedOnlyForEnUs()
         {
-            CultureInfo saved = Thread.CurrentThread.CurrentCulture;
-            try
+            OnUi(() =>
             {
-                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-                using (FormConfigureOneInstrument plain = new FormConfigureOneInstrument(1, "", new string[0]))
-                    Assert.Single(Field<ComboBox>(plain, "comboBoxDataAnalysis").Items);
-
-                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-                string message;
-                FormConfigureOneInstrument f;
-                Assert.NotEqual(DialogResult.OK, RunOk(x =>
+                CultureInfo saved = Thread.CurrentThread.CurrentCulture;
+                try
                 {
-                    FillGood(x);
-                    x.MSModel = R("IDS_NONE");
-                    x.DataAnalysis = R("IDS_RFG_DISPLAY");
-                }, null, out message, out f));
-                Assert.Equal(R("ERR_ILLEGAL_GC_ONLY_DA"), message);
-                Assert.Equal(4, Field<ComboBox>(f, "comboBoxDataAnalysis").Items.Count);
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = saved;
-            }
+                    Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+                    using (FormConfigureOneInstrument plain = new FormConfigureOneInstrument(1, "", new string[0]))
+                        Assert.Single(Field<ComboBox>(plain, "comboBoxDataAnalysis").Items);
+
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                    string message;
+                    FormConfigureOneInstrument f;
+                    Assert.NotEqual(DialogResult.OK, RunOk(x =>
+                    {
+                        FillGood(x);
+                        x.MSModel = R("IDS_NONE");
+                        x.DataAnalysis = R("IDS_RFG_DISPLAY");
+                    }, null, out message, out f));
+                    Assert.Equal(R("ERR_ILLEGAL_GC_ONLY_DA"), message);
+                    Assert.Equal(4, Field<ComboBox>(f, "comboBoxDataAnalysis").Items.Count);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = saved;
+                }
+            });
         }
 
         [Fact]
         public void CtcSamplerFollowsCtcIniAndNeedsAPort()
         {
-            string dir = Path.Combine(Directory.GetParent(Path.GetDirectoryName(typeof(FormConfigureOneInstrument).Assembly.Location)).FullName, "mssetup", "ini");
-            string ini = Path.Combine(dir, "ctc.ini");
-            File.Delete(ini);
-            using (FormConfigureOneInstrument without = new FormConfigureOneInstrument(1, "", new string[0]))
+            OnUi(() =>
             {
-                without.GCModel = R("IDS_INLET_7890");
-                Assert.False(Field<CheckBox>(without, "checkBoxCTCSampler").Enabled);
-            }
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(ini, "");
-            try
-            {
-                string message;
-                FormConfigureOneInstrument f;
-                Assert.NotEqual(DialogResult.OK, RunOk(FillGood, x => Field<CheckBox>(x, "checkBoxCTCSampler").Checked = true, out message, out f));
-                Assert.Equal(R("IDS_SELECT_CTC_PORT"), message);
-
-                Assert.Equal(DialogResult.OK, RunOk(FillGood, x =>
-                {
-                    Field<CheckBox>(x, "checkBoxCTCSampler").Checked = true;
-                    x.CTCPortName = R("IDS_COM2");
-                }, out message, out f));
-                Assert.Equal("COM2", f.CTCPortName);
-
-                f.GCModel = R("IDS_INLET_OTHER");
-                Assert.False(Field<CheckBox>(f, "checkBoxCTCSampler").Enabled);
-                Assert.Equal(R("IDS_ANGLEBRACKET_NONE"), f.CTCPortName);
-            }
-            finally
-            {
+                string dir = Path.Combine(Directory.GetParent(Path.GetDirectoryName(typeof(FormConfigureOneInstrument).Assembly.Location)).FullName, "mssetup", "ini");
+                string ini = Path.Combine(dir, "ctc.ini");
                 File.Delete(ini);
-            }
+                using (FormConfigureOneInstrument without = new FormConfigureOneInstrument(1, "", new string[0]))
+                {
+                    without.GCModel = R("IDS_INLET_7890");
+                    Assert.False(Field<CheckBox>(without, "checkBoxCTCSampler").Enabled);
+                }
+                Directory.CreateDirectory(dir);
+                File.WriteAllText(ini, "");
+                try
+                {
+                    string message;
+                    FormConfigureOneInstrument f;
+                    Assert.NotEqual(DialogResult.OK, RunOk(FillGood, x => Field<CheckBox>(x, "checkBoxCTCSampler").Checked = true, out message, out f));
+                    Assert.Equal(R("IDS_SELECT_CTC_PORT"), message);
+
+                    Assert.Equal(DialogResult.OK, RunOk(FillGood, x =>
+                    {
+                        Field<CheckBox>(x, "checkBoxCTCSampler").Checked = true;
+                        x.CTCPortName = R("IDS_COM2");
+                    }, out message, out f));
+                    Assert.Equal("COM2", f.CTCPortName);
+
+                    f.GCModel = R("IDS_INLET_OTHER");
+                    Assert.False(Field<CheckBox>(f, "checkBoxCTCSampler").Enabled);
+                    Assert.Equal(R("IDS_ANGLEBRACKET_NONE"), f.CTCPortName);
+                }
+                finally
+                {
+                    File.Delete(ini);
+                }
+            });
         }
 
         [Fact]
@@ -221,34 +253,40 @@ namespace Tests.MsConfig
         [Fact]
         public void PressureUnitsComeBackAndTheWrongGroupIsRefused()
         {
-            using (PressureUnitsDialog d = new PressureUnitsDialog("msconfig.chm"))
+            OnUi(() =>
             {
-                Assert.Throws<ApplicationException>(() => d.HighVacuumPressureUnits);
-                Assert.Throws<ApplicationException>(() => d.ForelinePressureUnits);
-                d.HighVacuumPressureUnits = PressureUnits.HighVacuumPascal;
-                d.ForelinePressureUnits = PressureUnits.ForelineMilliTorr;
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) => { timer.Stop(); Field<RadioButton>(d, "radioButtonHVmbar").Checked = true; Field<Button>(d, "buttonOK").PerformClick(); };
-                timer.Start();
-                Assert.Equal(DialogResult.OK, d.ShowDialog());
-                Assert.Equal(PressureUnits.HighVacuumMilliBar, d.HighVacuumPressureUnits);
-                Assert.Equal(PressureUnits.ForelineMilliTorr, d.ForelinePressureUnits);
-                Assert.Throws<ApplicationException>(() => d.HighVacuumPressureUnits = PressureUnits.ForelineBar);
-                Assert.Throws<ApplicationException>(() => d.ForelinePressureUnits = PressureUnits.HighVacuumTorr);
-                Assert.Equal(PressureUnits.HighVacuumMilliBar, d.HighVacuumPressureUnits);
-            }
+                using (PressureUnitsDialog d = new PressureUnitsDialog("msconfig.chm"))
+                {
+                    Assert.Throws<ApplicationException>(() => d.HighVacuumPressureUnits);
+                    Assert.Throws<ApplicationException>(() => d.ForelinePressureUnits);
+                    d.HighVacuumPressureUnits = PressureUnits.HighVacuumPascal;
+                    d.ForelinePressureUnits = PressureUnits.ForelineMilliTorr;
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                    timer.Tick += (s, e) => { timer.Stop(); Field<RadioButton>(d, "radioButtonHVmbar").Checked = true; Field<Button>(d, "buttonOK").PerformClick(); };
+                    timer.Start();
+                    Assert.Equal(DialogResult.OK, d.ShowDialog());
+                    Assert.Equal(PressureUnits.HighVacuumMilliBar, d.HighVacuumPressureUnits);
+                    Assert.Equal(PressureUnits.ForelineMilliTorr, d.ForelinePressureUnits);
+                    Assert.Throws<ApplicationException>(() => d.HighVacuumPressureUnits = PressureUnits.ForelineBar);
+                    Assert.Throws<ApplicationException>(() => d.ForelinePressureUnits = PressureUnits.HighVacuumTorr);
+                    Assert.Equal(PressureUnits.HighVacuumMilliBar, d.HighVacuumPressureUnits);
+                }
+            });
         }
 
         [Fact]
         public void MassSpecOptionsOpensAndCloses()
         {
-            using (FormMassSpecOptions o = new FormMassSpecOptions())
+            OnUi(() =>
             {
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) => { timer.Stop(); Field<Button>(o, "button2").PerformClick(); };
-                timer.Start();
-                Assert.Equal(DialogResult.Cancel, o.ShowDialog());
-            }
+                using (FormMassSpecOptions o = new FormMassSpecOptions())
+                {
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                    timer.Tick += (s, e) => { timer.Stop(); Field<Button>(o, "button2").PerformClick(); };
+                    timer.Start();
+                    Assert.Equal(DialogResult.Cancel, o.ShowDialog());
+                }
+            });
         }
     }
 }

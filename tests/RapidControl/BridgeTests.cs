@@ -78,6 +78,7 @@ namespace Tests.RapidControl
 			{ "UnifiedStatusUI", "UnifiedStatusDriver", new[] { "LogEntry", "DriverRequest", "UnifiedDirectControl", "UnifiedRequestResponse" } },
 			{ "ConfigUI", "ConfigUIDriver", new[] { "LogEntry", "DriverRequest", "DirectControl", "RequestResponse", "Dirty" } },
 			{ "ASTrayUI", "TrayDriver", new[] { "LogEntry", "DriverRequest", "VialAction" } },
+			{ "PretreatUI", "PretreatDriver", new[] { "LogEntry", "DriverRequest", "DirectControl", "RequestResponse" } },
 		};
 
 		/// <summary>

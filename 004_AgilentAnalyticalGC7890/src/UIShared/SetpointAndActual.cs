@@ -250,13 +250,25 @@ namespace Agilent.Analytical.UIShared
 
         private float m_headerRowHeight = 16F;
         public float HeaderRowHeight { get { return m_headerRowHeight; } set { m_headerRowHeight = value; if (m_showHeaders) m_table.RowStyles[0].Height = value; } }
-        public int HeadingRowHeight { get { return (int)HeaderRowHeight; } set { HeaderRowHeight = value; } }
+        public float HeadingRowHeight { get { return HeaderRowHeight; } set { HeaderRowHeight = value; } }
         public float SetpointRowHeight { get { return m_table.RowStyles[1].Height; } set { m_table.RowStyles[1].Height = value; } }
 
         public float HeaderColumnWidth { get { return m_table.ColumnStyles[0].Width; } set { m_table.ColumnStyles[0].Width = value; } }
         public float SetpointColumnWidth { get { return m_table.ColumnStyles[1].Width; } set { m_table.ColumnStyles[1].Width = value; } }
         public float ActualColumnWidth { get { return m_table.ColumnStyles[2].Width; } set { m_table.ColumnStyles[2].Width = value; } }
-        public int SetpointBoxWidth { get { return m_setpoint.Width; } set { if (value > 0) m_setpoint.Width = value; } }
+        private int m_setpointBoxWidth = 90;
+
+        /// <summary>0 collapses the setpoint box (an actual-only control)</summary>
+        public int SetpointBoxWidth
+        {
+            get { return m_setpointBoxWidth; }
+            set
+            {
+                m_setpointBoxWidth = value;
+                m_setpoint.Visible = value > 0;
+                if (value > 0) m_setpoint.Width = value;
+            }
+        }
         public int ActualBoxWidth { get { return m_actual.Width; } set { if (value > 0) m_actual.Width = value; } }
 
         public SetpointLabelLocation LabelLocation

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.MSDChem;
@@ -80,6 +82,30 @@ namespace DORMEREX
         }
 
         #region Top-level windows
+
+        /// <summary>
+        /// Commands run on the command processor's thread; one that works on the main window is
+        /// run again on the window's thread, and true tells it the work is done.
+        /// </summary>
+        private static bool OnWindowThread(CCpClient pCpClient, OBJ_BASECLASS[] args, CP_COMMANDHANDLER handler)
+        {
+            Form window = pCpClient.m_pCP.ClientMainWindow;
+            if (window == null || !window.InvokeRequired)
+            {
+                return false;
+            }
+
+            try
+            {
+                window.Invoke(handler, pCpClient, args);
+            }
+            catch (TargetInvocationException e) when (e.InnerException != null)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+            }
+
+            return true;
+        }
 
         /// <summary>
         /// Calls ewp with the handle of each open form until it returns false.

@@ -100,7 +100,7 @@ namespace DORMEREX
             // A second instance of SETMSDREGVALUE is added under the same name, and the argument
             // types choose the handler. When the third argument is a scalar, the scalar handler
             // from the previous line runs. When it is a string, this handler runs. The first entry
-            // must be registered with AddCommand before this overload is attached to it.
+            // must be registered with AddCommandEx before this overload is attached to it.
             m_pCP.AddOverloadedCommandInstance("SETMSDREGVALUE", new CP_COMMANDHANDLER(CommandProcessorEx.corecp_command_setmsdregvalue_string), 4, new Type[] { typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_SCALAR) }, cpClient);
             m_pCP.AddCommandEx("SETREGVALUE", new CP_COMMANDHANDLER(CommandProcessorEx.corecp_command_setregvalue_scalar), 3, 4, CommandProcessor.PARAMS(typeof(OBJ_STRING), typeof(OBJ_STRING), typeof(OBJ_SCALAR), typeof(OBJ_SCALAR)), null, cpClient);
             // SETREGVALUE works the same way as SETMSDREGVALUE. The scalar form is registered

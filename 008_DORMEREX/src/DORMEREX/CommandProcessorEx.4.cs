@@ -184,6 +184,11 @@ namespace DORMEREX
 
         public static void corecp_command_cptitle(CCpClient pCpClient, OBJ_BASECLASS[] args)
         {
+            if (OnWindowThread(pCpClient, args, corecp_command_cptitle))
+            {
+                return;
+            }
+
             if (null == OBJ_BASECLASS.CP_PARAM(args, 1))
             {
                 // With no argument the title is left unchanged and no error is raised.
@@ -497,6 +502,11 @@ namespace DORMEREX
 
         public static void corecp_command_foreground(CCpClient pCpClient, OBJ_BASECLASS[] args)
         {
+            if (OnWindowThread(pCpClient, args, corecp_command_foreground))
+            {
+                return;
+            }
+
             pCpClient.m_pCP.ClientMainWindow.BringToFront();
         }
 
@@ -538,6 +548,11 @@ namespace DORMEREX
 
         public static void corecp_command_cpshowwin(CCpClient pCpClient, OBJ_BASECLASS[] args)
         {
+            if (OnWindowThread(pCpClient, args, corecp_command_cpshowwin))
+            {
+                return;
+            }
+
             bool bArgOneNull, bArgTwoNull;
             Form openWindow;
             short openStyle;

@@ -15,6 +15,11 @@ namespace DORMEREX
     {
         public static void corecp_command_winsize(CCpClient pCpClient, OBJ_BASECLASS[] args)
         {
+            if (OnWindowThread(pCpClient, args, corecp_command_winsize))
+            {
+                return;
+            }
+
             CommandProcessor pCP = pCpClient.m_pCP;
 
             // Argument 1 is optional. When present, it is a fraction of the primary screen width,
@@ -145,6 +150,11 @@ namespace DORMEREX
         /// </summary>
         public static void corecp_command_winmove(CCpClient pCpClient, OBJ_BASECLASS[] args)
         {
+            if (OnWindowThread(pCpClient, args, corecp_command_winmove))
+            {
+                return;
+            }
+
             CommandProcessor pCP = pCpClient.m_pCP;
 
             bool bXRatioGiven = null != OBJ_BASECLASS.CP_PARAM(args, 1);
@@ -210,6 +220,11 @@ namespace DORMEREX
         /// </summary>
         public static void corecp_command_getwinloc(CCpClient pCpClient, OBJ_BASECLASS[] args)
         {
+            if (OnWindowThread(pCpClient, args, corecp_command_getwinloc))
+            {
+                return;
+            }
+
             CommandProcessor pCP = pCpClient.m_pCP;
 
             int scrnmaxWidth = Screen.PrimaryScreen.Bounds.Width;     // GetSystemMetrics( SM_CXSCREEN );
@@ -562,6 +577,11 @@ namespace DORMEREX
         /// </summary>
         public static void corecp_command_bye(CCpClient pCpClient, OBJ_BASECLASS[] args)
         {
+            if (OnWindowThread(pCpClient, args, corecp_command_bye))
+            {
+                return;
+            }
+
             CommandProcessor pCP = pCpClient.m_pCP;
             Form pFrm = pCP.ClientMainWindow;
 
@@ -574,12 +594,22 @@ namespace DORMEREX
 
         public static void corecp_command_mdicascade(CCpClient pCpClient, OBJ_BASECLASS[] args)
         {
+            if (OnWindowThread(pCpClient, args, corecp_command_mdicascade))
+            {
+                return;
+            }
+
             CommandProcessor pCP = pCpClient.m_pCP;
             pCP.ClientMainWindow.LayoutMdi(MdiLayout.Cascade);
         }
 
         public static void corecp_command_mdiarrange(CCpClient pCpClient, OBJ_BASECLASS[] args)
         {
+            if (OnWindowThread(pCpClient, args, corecp_command_mdiarrange))
+            {
+                return;
+            }
+
             CommandProcessor pCP = pCpClient.m_pCP;
             pCP.ClientMainWindow.LayoutMdi(MdiLayout.ArrangeIcons);
         }
@@ -590,6 +620,11 @@ namespace DORMEREX
         /// </summary>
         public static void corecp_command_mditile(CCpClient pCpClient, OBJ_BASECLASS[] args)
         {
+            if (OnWindowThread(pCpClient, args, corecp_command_mditile))
+            {
+                return;
+            }
+
             // Proper selection of tile mode:
             // 0 == Horizontal
             // 1 == Vertical

@@ -4,13 +4,22 @@ using System.Text;
 using Agilent.Analytical.ColumnDB;
 using Agilent.Analytical.UIShared;
 using Agilent.Analytical.WS7890.Client;
+using CalibrationModeID = Agilent.Analytical.WS7890.Client.CalibrationModeID;
+using DBCalibrationMode = Agilent.Analytical.ColumnDB.CalibrationModeID;
 
 namespace Agilent.Analytical.GC7890.GCModel
 {
-    /// <summary>Rules about a single column's configuration.</summary>
-    public static class GCColumn
+    /// <summary>
+    /// The installed columns (Variable.Column) and their flow/pressure programs
+    /// (method.GC.Column), and the flow solver that ties a column's inlet pressure, outlet
+    /// pressure, temperature and gas to its flow, velocity and hold-up time.
+    /// </summary>
+    public class GCColumn
     {
         public const int MAX_GCCOLUMNS = 6;
+
+        /// <summary>Column positions that may hold an LTM column.</summary>
+        public const int MAX_LTMCOLUMNS = 4;
 
         /// <summary>Below this inner diameter (m) a column counts as capillary.</summary>
         public const double MAX_CAPILLARY_DIAMETER = 0.00054;
@@ -25,18 +34,22 @@ namespace Agilent.Analytical.GC7890.GCModel
         {
             return info != null && info.EMFs != null && info.EMFs.Length > 1;
         }
-    }
 
-    /// <summary>
-    /// The installed columns (Variable.Column) and their flow/pressure programs
-    /// (method.GC.Column), and the flow solver that ties a column's inlet pressure, outlet
-    /// pressure, temperature and gas to its flow, velocity and hold-up time.
-    /// </summary>
-    public class GCColumns
-    {
+        /// <summary>A defined column narrower than a megabore.</summary>
+        public static bool IsDefinedColumnCapillary(GC_ColumnInfo info)
+        {
+            return IsColumnDefined(info) && FlowEngine.ColumnDiameter(info) < MAX_CAPILLARY_DIAMETER;
+        }
+
+        /// <summary>Display name of a column outlet connection.</summary>
+        public static string FormatOutlet(PneumaticConnectionEnum outlet)
+        {
+            return GCLists.ConnectionIds.Display(outlet);
+        }
+
         private readonly GasChromatograph m_gc;
 
-        public GCColumns(GasChromatograph gc)
+        public GCColumn(GasChromatograph gc)
         {
             m_gc = gc;
         }
@@ -44,6 +57,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         public GC_ColumnInfo[] ColumnConfiguration
         {
             get { return m_gc.Variable.Column ?? new GC_ColumnInfo[0]; }
+            set { m_gc.Variable.Column = value; }
         }
 
         public ColumnMethod[] ColumnMethod
@@ -70,8 +84,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         public bool IsColumnCapillary(int column)
         {
-            GC_ColumnInfo info = InfoAt(column);
-            return GCColumn.IsColumnDefined(info) && FlowEngine.ColumnDiameter(info) < GCColumn.MAX_CAPILLARY_DIAMETER;
+            return IsDefinedColumnCapillary(InfoAt(column));
         }
 
         /// <summary>The first defined column whose inlet end is at conn, or -1.</summary>
@@ -418,6 +431,31 @@ namespace Agilent.Analytical.GC7890.GCModel
             return sb.ToString();
         }
 
+        /// <summary>The column database's calibration mode for a configured column's.</summary>
+        public static DBCalibrationMode ToDatabase(CalibrationModeID mode)
+        {
+            switch (mode)
+            {
+                case CalibrationModeID.Length: return DBCalibrationMode.Length;
+                case CalibrationModeID.Diameter: return DBCalibrationMode.Diameter;
+                case CalibrationModeID.Both: return DBCalibrationMode.Both;
+                case CalibrationModeID.NoDB: return DBCalibrationMode.NoDB;
+                default: return DBCalibrationMode.None;
+            }
+        }
+
+        public static CalibrationModeID FromDatabase(DBCalibrationMode mode)
+        {
+            switch (mode)
+            {
+                case DBCalibrationMode.Length: return CalibrationModeID.Length;
+                case DBCalibrationMode.Diameter: return CalibrationModeID.Diameter;
+                case DBCalibrationMode.Both: return CalibrationModeID.Both;
+                case DBCalibrationMode.NoDB: return CalibrationModeID.NoDB;
+                default: return CalibrationModeID.None;
+            }
+        }
+
         /// <summary>A column-database record for a configured column.</summary>
         public ColumnEx MakeColumn(GC_ColumnInfo info)
         {
@@ -436,7 +474,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             column.MaxTemperature = info.ColumnMaxTemp;
             column.ActualLength = info.CalculatedLength;
             column.ActualDiameter = info.CalculatedDiameter;
-            column.CalibrationMode = info.CalibrationMode;
+            column.CalibrationMode = ToDatabase(info.CalibrationMode);
             column.CalibrationDateTime = info.CalibrationDateTime;
             column.Locked = info.LockedSpecified && info.Locked;
             return column;
@@ -459,7 +497,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             info.ColumnMaxTemp = column.MaxTemperature;
             info.CalculatedLength = column.ActualLength;
             info.CalculatedDiameter = column.ActualDiameter;
-            info.CalibrationMode = column.CalibrationMode;
+            info.CalibrationMode = FromDatabase(column.CalibrationMode);
             info.CalibrationDateTime = column.CalibrationDateTime;
             info.Locked = column.Locked;
             info.LockedSpecified = true;

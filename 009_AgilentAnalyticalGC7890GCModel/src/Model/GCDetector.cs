@@ -73,7 +73,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         public override PneumaticConnectionEnum ConnectionId(int channel)
         {
-            return Id == 0 ? PneumaticConnectionEnum.Front : Id == 1 ? PneumaticConnectionEnum.Back : PneumaticConnectionEnum.Unknown;
+            return Id >= 0 && Id < 3 ? PneumaticConnectionEnum.CONNECTION_DETECTOR_PNEUMATIC_AUX_3 + Id : PneumaticConnectionEnum.Unknown;
         }
 
         public override GasID Gas(int channel)
@@ -137,6 +137,24 @@ namespace Agilent.Analytical.GC7890.GCModel
             return column < 0 ? GasID.Unspecified : m_gc.GCColumns.ColumnGas(column);
         }
 
+        /// <summary>Flame detectors take fuel; ECDs and TCDs do not.</summary>
+        public bool HasFuel
+        {
+            get { return this is FIDetector || this is NPDetector || this is FPDetector; }
+        }
+
+        /// <summary>Fueled detectors take air (utility gas); a TCD its reference gas.</summary>
+        public bool HasUtility
+        {
+            get { return HasFuel || this is TCDetector; }
+        }
+
+        /// <summary>Every pneumatic detector but an AIB takes makeup gas.</summary>
+        public bool HasMakeup
+        {
+            get { return !(this is AIBDetector) && (HasEPC || !(this is CPDetector)); }
+        }
+
         /// <summary>Highest makeup flow the detector accepts.</summary>
         public double MaxMakeupFlow
         {
@@ -154,7 +172,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         }
 
         /// <summary>The instrument's limits for a detector type.</summary>
-        public static DetectorMetadataType Metadata(DeviceTypeID type)
+        public static new DetectorMetadataType Metadata(DeviceTypeID type)
         {
             MetadataDetector md = WSMetadata.Supplier.Current.Detector;
             if (md == null)

@@ -139,6 +139,40 @@ namespace Agilent.Analytical.GC7890.GCModel
             return false;
         }
 
+        /// <summary>The instrument's limits for an inlet type.</summary>
+        public static InletMetadataType Metadata(DeviceTypeID type)
+        {
+            Metadata md = WSMetadata.Supplier.Current;
+            if (md.Inlet == null)
+            {
+                return null;
+            }
+            switch (type)
+            {
+                case DeviceTypeID.CPBI:
+                case DeviceTypeID.BKA:
+                case DeviceTypeID.DTID_Purge:
+                    return md.Inlet.PP;
+                case DeviceTypeID.CPIT:
+                case DeviceTypeID.MMI:
+                case DeviceTypeID.MultimodeInlet:
+                case DeviceTypeID.PTV2:
+                case DeviceTypeID.DTID_PTV:
+                    return md.Inlet.PTV;
+                case DeviceTypeID.DTID_COC:
+                    return md.Inlet.COC;
+                case DeviceTypeID.VI:
+                case DeviceTypeID.DTID_VolatilesInlet:
+                    return md.Inlet.VI;
+                case DeviceTypeID.SS:
+                case DeviceTypeID.GSV:
+                case DeviceTypeID.DTID_SplitSplitless:
+                    return md.Inlet.SS100;
+                default:
+                    return md.PCM;
+            }
+        }
+
         public virtual InletMetadataType Metadata()
         {
             return WSMetadata.Supplier.Current.PCM;

@@ -30,7 +30,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         /// <summary>Which value changed, so UpdateFlowValues knows which flows follow it.</summary>
         public enum FlowCalcChange
         {
-            All, ColumnPressure, INLET, InletPressure, List0, PNEUMATICS, PressureChange,
+            All, ColumnPressure, INLET, INLET_FLOW, InletPressure, List0, PNEUMATICS, PressureChange,
             PurgeFlow, Split, SplitFlow, SplitRatio, TemperatureChange, TotalFlow
         }
 
@@ -50,26 +50,29 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         public InletMethod Method
         {
-            get { return At(m_gc.GCMethod.Inlet, Id); }
+            get { return At(m_gc.GCMethod.Inlet, MethodIndex); }
             set
             {
                 InletMethod[] inlets = m_gc.GCMethod.Inlet;
-                if (inlets != null && Id < inlets.Length)
+                if (inlets != null && MethodIndex < inlets.Length)
                 {
-                    inlets[Id] = value;
+                    inlets[MethodIndex] = value;
                 }
             }
         }
 
+        /// <summary>Index of this inlet in method.GC.Inlet, Fixed.Inlet and Variable.Inlet.</summary>
+        protected virtual int MethodIndex { get { return Id; } }
+
         /// <summary>The user configuration of the inlet (gas, cryo type).</summary>
         public GC_InletInfo Configuration
         {
-            get { return At(m_gc.Variable.Inlet, Id); }
+            get { return At(m_gc.Variable.Inlet, MethodIndex); }
         }
 
         public GC_ConfigurationFixedInlet FixedConfiguration
         {
-            get { return At(m_gc.Fixed.Inlet, Id); }
+            get { return At(m_gc.Fixed.Inlet, MethodIndex); }
         }
 
         public bool HasCryo
@@ -176,28 +179,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         public override InletMetadataType Metadata()
         {
-            Metadata md = WSMetadata.Supplier.Current;
-            if (md.Inlet == null)
-            {
-                return null;
-            }
-            switch (m_type)
-            {
-                case DeviceTypeID.CPBI:
-                case DeviceTypeID.BKA:
-                    return md.Inlet.PP;
-                case DeviceTypeID.CPIT:
-                case DeviceTypeID.MMI:
-                case DeviceTypeID.MultimodeInlet:
-                case DeviceTypeID.PTV2:
-                    return md.Inlet.PTV;
-                case DeviceTypeID.DTID_COC:
-                    return md.Inlet.COC;
-                case DeviceTypeID.VI:
-                    return md.Inlet.VI;
-                default:
-                    return md.Inlet.SS100;
-            }
+            return Metadata(m_type);
         }
 
         public override void GetActuals(int channel, StatusEx statusEx, out double flow, out double pressure)
@@ -380,31 +362,23 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// A pneumatics control module used as an inlet: channel A is the carrier, channel B the
     /// septum purge. Its method is method.GC.Inlet[2 + Id] (after the front and back inlets).
     /// </summary>
-    public class PCMInlet : GCInlet
+    public class GCPcmInlet : GCInlet
     {
-        public PCMInlet(GasChromatograph gc, int id) : base(gc, id, DeviceTypeID.OnOff) { }
+        public GCPcmInlet(GasChromatograph gc, int id) : base(gc, id, DeviceTypeID.OnOff) { }
 
         public override string EditorControl { get { return EditorName("PCMMethodControl"); } }
 
         public override int InstallableLimit { get { return 3; } }
 
-        protected override string DefaultName { get { return "PCM " + (Id + 1); } }
+        protected override string DefaultName { get { return Utility.PCMModuleName(Id); } }
 
         public override int NumberOfChannels { get { return 2; } }
 
-        public new InletMethod Method
-        {
-            get { return At(m_gc.GCMethod.Inlet, 2 + Id); }
-        }
-
-        public new GC_ConfigurationFixedPCM FixedConfiguration
-        {
-            get { return At(m_gc.Fixed.PCM, Id); }
-        }
+        protected override int MethodIndex { get { return 2 + Id; } }
 
         public override PneumaticConnectionEnum ConnectionId(int channel)
         {
-            return (channel == SignalID.Carrier && Id == 0) ? PneumaticConnectionEnum.pcm1cha : PneumaticConnectionEnum.Unknown;
+            return PneumaticConnectionEnum.pcm1cha + (Id * 2 + channel);
         }
 
         public override GasID Gas(int channel)
@@ -464,6 +438,12 @@ namespace Agilent.Analytical.GC7890.GCModel
             return WSMetadata.Supplier.Current.PCM;
         }
 
+        /// <summary>The module's channel-readiness part of the method (method.GC.PCM[Id]).</summary>
+        public PCMModuleControl PcmMethod
+        {
+            get { return At(m_gc.GCMethod.PCM, Id); }
+        }
+
         public void UpdatePCMColumn(PneumaticControlMode mode)
         {
             UpdateColumnMode(mode);
@@ -493,7 +473,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         public override PneumaticConnectionEnum ConnectionId(int channel)
         {
-            return PneumaticConnectionEnum.Aux_APM1_G1_Unf + (Id * 3 + channel);
+            return PneumaticConnectionEnum.apc1ch1Sr + (Id * 3 + channel);
         }
 
         public override string ChannelName(int channel)

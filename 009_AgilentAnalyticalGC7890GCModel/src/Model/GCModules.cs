@@ -115,6 +115,9 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// <summary>The automatic liquid sampler: method.ALS, Fixed.ALS and Variable.ALS.</summary>
     public class AlsComponent
     {
+        /// <summary>Smallest syringe (µL), used when the injector reports none.</summary>
+        public const double SYRINGE_VOLUME_RANGE_MIN = 0.5;
+
         private readonly GasChromatograph m_gc;
 
         public AlsComponent(GasChromatograph gc)
@@ -160,6 +163,27 @@ namespace Agilent.Analytical.GC7890.GCModel
         {
             get { return m_gc.ContextualMethod.configuration.Counter; }
             set { m_gc.ContextualMethod.configuration.Counter = value; }
+        }
+    }
+}
+
+namespace Agilent.Analytical.GC7890.GCModel
+{
+    /// <summary>An entry of the signal-event column: the event and its display name.</summary>
+    public class SignalEventItem
+    {
+        public SignalEventItem(SignalEvents eventId)
+        {
+            EventId = eventId;
+        }
+
+        public SignalEvents EventId { get; private set; }
+
+        public string Name { get { return EventId.ToString(); } }
+
+        public override string ToString()
+        {
+            return Name;
         }
     }
 }

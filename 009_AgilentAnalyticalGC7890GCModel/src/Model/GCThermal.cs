@@ -44,7 +44,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         public GC_ColumnInfo ColumnInfo { get { return At(m_gc.GCColumns.ColumnConfiguration, Id); } }
 
-        public GC_ColumnInfoLTM ConfigLtm { get { return ColumnInfo == null ? null : ColumnInfo.LTM; } }
+        public GC_ColumnInfoLTM ConfigLtm { get { return ColumnInfo == null ? null : ColumnInfo.LTMx(); } }
 
         public ColumnMethod MethodLtm { get { return m_gc.GCColumns.MethodAt(Id); } }
 
@@ -69,7 +69,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         public static bool IsLTMColumn(GC_ColumnInfo info)
         {
-            return info != null && info.LTM != null;
+            return info != null && info.LTMx() != null;
         }
 
         /// <summary>An LTM column without a module serial number cannot be edited.</summary>
@@ -138,7 +138,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         public string NameAndType
         {
-            get { return HeaterType == PositionID.Fixed ? Name : string.Format("{0} ({1})", Name, GCLists.TAuxName.Display(HeaterType)); }
+            get { return HeaterType == PositionID.Fixed ? Name : string.Format("{0} ({1})", Name, GCLists.PositionIds.Display(HeaterType)); }
         }
 
         public bool HasCryo
@@ -151,6 +151,9 @@ namespace Agilent.Analytical.GC7890.GCModel
         {
             get { return FixedAuxT == null || !FixedAuxT.ConfiguredForGC || MethodAuxT == null; }
         }
+
+        /// <summary>Shown zones may be set by run-time events.</summary>
+        public bool AllowRunTimeEvents { get { return !HideHeater; } }
 
         public double MinimumTemperature { get { return HasCryo ? -80.0 : 0.0; } }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml;
+using Agilent.Analytical.UIShared;
 using Agilent.Analytical.WS7890.Client;
 
 namespace Agilent.Analytical.GC7890.GCModel
@@ -17,12 +18,12 @@ namespace Agilent.Analytical.GC7890.GCModel
         public const int maxVolatileRuntimeEvents = 25;
 
         private readonly GCContextualMethod m_context;
-        private readonly GCColumns m_columns;
+        private readonly GCColumn m_columns;
         private readonly GCOven m_oven;
         private readonly GCInlet[] m_inlets;
         private readonly GCDetector[] m_detectors;
         private readonly GCApcInlet[] m_apcs;
-        private readonly PCMInlet[] m_pcms;
+        private readonly GCPcmInlet[] m_pcms;
         private readonly AuxHeater[] m_auxHeaters;
         private readonly GCValve[] m_valves;
         private readonly GCLtm[] m_ltms;
@@ -42,7 +43,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             if (conn.GCConfiguration.Fixed == null) conn.GCConfiguration.Fixed = new GC_ConfigurationFixed();
             if (conn.GCConfiguration.Variable == null) conn.GCConfiguration.Variable = new VariableConfiguration();
 
-            m_columns = new GCColumns(this);
+            m_columns = new GCColumn(this);
             m_oven = new GCOven(this);
 
             List<GCInlet> inlets = new List<GCInlet>();
@@ -80,13 +81,13 @@ namespace Agilent.Analytical.GC7890.GCModel
             }
             m_apcs = apcs.ToArray();
 
-            List<PCMInlet> pcms = new List<PCMInlet>();
+            List<GCPcmInlet> pcms = new List<GCPcmInlet>();
             GC_ConfigurationFixedPCM[] fixedPcms = Fixed.PCM ?? new GC_ConfigurationFixedPCM[0];
             for (int i = 0; i < fixedPcms.Length; i++)
             {
                 if (fixedPcms[i] != null && IsPresent(fixedPcms[i].EPC))
                 {
-                    pcms.Add(new PCMInlet(this, i));
+                    pcms.Add(new GCPcmInlet(this, i));
                 }
             }
             m_pcms = pcms.ToArray();
@@ -226,12 +227,12 @@ namespace Agilent.Analytical.GC7890.GCModel
         public GCInlet[] Inlets { get { return m_inlets; } }
         public GCDetector[] Detectors { get { return m_detectors; } }
         public GCApcInlet[] Apcs { get { return m_apcs; } }
-        public PCMInlet[] Pcms { get { return m_pcms; } }
+        public GCPcmInlet[] Pcms { get { return m_pcms; } }
         public AuxHeater[] AuxHeaters { get { return m_auxHeaters; } }
         public GCValve[] Valves { get { return m_valves; } }
         public GCLtm[] Ltms { get { return m_ltms; } }
         public GCOven Oven { get { return m_oven; } }
-        public GCColumns GCColumns { get { return m_columns; } }
+        public GCColumn GCColumns { get { return m_columns; } }
         public AlsComponent ALS { get { return m_als; } }
         public GCCounter Counter { get { return m_counter; } }
 
@@ -398,13 +399,20 @@ namespace Agilent.Analytical.GC7890.GCModel
             return null;
         }
 
-        public PCMInlet PcmAt(int module)
+        public GCPcmInlet PcmAt(int module)
         {
-            foreach (PCMInlet pcm in m_pcms)
+            foreach (GCPcmInlet pcm in m_pcms)
             {
                 if (pcm.Id == module) return pcm;
             }
             return null;
+        }
+
+        /// <summary>The aux heater at a one-based position given as text ("1" = first).</summary>
+        public AuxHeater AuxAt(string position)
+        {
+            int n;
+            return int.TryParse(position, out n) ? AuxAt(n - 1) : null;
         }
 
         public AuxHeater AuxAt(int position)
@@ -420,6 +428,16 @@ namespace Agilent.Analytical.GC7890.GCModel
         {
             GCInlet inlet = InletAt(position);
             return inlet == null ? DeviceTypeID.NO_DEVICE : inlet.TypeId;
+        }
+
+        /// <summary>Type of the detector at a column outlet connection (NO_DEVICE if none).</summary>
+        public DeviceTypeID DetectorTypeId(PneumaticConnectionEnum outlet)
+        {
+            foreach (GCDetector det in m_detectors)
+            {
+                if (det.GetChannel(outlet) >= 0) return det.TypeId;
+            }
+            return DeviceTypeID.NO_DEVICE;
         }
 
         public DeviceTypeID DetectorTypeId(int position)
@@ -439,7 +457,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             {
                 if (apc.GetChannel(conn) >= 0) return apc;
             }
-            foreach (PCMInlet pcm in m_pcms)
+            foreach (GCPcmInlet pcm in m_pcms)
             {
                 if (pcm.GetChannel(conn) >= 0) return pcm;
             }
@@ -492,7 +510,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             foreach (ThermalZoneID zone in ZoneHeaters)
             {
                 AuxHeater aux = Heater(zone);
-                names.Add(aux != null ? aux.Name : GCLists.TZoneName.Display(zone));
+                names.Add(aux != null ? aux.Name : GCLists.TAuxName.Display(zone));
             }
             return names.ToArray();
         }
@@ -523,10 +541,12 @@ namespace Agilent.Analytical.GC7890.GCModel
         {
             get
             {
-                Array values = Enum.GetValues(typeof(SignalEvents));
-                object[] items = new object[values.Length];
-                values.CopyTo(items, 0);
-                return items;
+                List<object> items = new List<object>();
+                foreach (SignalEvents e in Enum.GetValues(typeof(SignalEvents)))
+                {
+                    items.Add(new SignalEventItem(e));
+                }
+                return items.ToArray();
             }
         }
 

@@ -644,7 +644,7 @@ namespace Agilent.MassSpectrometry.MSDChem
          {
             // A failed overload match is reported as a bad array reference. Any other error passes
             // through unchanged.
-            if ( ex.Message == "ERR_CP_INVALID_ARGLIST" )
+            if ( ex.GetCPErrorCode == "ERR_CP_INVALID_ARGLIST" )
             {
                throw new CommandProcessorException( "ERR_CP_INVALID_ARRAY_REF", VelriLix.Properties.Resources.ERR_CP_INVALID_ARRAY_REF );
             }

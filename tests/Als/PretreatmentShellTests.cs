@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Agilent.Analytical.Als.InjectorProgramming;
+using Agilent.RapidControl.RCNetCOMInterop;
+using Agilent.RapidControl.UI.PretreatInterfaces;
+using Xunit;
+
+namespace Tests.Als
+{
+    [Collection("Als")]
+    public class PretreatmentShellTests
+    {
+        private static string ConfigText(AlsSamplePrepConfig config)
+        {
+            StringWriter text = new StringWriter();
+            new XmlSerializer(typeof(AlsSamplePrepConfig)).Serialize(text, config);
+            return text.ToString();
+        }
+
+        /// <summary>The shell as a RapidControl host gets it: loaded by name through PretreatUI (the file
+        /// absolute, since the runner may shadow-copy the bridge dll away from its folder).</summary>
+        private static IRCUIPretreatControl Load(PretreatUI bridge)
+        {
+            Assert.True(bridge.CreateRCObject(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EvbeRia.dll"), "Agilent.Analytical.Als.InjectorProgramming.RCPretreatmentShell"));
+            return (IRCUIPretreatControl)bridge.Interface;
+        }
+
+        private static SamplerProgram Editor(IRCUIPretreatControl shell)
+        {
+            return ((Control)shell).Controls.OfType<SamplerProgram>().Single();
+        }
+
+        [Fact]
+        public void TheHostEditsAProgramThroughThePretreatmentTab()
+        {
+            PretreatUI bridge = new PretreatUI();
+            IRCUIPretreatControl shell = Load(bridge);
+            int dirty = 0;
+            ((IRCUIPretreatModifyStateEvents)shell).DirtyEvent += () => dirty++;
+            IRCUIPretreatModifyState state = (IRCUIPretreatModifyState)shell;
+
+            shell.SetConfigSettings(ConfigText(AlsTest.Config(true, true, true, false)));
+            SamplerProgram editor = Editor(shell);
+            Assert.Equal(10.0, editor.AlsConfig.Tower[0].SyringeVolume);
+            Assert.Equal(new[] { "DISP", "LOAD", "MOVE", "PUMP", "RA", "WAIT", "WASH" },
+                AlsTest.Field<ListBox>(editor, "lstAvailableCommands").Items.Cast<Verb>().Select(v => v.Name));
+
+            string settings = Utilities.SerializePretreatSettings(new ISamplerCommand[] { new WaitCommand("WAIT 60"), new MoveCommand("MOVE 3,BK 1") });
+            shell.SetPretreatSettings(settings);
+            string back;
+            shell.GetPretreatSettings(out back);
+            Assert.Equal(settings, back);
+            Assert.False(state.IsDirty());
+            Assert.True(shell.ValidatePretreatSettings());
+            Assert.True(shell.SetDeviceStatus("<Status/>"));
+
+            // The user adds a RA step: the host hears Dirty once and gets the longer program.
+            AlsTest.Field<ListBox>(editor, "lstAvailableCommands").SelectedIndex = 4;
+            AlsTest.Click(editor, "btnAdd");
+            Assert.Equal(1, dirty);
+            Assert.True(state.IsDirty());
+            shell.GetPretreatSettings(out back);
+            Assert.Equal(new[] { "WAIT 60", "MOVE 3,BK 1", "RA" }, Utilities.DeserializePretreatSettings(back, editor.AlsConfig).Select(c => c.Command));
+
+            state.SetReadOnlyMode(true);
+            Assert.False(AlsTest.Field<Button>(editor, "btnAdd").Enabled);
+            Assert.False(AlsTest.Field<Button>(editor, "btnCut").Enabled);
+        }
+
+        [Fact]
+        public void ANewMethodStartsEmptyAndABrokenConfigurationIsRefused()
+        {
+            IRCUIPretreatControl shell = Load(new PretreatUI());
+            shell.SetConfigSettings(ConfigText(AlsTest.Full()));
+            shell.SetPretreatSettings("");
+            string back;
+            shell.GetPretreatSettings(out back);
+            Assert.Empty(Utilities.DeserializePretreatSettings(back, AlsTest.Full()));
+            Assert.Throws<InvalidOperationException>(() => shell.SetConfigSettings("<Sampler>"));
+        }
+    }
+}
