@@ -51,6 +51,7 @@ namespace CommandWindow
             m_cp.SetString("_METHPATH$", exePath);
             m_cp.SetString("_METHFILE$", string.Empty);
 
+            FormClosed += (sender, e) => m_lines.CompleteAdding();
             Thread cpThread = new Thread(RunCommands) { IsBackground = true, Name = "Command processor" };
             cpThread.SetApartmentState(ApartmentState.STA);
             cpThread.Start();

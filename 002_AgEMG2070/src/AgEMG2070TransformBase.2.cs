@@ -120,7 +120,7 @@ namespace AgEMG2070
                             case Agilent.Analytical.WS7890.Client.PneumaticConnectionEnum.CONNECTION_DETECTOR_PNEUMATIC_AUX_4:
                                 if (fixedConfig.Detector[1].Signal[0].ConfiguredForGC == true)
                                 {
-                                    string detName = GetName(fixedConfig.Detector[1].Signal[0].TypeID, method.GC.Detector[0].Setpoints.State);
+                                    string detName = GetName(fixedConfig.Detector[1].Signal[0].TypeID, method.GC.Detector[1].Setpoints.State);
                                     selPath = selChPath.AppendChild(detName);
                                     selDet = selPath.AppendChild("Detector");
                                     selDet.Attribute("type").SetValue(detName);
@@ -137,7 +137,7 @@ namespace AgEMG2070
                             case Agilent.Analytical.WS7890.Client.PneumaticConnectionEnum.CONNECTION_DETECTOR_PNEUMATIC_AUX_5:
                                 if (fixedConfig.Detector[2].Signal[0].ConfiguredForGC == true)
                                 {
-                                    string detName = GetName(fixedConfig.Detector[2].Signal[0].TypeID, method.GC.Detector[0].Setpoints.State);
+                                    string detName = GetName(fixedConfig.Detector[2].Signal[0].TypeID, method.GC.Detector[2].Setpoints.State);
                                     selPath = selChPath.AppendChild(detName);
                                     selDet = selPath.AppendChild("Detector");
                                     selDet.Attribute("type").SetValue(detName);
@@ -154,7 +154,7 @@ namespace AgEMG2070
                             case Agilent.Analytical.WS7890.Client.PneumaticConnectionEnum.CONNECTION_DETECTOR_INLET_TRANSFERLINE_HEATER: // FPD AUX
                                 if (fixedConfig.Detector[2].Signal[0].ConfiguredForGC == true)
                                 {
-                                    string detName = GetName(fixedConfig.Detector[2].Signal[0].TypeID, method.GC.Detector[0].Setpoints.State);
+                                    string detName = GetName(fixedConfig.Detector[2].Signal[0].TypeID, method.GC.Detector[2].Setpoints.State);
                                     selPath = selChPath.AppendChild(detName);
                                     selDet = selPath.AppendChild("Detector");
                                     selDet.Attribute("type").SetValue(detName);
@@ -408,7 +408,7 @@ namespace AgEMG2070
         /// Any device type not listed here maps to "Unknown" rather than throwing. An FPD is
         /// reported as the slave variant only when the state is DETECTOR_DUAL_SLAVE.
         /// </summary>
-        private string GetName(Agilent.Analytical.WS7890.Client.DeviceTypeID typeId, Agilent.Analytical.WS7890.Client.MethodGCDetectorSetpointsState isDualFPD)
+        private string GetName(Agilent.Analytical.WS7890.Client.DeviceTypeID typeId, Agilent.Analytical.WS7890.Client.DetectorMethodSetpointsState isDualFPD)
         {
             string typ;
             switch (typeId)
@@ -431,7 +431,7 @@ namespace AgEMG2070
 
                 case Agilent.Analytical.WS7890.Client.DeviceTypeID.DTID_FPD:
                     // A dual-FPD master, and every other state, yields the plain FPD name.
-                    if (isDualFPD == Agilent.Analytical.WS7890.Client.MethodGCDetectorSetpointsState.DETECTOR_DUAL_SLAVE)
+                    if (isDualFPD == Agilent.Analytical.WS7890.Client.DetectorMethodSetpointsState.DETECTOR_DUAL_SLAVE)
                     {
                         typ = "Slave_Flame_Photometric_Detector";
                     }

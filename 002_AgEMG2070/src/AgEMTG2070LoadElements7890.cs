@@ -41,7 +41,7 @@ namespace AgEMG2070
                 {
                     // A TargetPath that is not itself a file is taken as a folder holding the
                     // default method file under that relative path.
-                    stringTargetPath = Path.Combine(stringTargetPath, @"Agilent\GC7890_1.RapidMethod");
+                    stringTargetPath = Path.Combine(stringTargetPath, "Agilent", "GC7890_1.RapidMethod");
                     if (!File.Exists(stringTargetPath))
                     {
                         tsMethTrans.TraceEvent(TraceEventType.Information, 0, "Can't find " + stringTargetPath);
@@ -75,7 +75,7 @@ namespace AgEMG2070
                 {
                     //some method files are created with the command tags MethodTerminate and not the default schema xmlns value. 
                     //need to remove this value as the doc does not recognize this element
-                    targetConcreteMethod = targetConcreteMethod.Replace("http://www.instrument-vendor.example/schemas/Analytical/Instrument/GC7890/2006/", "");
+                    targetConcreteMethod = targetConcreteMethod.Replace(GC7890WSNamespace, "");
                     // Removing the namespace prefix makes element names in the loaded method
                     // plain, so later unqualified XPath selections can match them.
                     AgXMLDoc targetDoc = new AgXMLDoc(targetConcreteMethod);

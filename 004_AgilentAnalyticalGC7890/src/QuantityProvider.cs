@@ -815,14 +815,13 @@ public class QuantityProvider : Component, IExtenderProvider {
 		foreach (KeyValuePair<Control, QPInfo> item in m_controls) {
 			if ((item.Value.UnitsType != UnitsTypes.None) &&
 				(item.Key.GetType() == typeof(TextBox))) {
-				// The binding must exist before Format and Parse are hooked; the indexer returns
-				// the binding BindToControl just added on Text.
-				item.Value.BindToControl(item.Key);
-				Binding bind = item.Key.DataBindings["Text"];
-				bind.Format += QFormatter;
-				bind.Parse += QParser;
-				// Mono pushes the value as the binding is added, before the formatter is hooked
-				bind.ReadValue();
+				// As in .NET, the box shows its value once it is created (Mono's bindings would
+				// otherwise push text, and raise TextChanged, as soon as they are added).
+				if (item.Key.IsHandleCreated) {
+					Bind(item.Key, item.Value);
+				} else {
+					item.Key.HandleCreated += OnManagedHandleCreated;
+				}
 			}
 		}
 
@@ -841,6 +840,26 @@ public class QuantityProvider : Component, IExtenderProvider {
 		}
 	}
 
+	private void OnManagedHandleCreated(object sender, EventArgs e) {
+		Control ctrl = (Control)sender;
+		ctrl.HandleCreated -= OnManagedHandleCreated;
+		QPInfo info;
+		if (m_controls.TryGetValue(ctrl, out info) && (ctrl.DataBindings["Text"] == null)) {
+			Bind(ctrl, info);
+		}
+	}
+
+	private void Bind(Control ctrl, QPInfo info) {
+		// The binding must exist before Format and Parse are hooked; the indexer returns
+		// the binding BindToControl just added on Text.
+		info.BindToControl(ctrl);
+		Binding bind = ctrl.DataBindings["Text"];
+		bind.Format += QFormatter;
+		bind.Parse += QParser;
+		// Mono pushes the value as the binding is added, before the formatter is hooked
+		bind.ReadValue();
+	}
+
 	/// <summary>
 	/// method clears the bindings created between controls property objects and their actuals
 	/// </summary>
@@ -855,6 +874,7 @@ public class QuantityProvider : Component, IExtenderProvider {
 			if ((item.Key.GetType() == typeof(TextBox)) &&
 				(item.Value.UnitsType != UnitsTypes.None)) {
 				TextBox box = (TextBox)item.Key;
+				box.HandleCreated -= OnManagedHandleCreated;
 				Binding bind = box.DataBindings["Text"];
 				if (bind != null) {
 					bind.Format -= QFormatter;

@@ -172,7 +172,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             cboDispenseTower.EnableDataSource(true);
             cboDispenseTower.Value = m_dispenseCommand.Tower;
 
-            // A new command defaults to Tower2 when the first tower is absent. Loaded commands
+            // A new command defaults to BK when the first tower is absent. Loaded commands
             // keep their stored tower.
             if (m_dispenseCommand.NewCommand && !m_alsConfig.Tower[0].Present)
             {

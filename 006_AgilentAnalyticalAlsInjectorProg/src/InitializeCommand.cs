@@ -144,7 +144,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         {
             get
             {
-                // The same tower-to-channel mapping as LoadCommand uses: Tower1 to A, Tower2 to B,
+                // The same tower-to-channel mapping as LoadCommand uses: FR to FrontTower, BK to BackTower,
                 // anything else Unknown.
                 switch (m_paramTower)
                 {

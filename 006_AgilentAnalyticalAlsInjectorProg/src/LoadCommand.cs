@@ -301,7 +301,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             {
                 double volumeConversion;
 
-                // m_alsConfig must be set before this is read. Tower1 uses config tower 0, and
+                // m_alsConfig must be set before this is read. FR uses config tower 0, and
                 // every other tower value uses tower 1.
                 if (m_paramTower == TowerLocation.FR)
                 {
@@ -419,7 +419,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         {
             get
             {
-                // Tower1 runs on channel A and Tower2 on channel B. Any other tower value reports
+                // FR runs on FrontTower and BK on BackTower. Any other tower value reports
                 // Unknown.
                 switch (m_paramTower)
                 {

@@ -82,7 +82,7 @@ m_paramDispenseSpeed=src.m_paramDispenseSpeed;m_paramViscosityDelay=src.m_paramV
 		{get{return m_paramNewCommand;}set{m_paramNewCommand=value;}}
 		/// <summary>
 		/// A method-command string in the form of:
-		/// "PUMP Left,1,3,50,85,750,,"
+		/// "PUMP FR,1,3,50,85,750,,"
 		/// </summary>
 		/// <param name="commandString"></param>
 		private void ParseCommandString(string commandString)

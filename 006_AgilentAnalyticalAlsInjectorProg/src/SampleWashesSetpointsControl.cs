@@ -99,7 +99,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             cboTower.InitializeFromConfig();
             cboTower.EnableDataSource(true);
 
-            // A new command defaults to Tower1 when tower 0 is absent. Existing commands keep
+            // A new command defaults to BK when tower 0 is absent. Existing commands keep
             // their tower.
             if ((m_washCommand.NewCommand) && (!m_alsConfig.Tower[0].Present))
                 m_washCommand.Tower = TowerLocation.BK;
@@ -114,7 +114,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             currentDispSpeed = m_washCommand.DispenseSpeed;
             currentDrawSpeed = m_washCommand.DrawSpeed;
 
-            // If Tower is neither Tower0 nor Tower1, the turret lists are not rebuilt and
+            // If Tower is neither FR nor BK, the turret lists are not rebuilt and
             // currentTowerIndex keeps its previous value.
             if (m_washCommand.Tower == TowerLocation.FR)
             {
@@ -429,7 +429,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             {
                 currentTowerLocation = cboTower.Value;
 
-                // Any location other than Tower0 maps to index 1 here.
+                // Any location other than FR maps to index 1 here.
                 if (currentTowerLocation == TowerLocation.FR)
                 {
                     currentTowerIndex = 0;

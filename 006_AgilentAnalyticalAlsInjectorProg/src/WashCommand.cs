@@ -276,7 +276,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 
                 // The field order has to match the parameter indexes in ParseCommandString. Unset
                 // fields leave empty slots between commas, for example "WASH
-                // FRONT_TOWER,x,1,,,,,,", so the count of nine is kept.
+                // FR,x,1,,,,,,", so the count of nine is kept.
                 return string.Format(CultureInfo.InvariantCulture, "WASH {0},{1},{2},{3},{4},{5},{6},{7},{8}",
                     m_paramTower.ToString(),
                     Utilities.TurretPositionString(m_paramVial),
@@ -312,7 +312,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         {
             // Retrieve syringe values
             double syrVolume;
-            // Any tower other than FRONT_TOWER reads the second tower entry in the config, so
+            // Any tower other than FR reads the second tower entry in the config, so
             // config.Tower needs at least two entries for back-tower commands.
             if (m_paramTower == TowerLocation.FR)
             {

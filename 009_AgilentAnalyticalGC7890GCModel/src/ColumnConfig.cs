@@ -392,7 +392,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 return;
             m_currentRow = gridColumnInfo.CurrentRow.Index;
             var info = gridColumnInfo.Rows[m_currentRow].Tag as WS7890.Client.GC_ColumnInfo;
-            bool ltmReadOnly = (info.LockedSpecified && info.Locked) || GCLtm.IsReadOnlyLtm(info);
+            bool ltmReadOnly = info != null && ((info.LockedSpecified && info.Locked) || GCLtm.IsReadOnlyLtm(info));
             bool undefColumn = (info == null || !GCColumn.IsColumnDefined(info));
             btnCalibrate.Enabled =
             btnLock.Enabled = !undefColumn;

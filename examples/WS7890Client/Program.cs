@@ -20,14 +20,29 @@ namespace WS7890Client
             if (args.Length > 0)
                 gc.Url = args[0];
 
+            // 6. the error path: no device listening gives the client's WebException
+            try
+            {
+                Console.WriteLine("Echo: " + gc.Echo("hello"));
+            }
+            catch (WebException ex)
+            {
+                Console.WriteLine("No GC at " + gc.Url + ": " + ex.Message);
+                return 1;
+            }
+
             // 1. identity and clock
-            Console.WriteLine("Echo: " + gc.Echo("hello"));
             InstrumentID id = gc.GetID(null);
             Console.WriteLine("ID: " + id.Model + " " + id.SerialNumber);
 
             // 5. the ownership lease (needed for the commands that change the instrument)
             RequestLicenseResponse lease = gc.RequestLicense(new LicenseRequest { Name = "example", Address = callback, Duration = 300 });
-            Console.WriteLine("Lease granted: " + lease.Granted + ", remaining " + lease.Owner.RemainingLease + " s");
+            if (!lease.Granted)
+            {
+                Console.WriteLine("The GC is owned by " + lease.Owner.Name + " for " + lease.Owner.RemainingLease + " s more");
+                return 1;
+            }
+            Console.WriteLine("Lease granted, remaining " + lease.Owner.RemainingLease + " s");
 
             gc.SetClock(new DateTime(2026, 1, 1, 12, 0, 0, DateTimeKind.Utc));
             GetClockResponse clock = gc.GetClock(null);
@@ -35,7 +50,7 @@ namespace WS7890Client
 
             // 2. method, stored on the device and as a contextual method in XML
             Method method = gc.GetMethod(null);
-            method.GC.Oven.Setpoints.Temperature.InitialHoldTime = 0.05;
+            method.GC.Oven.Setpoints.Temperature.InitialHoldTime = 0;
             method.GC.Oven.Setpoints.Temperature.Ramp[0].Rate = 1000;
             method.GC.Oven.Setpoints.Temperature.Ramp[0].HoldTime = 0.05;
             gc.SetMethod(method);

@@ -149,7 +149,7 @@ namespace DevExpress.XtraTab
     /// Tab control whose SelectedPageChanging / SelectedPageChanged events carry the previous and
     /// the new page; ShowTabHeader = False hides the tab strip.
     /// </summary>
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, ISupportInitialize
     {
         private readonly XtraTabPageCollection m_pages;
         private readonly DevExpress.LookAndFeel.UserLookAndFeel m_lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel();
@@ -181,6 +181,17 @@ namespace DevExpress.XtraTab
                 e.Graphics.FillRectangle(brush, e.Bounds);
             }
             TextRenderer.DrawText(e.Graphics, base.TabPages[e.Index].Text, Font, e.Bounds, fore, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        }
+
+        /// <summary>Designer initialization brackets: layout is suspended in between.</summary>
+        public void BeginInit()
+        {
+            SuspendLayout();
+        }
+
+        public void EndInit()
+        {
+            ResumeLayout();
         }
 
         /// <summary>Repaints the headers, e.g. after a page's validity colour changed.</summary>

@@ -331,7 +331,7 @@ namespace GCDeviceStandIn
         }
 
         /// <summary>Value of a ramp program after the given minutes: initial hold, then each ramp at its rate to Next, then its hold.</summary>
-        public static double RampValueAt(RampControl ramp, double minutes)
+        static double RampValueAt(RampControl ramp, double minutes)
         {
             double value = ramp.InitialValue;
             double t = minutes - ramp.InitialHoldTime;
@@ -353,7 +353,7 @@ namespace GCDeviceStandIn
         }
 
         /// <summary>Length of a ramp program in minutes.</summary>
-        public static double RampLength(RampControl ramp)
+        static double RampLength(RampControl ramp)
         {
             double length = ramp.InitialHoldTime, value = ramp.InitialValue;
             if (ramp.Ramp != null)

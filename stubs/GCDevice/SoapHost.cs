@@ -21,6 +21,7 @@ namespace GCDeviceStandIn
     {
         const string SoapNs = "http://schemas.xmlsoap.org/soap/envelope/";
         const string Ns = "http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/";
+        const string XsiNs = "http://www.w3.org/2001/XMLSchema-instance";
 
         class Operation
         {
@@ -174,7 +175,7 @@ namespace GCDeviceStandIn
             using (var w = XmlWriter.Create(ms, new XmlWriterSettings { Encoding = new UTF8Encoding(false) }))
             {
                 w.WriteStartElement("soap", "Envelope", SoapNs);
-                w.WriteAttributeString("xmlns", "xsi", null, XmlSchema_Instance);
+                w.WriteAttributeString("xmlns", "xsi", null, XsiNs);
                 w.WriteAttributeString("xmlns", "xsd", null, "http://www.w3.org/2001/XMLSchema");
                 w.WriteStartElement("Body", SoapNs);
                 if (result != null)
@@ -184,8 +185,6 @@ namespace GCDeviceStandIn
             }
             return ms.ToArray();
         }
-
-        const string XmlSchema_Instance = "http://www.w3.org/2001/XMLSchema-instance";
 
         static byte[] Fault(string code, string message)
         {

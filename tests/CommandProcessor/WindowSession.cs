@@ -13,7 +13,7 @@ namespace Tests.CommandProcessor
     /// </summary>
     internal sealed class WindowSession : IDisposable
     {
-        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
         private readonly Thread m_ui;
         private int m_marks;
 

@@ -41,6 +41,8 @@ namespace Tests.CommandProcessorEx
 
                     Assert.Equal(5.0, h.Object<Agilent.MassSpectrometry.MSDChem.OBJ_SCALAR>("RV").Value);
                     Assert.Equal("str yes", h.Value("RS$") + " " + h.Value("RY$"));
+                    h.Run("GETREGVALUE 1, \"Software\\" + tail + "\\None\", \"Y\", RN$");
+                    Assert.Equal("0", h.Value("REGVALUEEXIST"));
                 }
                 finally
                 {

@@ -57,7 +57,7 @@ namespace Tests.MsConfig
             {
                 foreach (Form open in Application.OpenForms)
                 {
-                    if (open.GetType().Name == "MessageBoxForm")
+                    if (open.GetType().Name == "MessageBoxForm" && !open.InvokeRequired)
                     {
                         text = (string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
                         open.Close();
@@ -67,8 +67,12 @@ namespace Tests.MsConfig
                 if (!clicked)
                 {
                     clicked = true;
-                    user?.Invoke(f);
-                    Field<Button>(f, "buttonOK").PerformClick();
+                    // Clicked from the dialog's own loop, so that the ticks go on inside the message box's.
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        user?.Invoke(f);
+                        Field<Button>(f, "buttonOK").PerformClick();
+                    }));
                 }
                 else if (f.Visible)
                     f.Close();
@@ -115,7 +119,7 @@ namespace Tests.MsConfig
 
         [Theory]
         [InlineData("name", "", "ERR_NULL_INSTRUMENT_NAME")]
-        [InlineData("name", "GC|MS", "ERR_ILLEGAL_INSTRUMENT_NAME")]
+        [InlineData("name", "GC/MS", "ERR_ILLEGAL_INSTRUMENT_NAME")]
         [InlineData("ms", "127.0.0.02", "ERR_MS_IP_ADDRESS")]
         [InlineData("ms", "127.0.0", "ERR_MS_IP_ADDRESS")]
         [InlineData("gc", "127.0.0.256", "ERR_GC_IP_ADDRESS")]
@@ -138,7 +142,7 @@ namespace Tests.MsConfig
                 Assert.NotEqual(DialogResult.OK, r);
                 string text = R(expected);
                 if (expected == "ERR_ILLEGAL_INSTRUMENT_NAME")
-                    text = string.Format(text, "GC|MS", '|');
+                    text = string.Format(text, "GC/MS", '/');
                 Assert.Equal(text, message);
             });
         }

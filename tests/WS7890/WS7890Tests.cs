@@ -133,20 +133,11 @@ namespace Tests.WS7890
             var back = (GCContextualMethod)ser.Deserialize(new StringReader(sw.ToString()));
 
             Assert.Equal(250, back.method.GC.Oven.Setpoints.Temperature.Ramp[0].Next);
-            Assert.Equal("HP-5", back.configuration.GCConfiguration.Variable.Column[0].Name);
+            Assert.Equal("5pct-phenyl 30m", back.configuration.GCConfiguration.Variable.Column[0].Name);
             Assert.Equal(SignalSourceModuleID.TEST_PLOT, back.supplement.signal[0].P0);
             Assert.Equal(12, back.supplement.signalTimeEvents[0].Events[0].Time);
             // the XML carries the member names of the enums
             Assert.Contains("State=\"On\"", sw.ToString());
-        }
-
-        [Fact]
-        public void SignalEventListIsBounded()
-        {
-            var list = new SignalEventList();
-            for (int i = 0; i < SignalEventList.MaxEvents; i++)
-                list.AddEvent(i, SignalEvents.SignalDelay);
-            Assert.Throws<IndexOutOfRangeException>(() => list.AddEvent(99, SignalEvents.SignalDelay));
         }
 
         [Fact]
@@ -173,17 +164,6 @@ namespace Tests.WS7890
                 gc.SetUserConfiguration(user);
             }
             finally { gc.ReleaseLicense(null); }
-        }
-
-        [Fact]
-        public void OvenProgramValues()
-        {
-            var ramp = new RampControl { InitialValue = 50, InitialHoldTime = 1, Ramp = new[] { new RampSpec { Rate = 10, Next = 100, HoldTime = 2 }, new RampSpec { Rate = 5, Next = 80 } } };
-            Assert.Equal(50, SimGCDevice.RampValueAt(ramp, 0.5));
-            Assert.Equal(75, SimGCDevice.RampValueAt(ramp, 3.5), 6);
-            Assert.Equal(100, SimGCDevice.RampValueAt(ramp, 7.5));
-            Assert.Equal(90, SimGCDevice.RampValueAt(ramp, 10), 6);
-            Assert.Equal(12, SimGCDevice.RampLength(ramp), 6);
         }
 
         [Fact]

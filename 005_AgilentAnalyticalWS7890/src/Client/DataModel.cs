@@ -223,6 +223,8 @@ namespace Agilent.Analytical.WS7890.Client {
         public int Position { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public ValveState State { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState InitialState { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public ValveMethodGasSamplingValve GasSamplingValve { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -245,6 +247,8 @@ namespace Agilent.Analytical.WS7890.Client {
         public double Temperature { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public OnOffState HeaterState { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DeterminesReadinessSpecified { get; set; }
     }
 
     [System.SerializableAttribute()]
@@ -262,9 +266,9 @@ namespace Agilent.Analytical.WS7890.Client {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
-    public partial class PCMModuleControlChannelB {
+    public partial class PCMModuleControlChannelB : ReadinessControl {
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public RampControl Pressure { get; set; }
+        public PCMModuleControlChannelASetpoints Setpoints { get; set; }
     }
 
     [System.SerializableAttribute()]
@@ -343,6 +347,8 @@ namespace Agilent.Analytical.WS7890.Client {
         public int Position { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public GasID Gas { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CryoTypeID CryoType { get; set; }
     }
 
     [System.SerializableAttribute()]
@@ -680,6 +686,22 @@ namespace Agilent.Analytical.WS7890.Client {
     public partial class InletMethodSetpoints {
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public InletMethodSetpointsPostRun PostRun { get; set; }
+    }
+
+    // Counters the method enables (what each counter is: GCConnectionConfiguration.Counter).
+    public partial class MethodGC {
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public CounterEnable[] Counter { get; set; }
+    }
+
+    // Settings of a low thermal mass (LTM) column; a column is an LTM column when GC_ColumnInfo.LTM is set.
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    public partial class GC_ColumnInfoLTM {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double MaxTempOverride { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool MaxTempOverrideSpecified { get; set; }
     }
 
 }

@@ -21,7 +21,6 @@ namespace Agilent.Analytical.WS7890.Client {
         Hydrogen,
         Nitrogen,
         Argon,
-        ArgonMethane,
         Methane,
         CO2,
         Air,
@@ -49,8 +48,9 @@ namespace Agilent.Analytical.WS7890.Client {
         SubambientProgram,
     }
 
-    // 0 is the unmapped connection. Aux_APM1_G1_Unf is followed by the other eight APM channels
-    // in order (module * 3 + channel).
+    // 0 is the unmapped connection. apc1ch1Sr and Aux_APM1_G1_Unf are each followed by the other
+    // eight channels of the three modules (module * 3 + channel), pcm1cha by the other five PCM
+    // channels (module * 2 + channel).
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     public enum PneumaticConnectionEnum {
         None,
@@ -69,7 +69,20 @@ namespace Agilent.Analytical.WS7890.Client {
         CONNECTION_DETECTOR_INLET_MSD,
         CONNECTION_DETECTOR_INLET_TRANSFERLINE_HEATER,
         apc1ch1Sr,
+        apc1ch2Sr,
+        apc1ch3Sr,
+        apc2ch1Sr,
+        apc2ch2Sr,
+        apc2ch3Sr,
+        apc3ch1Sr,
+        apc3ch2Sr,
+        apc3ch3Sr,
         pcm1cha,
+        pcm1chb,
+        pcm2cha,
+        pcm2chb,
+        pcm3cha,
+        pcm3chb,
         Aux_APM1_G1_Unf,
         Aux_APM1_G2_Unf,
         Aux_APM1_G3_Unf,
@@ -258,7 +271,6 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     public enum SignalSourceSignalID {
         UNKNOWN,
-        SIGNAL,
         SIGNAL1,
         SIGNAL2,
     }
@@ -283,6 +295,11 @@ namespace Agilent.Analytical.WS7890.Client {
         NotCalibrated,
         NotApplicable,
         TemperatureProgrammed,
+        ModeUncalibrated,
+        ModeSetLength,
+        ModeTrimLength,
+        ModeCalcDiameter,
+        ModeCalcLength,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -343,15 +360,12 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     public enum ConnectionState {
         UNKNOWN,
-        DISCONNECTED,
-        CONNECTED,
         OWNED,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     public enum ConnectionType {
         UNKNOWN,
-        LAN,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -388,7 +402,6 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     public enum PressureControlModeID {
         Pressure,
-        Flow,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -431,9 +444,7 @@ namespace Agilent.Analytical.WS7890.Client {
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     public enum PoPDeviceStatus {
-        Unknown,
         OK,
-        Fault,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -441,7 +452,6 @@ namespace Agilent.Analytical.WS7890.Client {
         Idle,
         Prepared,
         Running,
-        PostRun,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -454,7 +464,6 @@ namespace Agilent.Analytical.WS7890.Client {
     public enum DetectorPositionID {
         Front,
         Back,
-        Third,
     }
 
 }

@@ -31,6 +31,12 @@ namespace Agilent.Analytical.WS7890.Client
         public bool NoPrepOnManualSpecified;
 
         /// <summary>
+        /// What each diagnostic counter of the GC is; the method enables them (MethodGC.Counter).
+        /// </summary>
+        [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public CounterInfo[] Counter;
+
+        /// <summary>
         /// Both children are built here, so a new instance never returns null for them unless a
         /// setter or deserialization assigns null.
         /// </summary>

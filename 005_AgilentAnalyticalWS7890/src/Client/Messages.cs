@@ -95,8 +95,6 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     public partial class ContinueInjectionRequest {
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public int Injector { get; set; }
     }
 
     [System.SerializableAttribute()]

@@ -300,6 +300,10 @@ namespace Agilent.Analytical.WS7890.Client {
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("EMF", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public EMF[] EMFs { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public GC_ColumnInfoLTM LTM { get; set; }
     }
 
     /// <remarks/>

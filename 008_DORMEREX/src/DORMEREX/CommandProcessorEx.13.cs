@@ -7,6 +7,7 @@ using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.MSDChem;
+using Microsoft.Win32;
 
 namespace DORMEREX
 {
@@ -141,6 +142,25 @@ namespace DORMEREX
             }
 
             return title.Length;
+        }
+
+        #endregion
+
+        #region Registry
+
+        /// <summary>
+        /// Registry.GetValue as Windows has it: null when the key is missing (Mono gives the
+        /// default), the default when only the value is.
+        /// </summary>
+        static object GetRegistryValue(string keyName, string valueName, object defaultValue)
+        {
+            int slash = keyName.IndexOf('\\');
+            RegistryKey hive = keyName.StartsWith("HKEY_CURRENT_USER", StringComparison.OrdinalIgnoreCase)
+                ? Registry.CurrentUser : Registry.LocalMachine;
+            using (RegistryKey key = hive.OpenSubKey(slash < 0 ? string.Empty : keyName.Substring(slash + 1)))
+            {
+                return key == null ? null : key.GetValue(valueName, defaultValue);
+            }
         }
 
         #endregion

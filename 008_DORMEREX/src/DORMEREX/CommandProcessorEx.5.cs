@@ -305,7 +305,7 @@ namespace DORMEREX
             // Registry.GetValue returns null only when the key itself is missing. A missing value
             // name under an existing key returns the supplied default, the empty string, so that
             // case reports the value as existing.
-            object value = Registry.GetValue(regString, str3, String.Empty);
+            object value = GetRegistryValue(regString, str3, String.Empty);
             int iexist = 1;
             if (value == null)
             {

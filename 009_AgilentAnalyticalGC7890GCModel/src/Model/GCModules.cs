@@ -181,9 +181,12 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         public string Name { get { return EventId.ToString(); } }
 
+        /// <summary>Text shown in the grid's event column.</summary>
+        public string ModuleDisplay { get { return Name; } }
+
         public override string ToString()
         {
-            return Name;
+            return ModuleDisplay;
         }
     }
 }

@@ -44,7 +44,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         public GC_ColumnInfo ColumnInfo { get { return At(m_gc.GCColumns.ColumnConfiguration, Id); } }
 
-        public GC_ColumnInfoLTM ConfigLtm { get { return ColumnInfo == null ? null : ColumnInfo.LTMx(); } }
+        public GC_ColumnInfoLTM ConfigLtm { get { return ColumnInfo == null ? null : ColumnInfo.LTM; } }
 
         public ColumnMethod MethodLtm { get { return m_gc.GCColumns.MethodAt(Id); } }
 
@@ -69,7 +69,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         public static bool IsLTMColumn(GC_ColumnInfo info)
         {
-            return info != null && info.LTMx() != null;
+            return info != null && info.LTM != null;
         }
 
         /// <summary>An LTM column without a module serial number cannot be edited.</summary>

@@ -779,7 +779,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         {
             foreach (XmlAttribute a in element.Attributes)
             {
-                if (a.Prefix != "xmlns" && a.LocalName != "xmlns")
+                if (a.Prefix != "xmlns" && a.LocalName != "xmlns" && a.Value.Length > 0)
                 {
                     values[path + "/@" + a.LocalName] = a.Value;
                 }
@@ -795,7 +795,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                     counts[e.LocalName] = n + 1;
                     Flatten(e, string.Format("{0}/{1}[{2}]", path, e.LocalName, n), values);
                 }
-                else if (child.NodeType == XmlNodeType.Text)
+                else if (child.NodeType == XmlNodeType.Text && child.Value.Length > 0)
                 {
                     values[path] = child.Value;
                 }

@@ -1,0 +1,80 @@
+using System;
+using Agilent.Analytical.GC7890.GCModel;
+using Agilent.Analytical.WS7890.Client;
+
+namespace GCMethodEditorExample
+{
+    /// <summary>
+    /// The GC driver's part of the editors: talks to the GC over the SOAP client, builds a
+    /// GasChromatograph from its method, configuration and metadata, and sends edits back.
+    /// </summary>
+    public class GCEditorHost
+    {
+        public const string DefaultUrl = "http://localhost:9110/";
+
+        private readonly GCDevice m_client;
+
+        public GCEditorHost(string url)
+        {
+            m_client = new GCDevice();
+            m_client.Url = url;
+            m_client.RequestHeaderValue = new RequestHeader { Name = "GCMethodEditor", Address = Environment.MachineName };
+        }
+
+        public GCDevice Client { get { return m_client; } }
+
+        /// <summary>Takes the instrument's lease so that methods and configurations can be sent.</summary>
+        public void Own()
+        {
+            RequestLicenseResponse r = m_client.RequestLicense(new LicenseRequest
+            {
+                Name = m_client.RequestHeaderValue.Name,
+                Address = m_client.RequestHeaderValue.Address,
+                Duration = 3600,
+            });
+            if (!r.Granted)
+            {
+                throw new InvalidOperationException("The GC is owned by " + (r.Owner == null ? "someone else" : r.Owner.Name));
+            }
+        }
+
+        /// <summary>Reads method, configuration, identity, metadata and counters into a new GasChromatograph.</summary>
+        public GasChromatograph Load()
+        {
+            Agilent.Analytical.GC7890.WSMetadata.Supplier.Current = m_client.GetMetadata(null);
+            InstrumentID id = m_client.GetID(null);
+            GCContextualMethod cm = new GCContextualMethod();
+            cm.method = m_client.GetMethod(null);
+            cm.configuration.GCConfiguration = m_client.GetEffectiveConfiguration(null);
+            cm.configuration.ConnectionSettings = new ConnectionSettings
+            {
+                SerialNumber = id.SerialNumber,
+                ModelName = id.Model,
+                GCName = id.Name,
+                WsdlVersion = m_client.GetWSDLVersion(null),
+            };
+            return new GasChromatograph(cm);
+        }
+
+        /// <summary>Sends the edited method (the editor's Download).</summary>
+        public void SendMethod(GasChromatograph gc)
+        {
+            m_client.SetMethod(gc.ContextualMethod.method);
+        }
+
+        /// <summary>Sends the edited user configuration.</summary>
+        public void SendConfiguration(GasChromatograph gc)
+        {
+            m_client.SetUserConfiguration(gc.ContextualMethod.configuration.GCConfiguration.Variable);
+        }
+
+        /// <summary>The GC's actuals, as the editors take them.</summary>
+        public StatusEx Status()
+        {
+            StatusEx s = new StatusEx();
+            s.status = m_client.GetStatus(null);
+            s.connectionState = ConnectionState.OWNED;
+            return s;
+        }
+    }
+}
