@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Agilent.Analytical.GC7890.GCModel;
-using Agilent.Analytical.GC7890.WS;
 
 public class Utilities
 {

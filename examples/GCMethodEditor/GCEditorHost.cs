@@ -13,6 +13,7 @@ namespace GCMethodEditorExample
         public const string DefaultUrl = "http://localhost:9110/";
 
         private readonly GCDevice m_client;
+        private MethodSupplement m_supplement;
 
         public GCEditorHost(string url)
         {
@@ -45,6 +46,13 @@ namespace GCMethodEditorExample
             InstrumentID id = m_client.GetID(null);
             GCContextualMethod cm = new GCContextualMethod();
             cm.method = m_client.GetMethod(null);
+            // The supplement (signals to acquire) is the host's own part of the method: the GC does
+            // not hold it, so one copy is kept across loads.
+            if (m_supplement == null)
+            {
+                m_supplement = cm.supplement;
+            }
+            cm.supplement = m_supplement;
             cm.configuration.GCConfiguration = m_client.GetEffectiveConfiguration(null);
             cm.configuration.ConnectionSettings = new ConnectionSettings
             {

@@ -66,6 +66,20 @@ namespace CounterConfigurationEditor
             Utility.DoEnableEditing(this, bEnabled);
         }
 
+        public void Renew()
+        {
+        }
+
+        public event EventHandler<EventArgs> StateChanged;
+
+        public bool ReadOnlyMode { get; set; }
+
+        public Agilent.Analytical.GC7890.GCModel.MethodEditor theMethodEditor { get; set; }
+
+        public void DistributeStatusInfo(Agilent.Analytical.WS7890.Client.StatusEx statusEx)
+        {
+        }
+
         #endregion
 
         #region Event Handlers

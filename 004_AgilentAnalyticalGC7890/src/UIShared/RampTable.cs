@@ -124,7 +124,8 @@ namespace Agilent.Analytical.UIShared
         {
             m_linked = field;
             field.SetpointTextBox.Validated += delegate {
-                if (m_grid.Rows.Count > 0) { m_grid.Rows[0].Cells[m_values.Index].Value = field.Setpoint; }
+                if (m_grid.Rows.Count > 0 && !field.Setpoint.Equals(m_grid.Rows[0].Cells[m_values.Index].Value))
+                    m_grid.Rows[0].Cells[m_values.Index].Value = field.Setpoint;
             };
         }
         #endregion

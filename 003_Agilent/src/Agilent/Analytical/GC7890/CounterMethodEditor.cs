@@ -253,6 +253,12 @@ using Agilent.Analytical.GC7890.GCModel;
 		public System.String HelpTopic { get { return "Acquisition/counters/DiagnosticCounters.htm"; } }
 
 		public System.String Label { get { return Messages.Label; } }
+
+		public event EventHandler<EventArgs> StateChanged;
+
+		public bool ReadOnlyMode { get; set; }
+
+		public MethodEditor theMethodEditor { get; set; }
 		
 		#endregion //  Properties
 
@@ -260,6 +266,15 @@ using Agilent.Analytical.GC7890.GCModel;
 		public void EnableEditing(bool bEnabled)
 		{
 			Utility.DoEnableEditing(this, bEnabled);
+		}
+
+		/// <summary>Nothing outside this page changes the counters.</summary>
+		public void Renew()
+		{
+		}
+
+		public void DistributeStatusInfo(StatusEx statusEx)
+		{
 		}
 
 		#endregion  // Methods

@@ -131,9 +131,9 @@ namespace Agilent.Analytical.GC7890 {
         /// <summary>
         ///   Looks up a localized string similar to DBVM.
         /// </summary>
-        internal static string Default {
+        internal static string DBVM {
             get {
-                return ResourceManager.GetString("Default", resourceCulture);
+                return ResourceManager.GetString("DBVM", resourceCulture);
             }
         }
         

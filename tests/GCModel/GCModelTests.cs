@@ -1,0 +1,257 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Agilent.Analytical.GC7890.GCModel;
+using Agilent.Analytical.UIShared;
+using Agilent.Analytical.WS7890.Client;
+using GCDeviceStandIn;
+using GCMethodEditorExample;
+using Xunit;
+
+namespace Tests.GCModel
+{
+    /// <summary>The device stand-in serving one of the example's data sets on a free port.</summary>
+    public abstract class GCFixture : IDisposable
+    {
+        const double PSI = 68947.572931684;
+        readonly SimGCDevice device;
+        readonly SoapHost host;
+        public readonly GCEditorHost Host;
+
+        protected GCFixture(string dataSet)
+        {
+            string url = "http://localhost:" + Tests.WS7890.DeviceFixture.FreePort() + "/";
+            device = new SimGCDevice(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", dataSet));
+            host = new SoapHost(device, url);
+            host.Start();
+            Host = new GCEditorHost(url);
+            Host.Own();
+        }
+
+        public static double Psi(double psi) { return psi * PSI; }
+
+        public void Dispose()
+        {
+            host.Dispose();
+            device.Dispose();
+        }
+    }
+
+    public sealed class SsiFidFixture : GCFixture { public SsiFidFixture() : base("ssi-fid") { } }
+    public sealed class BackflushFixture : GCFixture { public BackflushFixture() : base("backflush") { } }
+
+    static class UI
+    {
+        /// <summary>A MethodEditor in a shown form, set up with a GC as the example does.</summary>
+        public static MethodEditor Editor(GasChromatograph gc, out Form form)
+        {
+            form = new Form { Size = new Size(1100, 800) };
+            MethodEditor editor = new MethodEditor { Dock = DockStyle.Fill };
+            form.Controls.Add(editor);
+            form.Show();
+            editor.Setup(gc, false);
+            Application.DoEvents();
+            return editor;
+        }
+
+        public static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (Control d in All(k)) yield return d;
+            }
+        }
+
+        public static TabControl Tabs(MethodEditor editor)
+        {
+            return All(editor).OfType<TabControl>().First(t => t.Name == "tabEditor");
+        }
+
+        public static T Page<T>(MethodEditor editor) where T : Control
+        {
+            return All(editor).OfType<T>().First();
+        }
+    }
+
+    [Collection("GCModel windows")]
+    public class MethodEditorTests : IClassFixture<SsiFidFixture>
+    {
+        readonly GCEditorHost host;
+        public MethodEditorTests(SsiFidFixture f) { host = f.Host; }
+
+        [Fact]
+        public void WholeMethod_PagesDirtyFlagAuditTrailAndDownload()
+        {
+            Form form;
+            MethodEditor editor = UI.Editor(host.Load(), out form);
+            using (form)
+            {
+                // The signal page completes the host's supplement on the first load; the dirty
+                // flag is measured against a second load that carries it.
+                GasChromatograph gc = host.Load();
+                editor.Setup(gc, false);
+                string[] labels = UI.Tabs(editor).TabPages.Cast<TabPage>().Select(p => ((IGCComponentEditor)p.Controls[0]).Label).ToArray();
+                Assert.Contains("Inlets", labels);
+                Assert.Contains("Columns", labels);
+                Assert.Contains("Oven", labels);
+                Assert.Contains("Detectors", labels);
+                Assert.Contains("_" + "Aux Heaters", labels);
+                Assert.False(editor.IsDirty);
+                Assert.True(editor.CheckValidity());
+
+                gc.OvenParameters.Setpoints.Temperature.InitialValue = 60;
+                editor.Renew();
+                editor.Extract();
+                Assert.True(editor.IsDirty);
+                AuditTrailEntryType change = gc.GetAuditTrail(host.Load()).AuditTrailEntryType.Single(e => e.Name.Contains("/Oven"));
+                Assert.Equal("60", change.OldValue);
+                Assert.Equal("50", change.NewValue);
+
+                host.SendMethod(gc);
+                Assert.Equal(60, host.Load().OvenParameters.Setpoints.Temperature.InitialValue);
+            }
+        }
+
+        [Fact]
+        public void Inlet_SplitFlowsFollowSplitRatioAndColumnFlow()
+        {
+            GasChromatograph gc = host.Load();
+            GCInlet inlet = Assert.IsType<SplitSplitlessInlet>(gc.Inlets.Single());
+            Pneumatics column = new Pneumatics { Flow = 1.2, Valid = true };
+            inlet.UpdateFlowValues(GCInlet.FlowCalcChange.SplitRatio, column, 0);
+            InletMethodSetpoints sp = inlet.Method.Setpoints;
+            Assert.Equal(60, sp.Operation.SplitFlow, 6);
+            Assert.Equal(1.2 + 60 + 3, sp.TotalFlow, 6);   // column + split + septum purge
+
+            sp.Operation.SplitFlow = 24;
+            inlet.UpdateFlowValues(GCInlet.FlowCalcChange.SplitFlow, column, 24);
+            Assert.Equal(20, sp.Operation.SplitRatio, 6);
+
+            sp.Operation.Mode = InletMethodSetpointsOperationMode.SplitlessMode;
+            inlet.UpdateFlowValues(GCInlet.FlowCalcChange.All, column, 0);
+            Assert.Equal(1.2 + sp.Operation.PurgeFlow + 3, sp.TotalFlow, 6);
+        }
+
+        [Fact]
+        public void Inlet_EditorPageShowsTheInletsOwnEditor()
+        {
+            GasChromatograph gc = host.Load();
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                SSIMethodControl ssi = UI.Page<SSIMethodControl>(editor);
+                Assert.Equal("SSI", ssi.Label);
+                Assert.Equal("InletEditor", ssi.Parent.Parent.Parent.Name);
+            }
+        }
+
+        [Fact]
+        public void Column_PressureAndFlowSolveEachOther()
+        {
+            GasChromatograph gc = host.Load();
+            Pneumatics p = gc.GCColumns.GetPneumatics(0, 0.0, GCFixture.Psi(12), 'P');
+            Assert.True(p.Valid);
+            Assert.InRange(p.Flow, 0.5, 5.0);            // 30 m x 0.32 mm He at 50 C
+            Assert.True(p.Holdup > 0 && p.Velocity > 0);
+            Pneumatics back = gc.GCColumns.GetPneumatics(0, 0.0, p.Flow, 'F');
+            Assert.Equal(GCFixture.Psi(12), back.Pin, 0);
+            Pneumatics hot = gc.GCColumns.GetPneumatics(0, 11.0, GCFixture.Psi(12), 'P');
+            Assert.True(hot.Flow < p.Flow);             // hotter gas is more viscous
+            Assert.False(gc.GCColumns.GetPneumatics(3, 0.0, GCFixture.Psi(12), 'P').Valid);
+        }
+
+        [Fact]
+        public void Oven_RunTimeFollowsTheProgram()
+        {
+            GasChromatograph gc = host.Load();
+            Assert.Equal(1 + (250 - 50) / 20.0 + 2, gc.RunTime(), 6);
+            gc.MethodProgram.Ramp[0].Rate = 10;
+            Assert.Equal(1 + (250 - 50) / 10.0 + 2, gc.RunTime(), 6);
+            Assert.Equal(100, gc.Oven.TempAt(6), 6);    // 1 min hold, then 10 C/min for 5 min
+        }
+
+        [Fact]
+        public void Detector_FidIsBuiltWithItsGasesAndEditor()
+        {
+            GasChromatograph gc = host.Load();
+            GCDetector fid = Assert.IsType<FIDetector>(gc.Detectors.Single());
+            Assert.True(fid.HasFuel && fid.HasUtility && fid.HasMakeup);
+            Assert.Equal(GasID.Hydrogen, fid.Gas(0));
+            Assert.Equal(0, fid.GetConnectedColumn());
+            Assert.Equal(GasID.Helium, fid.GetColumnGas());
+            Assert.True(fid.CalculateColumnFlow() > 0);
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                Assert.NotNull(UI.Page<FIDMethodControl>(editor));
+            }
+        }
+
+        [Fact]
+        public void LiveActuals_ReachTheOvenPage()
+        {
+            GasChromatograph gc = host.Load();
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                StatusEx status = host.Status();
+                editor.DistributeStatusInfo(status);
+                OvenMethodControl oven = UI.Page<OvenMethodControl>(editor);
+                Assert.Contains(UI.All(oven).OfType<SetpointAndActual>(), s => s.Actual == status.status.Oven.Actual);
+            }
+        }
+    }
+
+    [Collection("GCModel windows")]
+    public class BackflushTests : IClassFixture<BackflushFixture>
+    {
+        readonly GCEditorHost host;
+        public BackflushTests(BackflushFixture f) { host = f.Host; }
+
+        [Fact]
+        public void SecondMethod_ModulesAuxHeaterAndBackflushPage()
+        {
+            GasChromatograph gc = host.Load();
+            Assert.IsType<PTV2Inlet>(gc.Inlets[1]);
+            Assert.IsType<TCDetector>(gc.Detectors[1]);
+            Assert.Single(gc.Apcs);
+            AuxHeater aux = gc.AuxHeaters.Single();
+            Assert.False(aux.HideHeater);
+            Assert.Equal(280, aux.TempAt(0), 6);
+            Assert.Same(aux, gc.Heater(ThermalZoneID.AUX_HEATER_1));
+
+            BackflushDiagram front = new BackflushDiagram();
+            front.InitializeSubcomponent(gc, gc.Inlets[0]);
+            Assert.True(front.IsBackflushable);
+            Assert.True(front.PostRunFlow() < 0);       // aux 40 psi against the inlet's 0 psi
+            BackflushDiagram back = new BackflushDiagram();
+            back.InitializeSubcomponent(gc, gc.Inlets[1]);
+            Assert.False(back.IsBackflushable);        // its column ends at a detector
+        }
+
+        [Fact]
+        public void SecondMethod_PagesLoadAndDownloadUnchanged()
+        {
+            GasChromatograph gc = host.Load();
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                string[] labels = UI.Tabs(editor).TabPages.Cast<TabPage>().Select(p => ((IGCComponentEditor)p.Controls[0]).Label).ToArray();
+                Assert.Contains("Aux Heaters", labels);
+                Assert.DoesNotContain("_" + "Backflush", labels.Select(l => l.TrimEnd(':')));
+                editor.Extract();
+                host.SendMethod(gc);
+                AuditTrailEntryType[] diff = gc.GetAuditTrail(host.Load()).AuditTrailEntryType;
+                Assert.DoesNotContain(diff, e => e.Name.StartsWith("GCContextualMethod/method"));
+            }
+        }
+    }
+}
