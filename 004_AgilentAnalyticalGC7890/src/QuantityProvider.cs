@@ -620,7 +620,7 @@ public class QuantityProvider : Component, IExtenderProvider {
 	}
 
 	/// <summary>
-	/// Raised whenever an entry has been parsed or the controls have been checked.
+	/// Raised when a typed entry changes a raw value or is refused.
 	/// </summary>
 	public event EventHandler<EventArgs> StateChanged;
 
@@ -745,7 +745,6 @@ public class QuantityProvider : Component, IExtenderProvider {
 			}
 			ShowError(item.Key, item.Value, ok ? null : item.Value.FormatDisplay(true));
 		}
-		OnStateChanged();
 		return allOK;
 	}
 
@@ -976,13 +975,14 @@ public class QuantityProvider : Component, IExtenderProvider {
 		QPInfo info = m_controls[ctrl];
 		string displayUnits = string.Empty;
 		string stringValue = ((string)e.Value).Trim();
+		double before = info.RawValue;
 		if (info.AllowEmpty && ((stringValue.Length == 0) || (stringValue == info.EmptyPrompt))) {
 			// An empty box means "no value": the raw value becomes NaN.
 			e.Value = double.NaN;
 			info.IsValid = true;
 			info.RawValue = double.NaN;
 			ShowError(ctrl, info);
-			OnStateChanged();
+			if (!before.Equals(double.NaN)) { OnStateChanged(); }
 			return;
 		}
 		// The pattern takes the leading run of digits, dot, sign and exponent letters as the
@@ -1025,7 +1025,8 @@ public class QuantityProvider : Component, IExtenderProvider {
 			e.Value = info.RawValue;
 		}
 		ShowError(ctrl, info, info.IsValid ? null : stringValue);
-		OnStateChanged();
+		// only an entry that changes the value, or is refused, changes the state
+		if (!info.IsValid || !before.Equals(info.RawValue)) { OnStateChanged(); }
 	}
 
 	private void QDGCellFormatting(object sender, DataGridViewCellFormattingEventArgs e) {

@@ -76,7 +76,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			infoMakeup.TabIndex = 0;
             // total control relayout...
             infoMakeup.Top = 4 + lblDetLocation.Bottom;
-            infoMakeup.DeleteGasChoices(new GasID[] { GasID.Nitrogen, GasID.Helium, GasID.nh3, GasID.Methane, GasID.Hydrogen });
+            infoMakeup.DeleteGasChoices(new GasID[] { GasID.nh3 });
 
             // if detector is an FPD or NPD, hide the controls
             if (det.TypeId == DeviceTypeID.FPD || det.TypeId == DeviceTypeID.NPD)

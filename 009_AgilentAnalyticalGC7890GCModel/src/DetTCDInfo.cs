@@ -41,11 +41,9 @@ namespace Agilent.Analytical.GC7890.GCModel
                     infoMakeup.SetReadonlyName(i18N.MAKEUP + "/" + i18N.REFERENCE);
                     // For a TCD one gas serves as both makeup and reference, so Extract writes the
                     // same choice to both.
-                    infoMakeup.DeleteGasChoices(GasID.Other, GasID.Nitrogen, GasID.Helium, GasID.Hydrogen);
                     break;
                 case DeviceTypeID.ECD:
                     infoMakeup.SetReadonlyName(i18N.MAKEUP);
-                    infoMakeup.DeleteGasChoices(GasID.Other, GasID.Nitrogen, GasID.Argon, GasID.Methane, GasID.Hydrogen);
                     break;
                 default:
                     break;

@@ -68,15 +68,10 @@ namespace Agilent.Analytical.GC7890.GCModel
             // Only the first channel's editor gets the module name; it is cleared after the first
             // pass, so later channels get an empty string.
             string sWaypoint = Utility.APCModuleName(module.Id);
-            GasID[] prepInlet = new GasID[] {GasID.Helium,GasID.Hydrogen};
-            GasID[] oneInlet = new GasID[] { GasID.Helium, GasID.Hydrogen, GasID.Nitrogen };
             m_channels = new ModuleInfo[module.NumberOfChannels];
             for (int i = 0; i < m_channels.Length; i++)
             {
                 m_channels[i] = new ModuleInfo(sWaypoint, module.ChannelName(i), module.Gas(i));
-                // A channel whose connection reports no column (a negative index) gets the two-gas
-                // array; a channel with a column gets the three-gas array.
-                m_channels[i].DeleteGasChoices(module.GetConnectedColumn(module.ConnectionId(i)) < 0 ? prepInlet : oneInlet);
                 this.Controls.Add(m_channels[i]);
                 if (i > 0)
                 {

@@ -545,7 +545,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.qtyProvider.SetRange(PTVTemperatureRamp.Rates, metadata.TemperatureRamps.Minimum, metadata.TemperatureRamps.Maximum);
 
             inletModepnl.Inlet = m_gcInlet;
-            inletModepnl.Load_Panel(WS7890.Client.DeviceTypeID.PTV2, m_HasCapillaryColumn, m_GC, m_gcInlet.GetConnectedColumn(m_gcInlet.ConnectionId(0)), m_gcInlet.ConnectionId(0));
+            inletModepnl.Load_Panel(m_gcInlet.TypeId, m_HasCapillaryColumn, m_GC, m_gcInlet.GetConnectedColumn(m_gcInlet.ConnectionId(0)), m_gcInlet.ConnectionId(0));
             inletModepnl.ParentUserControl = this;
             inletModepnl.SetEditor(inlet);
 

@@ -505,7 +505,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             qtyProvider.SetRange(this.PTVTemperatureRamp.Rates, inletMetadata.TemperatureRamps.Minimum, inletMetadata.TemperatureRamps.Maximum);
 
             inletModepnl.Inlet = this.m_gcInlet;
-            inletModepnl.Load_Panel(DeviceTypeID.Inlet, this.m_HasCapillaryColumn, this.m_GC, m_gcInlet.GetConnectedColumn(m_gcInlet.ConnectionId(0)), m_gcInlet.ConnectionId(0));
+            inletModepnl.Load_Panel(m_gcInlet.TypeId, this.m_HasCapillaryColumn, this.m_GC, m_gcInlet.GetConnectedColumn(m_gcInlet.ConnectionId(0)), m_gcInlet.ConnectionId(0));
             inletModepnl.ParentUserControl = this;
             inletModepnl.SetEditor(inlet);
             

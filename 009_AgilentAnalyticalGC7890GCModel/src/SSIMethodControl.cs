@@ -452,7 +452,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.spactHeaterTemp.SetSetpointRange(metadata.Temperatures.Minimum, metadata.Temperatures.Maximum);
 
             inletModepnl.Inlet = m_gcInlet;
-            this.inletModepnl.Load_Panel(DeviceTypeID.Inlet, m_HasCapillaryColumn, m_GC, m_gcInlet.GetConnectedColumn(m_gcInlet.ConnectionId(0)), m_gcInlet.ConnectionId(0));
+            this.inletModepnl.Load_Panel(m_gcInlet.TypeId, m_HasCapillaryColumn, m_GC, m_gcInlet.GetConnectedColumn(m_gcInlet.ConnectionId(0)), m_gcInlet.ConnectionId(0));
             this.inletModepnl.ParentUserControl = this;
             this.inletModepnl.SetEditor(inlet);
 

@@ -176,7 +176,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             spactSeptumPurgeFlow.SetSetpointRange(metadata.SeptumPurgeFlow.Minimum, metadata.SeptumPurgeFlow.Maximum);
             spactHeaterTemp.SetSetpointRange(metadata.Temperatures.Minimum, metadata.Temperatures.Maximum);
             inletModepnl.Inlet = m_gcInlet;
-            inletModepnl.Load_Panel(DeviceTypeID.Inlet, m_HasCapillaryColumn, m_GC, m_gcInlet.GetConnectedColumn(m_gcInlet.ConnectionId(0)), m_gcInlet.ConnectionId(0));
+            inletModepnl.Load_Panel(m_gcInlet.TypeId, m_HasCapillaryColumn, m_GC, m_gcInlet.GetConnectedColumn(m_gcInlet.ConnectionId(0)), m_gcInlet.ConnectionId(0));
             inletModepnl.ParentUserControl = this;
             inletModepnl.SetEditor(inlet);
             // The gas saver group is shown and enabled only when a capillary column is connected.

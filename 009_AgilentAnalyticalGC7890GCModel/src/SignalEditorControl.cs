@@ -334,6 +334,10 @@ public partial class SignalEditorControl : GCComponentEditor
 
     private void SetupSignalEventGrid()
     {
+        // Mono re-selects the open combo box editor's item (EditOnEnter) whenever a combo
+        // column's list changes and throws when it has none, so the editor is detached first.
+        if (this.dgSignalEvents.EditingControl is ComboBox && this.dgSignalEvents.Rows.Count > 0)
+            this.dgSignalEvents.Rows[0].Cells[0].DetachEditingControl();
         this.seSig.Items.Clear();
         this.seEvent.Items.Clear();
 

@@ -54,6 +54,7 @@ namespace GCMethodEditorExample
             }
             cm.supplement = m_supplement;
             cm.configuration.GCConfiguration = m_client.GetEffectiveConfiguration(null);
+            cm.configuration.Counter = m_client.GetCounterConfiguration(null);
             cm.configuration.ConnectionSettings = new ConnectionSettings
             {
                 SerialNumber = id.SerialNumber,

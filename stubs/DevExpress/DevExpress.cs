@@ -86,6 +86,16 @@ namespace DevExpress.XtraTab
         public XtraTabPage() { }
         public XtraTabPage(string text) : base(text) { }
 
+        /// <summary>Repaints the header strip, which shows the page's text.</summary>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (Parent != null)
+            {
+                Parent.Invalidate();
+            }
+        }
+
         /// <summary>The tab control that holds this page.</summary>
         public XtraTabControl TabControl { get { return Parent as XtraTabControl; } }
 

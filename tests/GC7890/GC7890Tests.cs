@@ -63,6 +63,8 @@ namespace Tests.GC7890
                 TextBox time = BoundBox(form, qp, UnitsTypes.Time, 2.5);
                 TextBox volume = BoundBox(form, qp, UnitsTypes.Volume, 5);
                 qp.SetEmptyPrompt(volume, "use method value");
+                int changes = 0;
+                qp.StateChanged += (s, e) => changes++;
                 qp.StartupBinding();
                 form.Show();
                 Application.DoEvents();
@@ -72,11 +74,15 @@ namespace Tests.GC7890
                 Type(time, "30 " + u18N.second);
                 Assert.Equal(0.5, qp.GetRawValue(time), 12);
                 Assert.True(qp.AreOK());
+                // a change is a new state; checking or re-entering the same value is not
+                Type(time, "0.5");
+                Assert.Equal(1, changes);
 
                 // above the 999.99 min limit: rejected, the raw value is kept and the error shown
                 Type(time, "5000");
                 Assert.Equal(0.5, qp.GetRawValue(time), 12);
                 Assert.NotEqual(string.Empty, qp.Errors.GetError(time));
+                Assert.Equal(2, changes);
 
                 // an empty entry means "no value" where allowed
                 Type(volume, "");

@@ -42,6 +42,7 @@ namespace Tests.GCConfig
             GCContextualMethod cm = new GCContextualMethod();
             cm.method = Client.GetMethod(null);
             cm.configuration.GCConfiguration = Client.GetEffectiveConfiguration(null);
+            cm.configuration.Counter = Client.GetCounterConfiguration(null);
             cm.configuration.ConnectionSettings = new ConnectionSettings { SerialNumber = id.SerialNumber, ModelName = id.Model, GCName = id.Name };
             return new GasChromatograph(cm);
         }

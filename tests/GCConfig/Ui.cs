@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -32,38 +33,62 @@ namespace Tests.GCConfig
         }
 
         /// <summary>
-        /// Shows <paramref name="form"/> modally, runs <paramref name="user"/> inside its loop,
-        /// closes every message box that follows (their texts go to <paramref name="messages"/>)
-        /// and closes the form if the user step left it open.
+        /// Runs <paramref name="show"/> (which shows a dialog modally) and runs the steps one per tick inside its loop
+        /// (a step may open a nested dialog: the next steps run in that dialog's loop), answers OK to
+        /// every message box that comes up (its text goes to <paramref name="messages"/>), and closes the
+        /// dialogs the steps left open.
         /// </summary>
-        public static DialogResult Dialog(Form form, Action<Form> user, System.Collections.Generic.List<string> messages = null)
+        public static DialogResult Dialog(Func<DialogResult> show, List<string> messages, params Action[] steps)
         {
-            bool done = false;
+            int next = 0;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
+                Form top = null;
                 foreach (Form open in Application.OpenForms)
                 {
                     if (open.GetType().Name == "MessageBoxForm" && !open.InvokeRequired)
                     {
                         if (messages != null)
                             messages.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
-                        open.Close();
+                        // Answered with its OK button where it has one, else closed.
+                        Button ok = null;
+                        foreach (Control c in open.Controls)
+                            if (c is Button && c.Text == "OK") ok = (Button)c;
+                        if (ok != null) ok.PerformClick(); else open.Close();
                         return;
                     }
+                    if (open.Visible) top = open;
                 }
-                if (!done)
-                {
-                    done = true;
-                    form.BeginInvoke((Action)(() => user(form)));
-                }
-                else if (form.Visible)
-                    form.Close();
+                if (top == null)
+                    return;
+                if (next < steps.Length)
+                    top.BeginInvoke(steps[next++]);
+                else
+                    top.Close();
             };
             timer.Start();
-            DialogResult result = form.ShowDialog();
-            timer.Stop();
-            return result;
+            try { return show(); }
+            finally { timer.Stop(); }
+        }
+
+        /// <summary>The open form of type T (a nested dialog).</summary>
+        public static T Open<T>() where T : Form
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f is T) return (T)f;
+            throw new InvalidOperationException(typeof(T).Name + " is not open");
+        }
+
+        /// <summary>Sets a quantity box of a dialog in raw units through its QuantityProvider.</summary>
+        public static void SetRaw(object dialog, string box, double raw)
+        {
+            Field<Agilent.Analytical.UIShared.QuantityProvider>(dialog, "qtyProvider").SetRawValue(Field<Control>(dialog, box), raw);
+        }
+
+        public static void Click(object dialog, string button)
+        {
+            Field<Button>(dialog, button).PerformClick();
         }
     }
 }

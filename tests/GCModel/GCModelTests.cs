@@ -117,6 +117,23 @@ namespace Tests.GCModel
         }
 
         [Fact]
+        public void Validity_AnOutOfRangeSetpointMarksItsPage()
+        {
+            GasChromatograph gc = host.Load();
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                Assert.True(editor.CheckValidity());
+                TabPage ovenPage = UI.Tabs(editor).TabPages.Cast<TabPage>().Single(p => p.Controls[0] is OvenEditor);
+                gc.OvenParameters.Setpoints.Temperature.InitialValue = 600;   // above the oven's 325 C maximum
+                ((OvenEditor)ovenPage.Controls[0]).Renew();
+                Assert.False(editor.CheckValidity());
+                Assert.Equal(MethodEditor.AlarmColorTab, ((ToolStripButton)ovenPage.Tag).BackColor);
+            }
+        }
+
+        [Fact]
         public void Inlet_SplitFlowsFollowSplitRatioAndColumnFlow()
         {
             GasChromatograph gc = host.Load();
@@ -237,6 +254,22 @@ namespace Tests.GCModel
         }
 
         [Fact]
+        public void SecondMethod_ValvesAndLtm()
+        {
+            GasChromatograph gc = host.Load();
+            GCValve valve = gc.Valves.Single();
+            Assert.Equal(ValveType.GasSampling, valve.Type);
+            Assert.Equal(0.5, valve.Method.GasSamplingValve.LoadTime, 6);
+            Assert.Equal(-1, gc.MPVLocation());
+            Assert.Equal(100, gc.ValveBox.Temperature, 6);
+            GCLtm ltm = gc.Ltms.Single();
+            Assert.Equal(2, ltm.Id);
+            Assert.Equal(260, ltm.MaxTemp, 6);          // the override, not the column's 325
+            Assert.Equal(50 + 30 * 2, gc.GCColumns.GetColumnTemperature(2, 3), 6);
+            Assert.Equal(40, gc.GCColumns.GetColumnTemperature(0, 0), 6);   // oven-heated column
+        }
+
+        [Fact]
         public void SecondMethod_PagesLoadAndDownloadUnchanged()
         {
             GasChromatograph gc = host.Load();
@@ -247,6 +280,8 @@ namespace Tests.GCModel
                 string[] labels = UI.Tabs(editor).TabPages.Cast<TabPage>().Select(p => ((IGCComponentEditor)p.Controls[0]).Label).ToArray();
                 Assert.Contains("Aux Heaters", labels);
                 Assert.DoesNotContain("_" + "Backflush", labels.Select(l => l.TrimEnd(':')));
+                Assert.Contains(UI.All(editor).OfType<LTMMethodControl>(), l => l.Label.StartsWith("LTM"));
+                Assert.NotNull(UI.Page<ValvesEditor>(editor));
                 editor.Extract();
                 host.SendMethod(gc);
                 AuditTrailEntryType[] diff = gc.GetAuditTrail(host.Load()).AuditTrailEntryType;

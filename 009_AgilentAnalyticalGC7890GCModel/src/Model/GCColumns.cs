@@ -14,7 +14,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// (method.GC.Column), and the flow solver that ties a column's inlet pressure, outlet
     /// pressure, temperature and gas to its flow, velocity and hold-up time.
     /// </summary>
-    public class GCColumn
+    public partial class GCColumn
     {
         public const int MAX_GCCOLUMNS = 6;
 

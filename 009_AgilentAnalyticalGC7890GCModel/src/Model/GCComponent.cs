@@ -8,7 +8,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// One module of the GC (inlet, detector, oven, heater, valve, …) seen through its part of the
     /// contextual method. Id is the module's position (0 = front, 1 = back, …).
     /// </summary>
-    public class GCComponent
+    public partial class GCComponent
     {
         protected readonly GasChromatograph m_gc;
         private readonly int m_id;
@@ -74,7 +74,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// A place a column end connects to: an inlet, detector, aux channel, the atmosphere or a
     /// vacuum. GetPressure is the gauge pressure at that point.
     /// </summary>
-    public class ConnectionTarget : GCComponent
+    public partial class ConnectionTarget : GCComponent
     {
         public ConnectionTarget(GasChromatograph gc, int id) : base(gc, id) { }
 

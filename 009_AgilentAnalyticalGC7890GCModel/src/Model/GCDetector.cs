@@ -8,7 +8,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// A detector: its method is method.GC.Detector[Id], its gases Variable.Detector[Id]. Its
     /// connection point (front/back) is where a column's outlet ends.
     /// </summary>
-    public class GCDetector : GCGasSource
+    public partial class GCDetector : GCGasSource
     {
         private readonly DeviceTypeID m_type;
         private string m_labelGas1, m_labelGas2, m_labelSignal1, m_labelSignal2;

@@ -9,7 +9,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// pressure/flow module, PCM, QQQ EPC). Each channel has a connection point, a gas, an on/off
     /// state and a pressure or flow program.
     /// </summary>
-    public class GCGasSource : ConnectionTarget
+    public partial class GCGasSource : ConnectionTarget
     {
         /// <summary>Ramps allowed in a pressure or flow program of an aux channel.</summary>
         public const int MAX_PNEUMATIC_RAMPS = 3;

@@ -22,7 +22,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// Fixed.Inlet[Id] and its gas Variable.Inlet[Id]. Channel 0 is the carrier that feeds the
     /// column at the inlet's connection point.
     /// </summary>
-    public class GCInlet : GCGasSource
+    public partial class GCInlet : GCGasSource
     {
         /// <summary>Lowest inlet temperature reachable with compressed-air cooling.</summary>
         public const double CRYO_AIR_TEMPERATURE_RANGE_MIN = 10.0;
@@ -362,7 +362,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// A pneumatics control module used as an inlet: channel A is the carrier, channel B the
     /// septum purge. Its method is method.GC.Inlet[2 + Id] (after the front and back inlets).
     /// </summary>
-    public class GCPcmInlet : GCInlet
+    public partial class GCPcmInlet : GCInlet
     {
         public GCPcmInlet(GasChromatograph gc, int id) : base(gc, id, DeviceTypeID.OnOff) { }
 
@@ -454,7 +454,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// An aux pressure control module: three channels, each with its own gas and pressure
     /// program (method.GC.AuxPressure at position Id * 3 + channel).
     /// </summary>
-    public class GCApcInlet : GCInlet
+    public partial class GCApcInlet : GCInlet
     {
         public GCApcInlet(GasChromatograph gc, int id) : base(gc, id, DeviceTypeID.AuxPressureController) { }
 

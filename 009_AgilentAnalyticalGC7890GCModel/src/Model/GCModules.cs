@@ -6,7 +6,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// <summary>
     /// A valve: its kind and loop are in Variable.Valve[Id], its method in method.GC.Valve[Id].
     /// </summary>
-    public class GCValve : GCComponent
+    public partial class GCValve : GCComponent
     {
         public const int MaxValves = 8;
 
@@ -54,7 +54,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// (N2/Ar). The instrument reports none through this contract, so GasChromatograph.QQQ is
     /// null; the class is what the QQQ editor and the readiness page expect.
     /// </summary>
-    public class QQQEpc : GCGasSource
+    public partial class QQQEpc : GCGasSource
     {
         private readonly GasID[] m_gases = { GasID.Helium, GasID.Nitrogen };
         private readonly double[] m_defaultFlows = { 2.25, 1.5 };
@@ -82,7 +82,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// (Variable.MSS), so GasChromatograph.MSS is null; FixConfig.Model names the station variant
     /// and Method.Setpoints.CarrierFlow the flow it takes from the inlet.
     /// </summary>
-    public class MINISampleStation : GCComponent
+    public partial class MINISampleStation : GCComponent
     {
         public const string ENHANCED_ONESTAGE_TD = "ENHANCED_ONESTAGE_TD";
 
@@ -113,7 +113,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     }
 
     /// <summary>The automatic liquid sampler: method.ALS, Fixed.ALS and Variable.ALS.</summary>
-    public class AlsComponent
+    public partial class AlsComponent
     {
         /// <summary>Smallest syringe (µL), used when the injector reports none.</summary>
         public const double SYRINGE_VOLUME_RANGE_MIN = 0.5;
@@ -144,7 +144,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// The diagnostic counters: Method holds which are enabled (method.GC.Counter),
     /// Configuration what each counter is (configuration.Counter), index for index.
     /// </summary>
-    public class GCCounter
+    public partial class GCCounter
     {
         private readonly GasChromatograph m_gc;
 

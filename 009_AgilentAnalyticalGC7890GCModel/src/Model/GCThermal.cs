@@ -4,7 +4,7 @@ using Agilent.Analytical.WS7890.Client;
 namespace Agilent.Analytical.GC7890.GCModel
 {
     /// <summary>The column oven: its method is method.GC.Oven.</summary>
-    public class GCOven : GCComponent
+    public partial class GCOven : GCComponent
     {
         public GCOven(GasChromatograph gc) : base(gc, 0) { }
 
@@ -34,7 +34,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// A low thermal mass column module: its configuration is the column's LTM part
     /// (GC_ColumnInfo.LTM) and its method the column method's LTM program.
     /// </summary>
-    public class GCLtm : GCComponent
+    public partial class GCLtm : GCComponent
     {
         public GCLtm(GasChromatograph gc, int columnId) : base(gc, columnId) { }
 
@@ -83,7 +83,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// An auxiliary thermal zone: its method is the method.GC.AuxThermalZone entry at its
     /// position, its user configuration Variable.AuxHeater[Id].
     /// </summary>
-    public class AuxHeater : GCComponent
+    public partial class AuxHeater : GCComponent
     {
         public AuxHeater(GasChromatograph gc, int id) : base(gc, id) { }
 

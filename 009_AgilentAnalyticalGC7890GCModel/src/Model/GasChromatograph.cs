@@ -12,7 +12,7 @@ namespace Agilent.Analytical.GC7890.GCModel
     /// {method, supplement, configuration}. The components work directly on the contract's
     /// objects, so ContextualMethod always holds the edited method.
     /// </summary>
-    public class GasChromatograph
+    public partial class GasChromatograph
     {
         public const int maxPersistentRuntimeEvents = 25;
         public const int maxVolatileRuntimeEvents = 25;

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Agilent.Analytical.ColumnDB;
+using Agilent.Analytical.GC7890;
+using Agilent.Analytical.GC7890.GCModel;
+using Agilent.Analytical.WS7890.Client;
+using Xunit;
+
+namespace Tests.GCConfig
+{
+    public class ConfigEditorTests : IClassFixture<GCConfigFixture>
+    {
+        const double Psi = 68947.572931683613;
+        readonly GCConfigFixture fx;
+
+        public ConfigEditorTests(GCConfigFixture fx)
+        {
+            this.fx = fx;
+        }
+
+        static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (Control d in All(k)) yield return d;
+            }
+        }
+
+        static T Page<T>(ConfigEditor ce) where T : Control
+        {
+            return All(ce).OfType<T>().First();
+        }
+
+        /// <summary>Selects the configuration page holding T (the page left is extracted, as by a click on the tab).</summary>
+        static T Show<T>(ConfigEditor ce) where T : Control
+        {
+            DevExpress.XtraTab.XtraTabControl tabs = Ui.Field<DevExpress.XtraTab.XtraTabControl>(ce, "tabConfig");
+            T page = Page<T>(ce);
+            tabs.SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)page.Parent;
+            Application.DoEvents();
+            return page;
+        }
+
+        [Fact]
+        public void ConfigurationEditsGoToTheGCAndComeBack()
+        {
+            // One free column in the inventory of the column database stand-in.
+            DBAccess.InventoryFile = Path.Combine(Path.GetTempPath(), "helper9-inventory-" + Guid.NewGuid().ToString("N") + ".xml");
+            DBAccess.SaveInventory(new List<Column> { new Column { Name = "wax", Type = "capillary", SerialNumber = "INV-9", NominalLength = 30, NominalDiameter = 0.00025, FilmThickness = 2.5e-7, MaxTemperature = 250 } });
+            List<MethodEditor.SetGCEventArgs> calibrations = new List<MethodEditor.SetGCEventArgs>(), locks = new List<MethodEditor.SetGCEventArgs>();
+            List<string> messages = new List<string>();
+            double holdup29 = 0;
+            Ui.Run(() =>
+            {
+                GasChromatograph gc = fx.Load();
+                using (Form form = new Form { Size = new Size(1100, 800) })
+                {
+                    MethodEditor me = new MethodEditor { Dock = DockStyle.Fill };
+                    ConfigEditor ce = new ConfigEditor { Dock = DockStyle.Fill };
+                    TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+                    tabs.TabPages.Add("Method");
+                    tabs.TabPages.Add("Configuration");
+                    tabs.TabPages[0].Controls.Add(me);
+                    tabs.TabPages[1].Controls.Add(ce);
+                    form.Controls.Add(tabs);
+                    me.CalibrateRequest += (s, e) => calibrations.Add(e);
+                    me.LockColumnRequest += (s, e) => locks.Add(e);
+                    form.Show();
+                    tabs.SelectedIndex = 1;
+                    me.Setup(gc, false);
+                    ce.theMethodEditor = me;
+                    ce.GC = gc;
+                    Application.DoEvents();
+
+                    // Miscellaneous: pressure units and valve 2 (a gas sampling valve named "GSV 2").
+                    MiscConfig misc = Show<MiscConfig>(ce);
+                    ComboBox units = Ui.Field<ComboBox>(misc, "cboPressureUnits");
+                    units.SelectedItem = WrapEnum<PressureUnitsEnum>.GetItem(units.Items, PressureUnitsEnum.kPa);
+                    DataGridView valves = Ui.Field<DataGridView>(misc, "dgvValves");
+                    DataGridViewColumn typeCol = Ui.Field<DataGridViewColumn>(misc, "colValveType"), nameCol = Ui.Field<DataGridViewColumn>(misc, "colName");
+                    valves.CurrentCell = valves[typeCol.Index, 1];
+                    valves.BeginEdit(true);
+                    ComboBox edit = (ComboBox)valves.EditingControl;
+                    edit.SelectedItem = WrapEnum<ValveType>.GetItem(edit.Items, ValveType.GasSampling);
+                    valves.EndEdit();
+                    valves.CurrentCell = valves[nameCol.Index, 1];
+                    valves.BeginEdit(true);
+                    valves.EditingControl.Text = "GSV 2";
+                    valves.EndEdit();
+                    ce.Extract();
+                    Console.WriteLine("misc: units={0} valve2={1} {2}", gc.PressureUnits, gc.ContextualMethod.configuration.GCConfiguration.Variable.Valve[1].Type, gc.ContextualMethod.configuration.GCConfiguration.Variable.Valve[1].Name);
+
+                    // Columns: install the inventory column in position 4, lock it, calibrate its length.
+                    ColumnConfig columns = Show<ColumnConfig>(ce);
+                    DataGridView grid = Ui.Field<DataGridView>(columns, "gridColumnInfo");
+                    grid.CurrentCell = grid[1, 3];
+                    Ui.Dialog(() => { Ui.Click(columns, "btnInstall"); return DialogResult.OK; }, messages,
+                        () => { Form inv = Application.OpenForms.Cast<Form>().First(f => f.Text == "Column inventory"); ((ListBox)inv.Controls[0]).SelectedIndex = 0; inv.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(); });
+                    grid.CancelEdit();      // the inlet list opened for editing is left as it is
+                    GC_ColumnInfo info = gc.GCColumns.ColumnConfiguration[3];
+                    Console.WriteLine("install: {0} {1} {2} in={3}", info.SerialNumber, info.Present, info.NominalLength, info.InletConnection);
+                    Ui.Dialog(() => { Ui.Call(columns, "btnLock_Click", null, EventArgs.Empty); return DialogResult.OK; }, messages);
+                    Console.WriteLine("lock: {0} {1} [{2}]", info.Locked, info.LockedSpecified, string.Join("|", messages));
+                    CalibrationConditions cond = ColumnConfig.MakeCalibrationConditions(gc, info);
+                    holdup29 = Agilent.Analytical.UIShared.FlowEngine.ColumnHoldup(cond.InletPressure, 0, cond.OvenTemperature, 29, 0.00025, 2.5e-7, cond.CarrierGas);
+                    Ui.Dialog(() => { Ui.Click(columns, "btnCalibrate"); return DialogResult.OK; }, messages,
+                        () => { Form cal = Application.OpenForms.Cast<Form>().First(f => f.Text.StartsWith("Calibrate column")); cal.Controls.OfType<TextBox>().First().Text = holdup29.ToString("R"); cal.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(); });
+                    Console.WriteLine("cal: {0} {1} events={2}/{3}", info.CalculatedLength, info.CalibrationMode, calibrations.Count, locks.Count);
+
+                    // Modules: the aux EPC's second channel carries nitrogen.
+                    ModulesConfig modules = Show<ModulesConfig>(ce);
+                    ModAPCInfo apc = All(modules).OfType<ModAPCInfo>().First();
+                    ModuleInfo[] channels = Ui.Field<ModuleInfo[]>(apc, "m_channels");
+                    channels[1].GasSelected = GasID.Nitrogen;
+                    ce.Extract();
+                    Console.WriteLine("apc: {0}", gc.ContextualMethod.configuration.GCConfiguration.Variable.APC[0].Channel[1].Gas);
+                    fx.Client.SetUserConfiguration(gc.ContextualMethod.configuration.GCConfiguration.Variable);
+                }
+            });
+            VariableConfiguration back = fx.Client.GetUserConfiguration(null);
+            Console.WriteLine("back: {0} {1} {2} {3} {4} {5} {6}", back.PressureUnits, back.Valve[1].Type, back.Valve[1].Name, back.Column[3].SerialNumber, back.Column[3].Locked, back.Column[3].CalculatedLength, back.APC[0].Channel[1].Gas);
+        }
+    }
+}
