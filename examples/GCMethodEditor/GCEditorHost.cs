@@ -62,7 +62,10 @@ namespace GCMethodEditorExample
                 GCName = id.Name,
                 WsdlVersion = m_client.GetWSDLVersion(null),
             };
-            return new GasChromatograph(cm);
+            GasChromatograph gc = new GasChromatograph(cm);
+            // The editors show pressures in the GC's configured units.
+            Agilent.Analytical.UIShared.Units.Notifier.CurrentUnits = Agilent.Analytical.GC7890.Utility.wsPU(gc.PressureUnits);
+            return gc;
         }
 
         /// <summary>Sends the edited method (the editor's Download).</summary>

@@ -10,6 +10,7 @@ using Utilities = counter::Utilities;
 
 namespace Tests.Counter
 {
+    [Collection("GCModel windows")]
     public class CounterTests : IClassFixture<GCConfigFixture>
     {
         readonly GCConfigFixture fx;

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Tests.GCConfig
 {
+    [Collection("GCModel windows")]
     public class CalculatorTests : IClassFixture<GCConfigFixture>
     {
         const double Psi = 68947.572931683613;
@@ -117,6 +118,8 @@ namespace Tests.GCConfig
                 GasChromatograph gc = fx.Load();
                 GC_ColumnInfo info = gc.GCColumns.ColumnConfiguration[2];     // COL-4, 30 m x 530 um, 1 um film
                 string db = CalibrationDb(info.SerialNumber);
+                // The dialog's own limit (5 m, in its cm); ColumnConfig overwrites it for the database's dialog.
+                ColCalMain.s_maxLengthAdjust = 500;
                 List<string> messages = new List<string>();
                 DialogResult result = Ui.Dialog(() => ColCalMain.calibratecol(ref info, gc, "3"), messages,
                     () => Ui.Click(Ui.Open<ColCalMain>(), "btnCalSetLength"),

@@ -12,6 +12,7 @@ using Xunit;
 
 namespace Tests.GCConfig
 {
+    [Collection("GCModel windows")]
     public class ConfigEditorTests : IClassFixture<GCConfigFixture>
     {
         const double Psi = 68947.572931683613;
@@ -54,76 +55,101 @@ namespace Tests.GCConfig
             DBAccess.SaveInventory(new List<Column> { new Column { Name = "wax", Type = "capillary", SerialNumber = "INV-9", NominalLength = 30, NominalDiameter = 0.00025, FilmThickness = 2.5e-7, MaxTemperature = 250 } });
             List<MethodEditor.SetGCEventArgs> calibrations = new List<MethodEditor.SetGCEventArgs>(), locks = new List<MethodEditor.SetGCEventArgs>();
             List<string> messages = new List<string>();
-            double holdup29 = 0;
-            Ui.Run(() =>
+            try
             {
-                GasChromatograph gc = fx.Load();
-                using (Form form = new Form { Size = new Size(1100, 800) })
-                {
-                    MethodEditor me = new MethodEditor { Dock = DockStyle.Fill };
-                    ConfigEditor ce = new ConfigEditor { Dock = DockStyle.Fill };
-                    TabControl tabs = new TabControl { Dock = DockStyle.Fill };
-                    tabs.TabPages.Add("Method");
-                    tabs.TabPages.Add("Configuration");
-                    tabs.TabPages[0].Controls.Add(me);
-                    tabs.TabPages[1].Controls.Add(ce);
-                    form.Controls.Add(tabs);
-                    me.CalibrateRequest += (s, e) => calibrations.Add(e);
-                    me.LockColumnRequest += (s, e) => locks.Add(e);
-                    form.Show();
-                    tabs.SelectedIndex = 1;
-                    me.Setup(gc, false);
-                    ce.theMethodEditor = me;
-                    ce.GC = gc;
-                    Application.DoEvents();
-
-                    // Miscellaneous: pressure units and valve 2 (a gas sampling valve named "GSV 2").
-                    MiscConfig misc = Show<MiscConfig>(ce);
-                    ComboBox units = Ui.Field<ComboBox>(misc, "cboPressureUnits");
-                    units.SelectedItem = WrapEnum<PressureUnitsEnum>.GetItem(units.Items, PressureUnitsEnum.kPa);
-                    DataGridView valves = Ui.Field<DataGridView>(misc, "dgvValves");
-                    DataGridViewColumn typeCol = Ui.Field<DataGridViewColumn>(misc, "colValveType"), nameCol = Ui.Field<DataGridViewColumn>(misc, "colName");
-                    valves.CurrentCell = valves[typeCol.Index, 1];
-                    valves.BeginEdit(true);
-                    ComboBox edit = (ComboBox)valves.EditingControl;
-                    edit.SelectedItem = WrapEnum<ValveType>.GetItem(edit.Items, ValveType.GasSampling);
-                    valves.EndEdit();
-                    valves.CurrentCell = valves[nameCol.Index, 1];
-                    valves.BeginEdit(true);
-                    valves.EditingControl.Text = "GSV 2";
-                    valves.EndEdit();
-                    ce.Extract();
-                    Console.WriteLine("misc: units={0} valve2={1} {2}", gc.PressureUnits, gc.ContextualMethod.configuration.GCConfiguration.Variable.Valve[1].Type, gc.ContextualMethod.configuration.GCConfiguration.Variable.Valve[1].Name);
-
-                    // Columns: install the inventory column in position 4, lock it, calibrate its length.
-                    ColumnConfig columns = Show<ColumnConfig>(ce);
-                    DataGridView grid = Ui.Field<DataGridView>(columns, "gridColumnInfo");
-                    grid.CurrentCell = grid[1, 3];
-                    Ui.Dialog(() => { Ui.Click(columns, "btnInstall"); return DialogResult.OK; }, messages,
-                        () => { Form inv = Application.OpenForms.Cast<Form>().First(f => f.Text == "Column inventory"); ((ListBox)inv.Controls[0]).SelectedIndex = 0; inv.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(); });
-                    grid.CancelEdit();      // the inlet list opened for editing is left as it is
-                    GC_ColumnInfo info = gc.GCColumns.ColumnConfiguration[3];
-                    Console.WriteLine("install: {0} {1} {2} in={3}", info.SerialNumber, info.Present, info.NominalLength, info.InletConnection);
-                    Ui.Dialog(() => { Ui.Call(columns, "btnLock_Click", null, EventArgs.Empty); return DialogResult.OK; }, messages);
-                    Console.WriteLine("lock: {0} {1} [{2}]", info.Locked, info.LockedSpecified, string.Join("|", messages));
-                    CalibrationConditions cond = ColumnConfig.MakeCalibrationConditions(gc, info);
-                    holdup29 = Agilent.Analytical.UIShared.FlowEngine.ColumnHoldup(cond.InletPressure, 0, cond.OvenTemperature, 29, 0.00025, 2.5e-7, cond.CarrierGas);
-                    Ui.Dialog(() => { Ui.Click(columns, "btnCalibrate"); return DialogResult.OK; }, messages,
-                        () => { Form cal = Application.OpenForms.Cast<Form>().First(f => f.Text.StartsWith("Calibrate column")); cal.Controls.OfType<TextBox>().First().Text = holdup29.ToString("R"); cal.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(); });
-                    Console.WriteLine("cal: {0} {1} events={2}/{3}", info.CalculatedLength, info.CalibrationMode, calibrations.Count, locks.Count);
-
-                    // Modules: the aux EPC's second channel carries nitrogen.
-                    ModulesConfig modules = Show<ModulesConfig>(ce);
-                    ModAPCInfo apc = All(modules).OfType<ModAPCInfo>().First();
-                    ModuleInfo[] channels = Ui.Field<ModuleInfo[]>(apc, "m_channels");
-                    channels[1].GasSelected = GasID.Nitrogen;
-                    ce.Extract();
-                    Console.WriteLine("apc: {0}", gc.ContextualMethod.configuration.GCConfiguration.Variable.APC[0].Channel[1].Gas);
-                    fx.Client.SetUserConfiguration(gc.ContextualMethod.configuration.GCConfiguration.Variable);
-                }
-            });
+                Ui.Run(() => EditAndSend(calibrations, locks, messages));
+            }
+            finally
+            {
+                // The pressure units are global to the editors: back to the other tests' psi.
+                Agilent.Analytical.UIShared.Units.Notifier.CurrentUnits = Agilent.Analytical.UIShared.Units.EPressureUnits.psi;
+            }
             VariableConfiguration back = fx.Client.GetUserConfiguration(null);
-            Console.WriteLine("back: {0} {1} {2} {3} {4} {5} {6}", back.PressureUnits, back.Valve[1].Type, back.Valve[1].Name, back.Column[3].SerialNumber, back.Column[3].Locked, back.Column[3].CalculatedLength, back.APC[0].Channel[1].Gas);
+            // What the GC holds now: the new units, valve, column and gas, and the gases left alone.
+            Assert.Equal(PressureUnitsEnum.kPa, back.PressureUnits);
+            Assert.Equal(ValveType.GasSampling, back.Valve[1].Type);
+            Assert.Equal("GSV 2", back.Valve[1].Name);
+            Assert.Equal(1.0, back.Valve[1].LoopVolume);
+            Assert.Equal("INV-9", back.Column[3].SerialNumber);
+            Assert.True(back.Column[3].Present);
+            Assert.True(back.Column[3].Locked);
+            Assert.Equal(29, back.Column[3].CalculatedLength, 3);
+            Assert.Equal(Agilent.Analytical.WS7890.Client.CalibrationModeID.Length, back.Column[3].CalibrationMode);
+            Assert.Equal(GasID.Nitrogen, back.APC[0].Channel[1].Gas);
+            Assert.Equal(GasID.Helium, back.APC[0].Channel[0].Gas);
+            Assert.Equal(GasID.Nitrogen, back.Detector[0].MakeupGas);
+            Assert.Equal(GasID.Helium, back.Inlet[0].Gas);
+        }
+
+        void EditAndSend(List<MethodEditor.SetGCEventArgs> calibrations, List<MethodEditor.SetGCEventArgs> locks, List<string> messages)
+        {
+            GasChromatograph gc = fx.Load();
+            using (Form form = new Form { Size = new Size(1100, 800) })
+            {
+                MethodEditor me = new MethodEditor { Dock = DockStyle.Fill };
+                ConfigEditor ce = new ConfigEditor { Dock = DockStyle.Fill };
+                TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+                tabs.TabPages.Add("Method");
+                tabs.TabPages.Add("Configuration");
+                tabs.TabPages[0].Controls.Add(me);
+                tabs.TabPages[1].Controls.Add(ce);
+                form.Controls.Add(tabs);
+                me.CalibrateRequest += (s, e) => calibrations.Add(e);
+                me.LockColumnRequest += (s, e) => locks.Add(e);
+                form.Show();
+                tabs.SelectedIndex = 1;
+                me.Setup(gc, false);
+                ce.theMethodEditor = me;
+                ce.GC = gc;
+                Application.DoEvents();
+
+                // Miscellaneous: pressure units and valve 2 (a gas sampling valve named "GSV 2").
+                MiscConfig misc = Show<MiscConfig>(ce);
+                ComboBox units = Ui.Field<ComboBox>(misc, "cboPressureUnits");
+                units.SelectedItem = WrapEnum<PressureUnitsEnum>.GetItem(units.Items, PressureUnitsEnum.kPa);
+                DataGridView valves = Ui.Field<DataGridView>(misc, "dgvValves");
+                DataGridViewColumn typeCol = Ui.Field<DataGridViewColumn>(misc, "colValveType"), nameCol = Ui.Field<DataGridViewColumn>(misc, "colName");
+                valves.CurrentCell = valves[typeCol.Index, 1];
+                valves.BeginEdit(true);
+                ComboBox edit = (ComboBox)valves.EditingControl;
+                edit.SelectedItem = WrapEnum<ValveType>.GetItem(edit.Items, ValveType.GasSampling);
+                valves.EndEdit();
+                valves.CurrentCell = valves[nameCol.Index, 1];
+                valves.BeginEdit(true);
+                valves.EditingControl.Text = "GSV 2";
+                valves.EndEdit();
+                ce.Extract();
+                Assert.Equal(PressureUnitsEnum.kPa, gc.PressureUnits);
+
+                // Columns: install the inventory column in position 4, lock it, calibrate its length.
+                ColumnConfig columns = Show<ColumnConfig>(ce);
+                DataGridView grid = Ui.Field<DataGridView>(columns, "gridColumnInfo");
+                grid.CurrentCell = grid[1, 3];
+                Ui.Dialog(() => { Ui.Click(columns, "btnInstall"); return DialogResult.OK; }, messages,
+                    () => { Form inv = Application.OpenForms.Cast<Form>().First(f => f.Text == "Column inventory"); ((ListBox)inv.Controls[0]).SelectedIndex = 0; inv.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(); });
+                grid.CancelEdit();      // the inlet list opened for editing is left as it is
+                GC_ColumnInfo info = gc.GCColumns.ColumnConfiguration[3];
+                // Connected to the first source of the list, the front inlet.
+                Assert.Equal(PneumaticConnectionEnum.Front, info.InletConnection);
+                Ui.Dialog(() => { Ui.Call(columns, "btnLock_Click", null, EventArgs.Empty); return DialogResult.OK; }, messages);
+                Assert.Single(messages);      // the lock question, answered OK
+                Assert.Equal(4, Utility.GetFromXml<ColumnBarcodeData>(locks.Single().xmlInfo).ColumnId);
+                CalibrationConditions cond = ColumnConfig.MakeCalibrationConditions(gc, info);
+                double holdup29 = Agilent.Analytical.UIShared.FlowEngine.ColumnHoldup(cond.InletPressure, 0, cond.OvenTemperature, 29, 0.00025, 2.5e-7, cond.CarrierGas);
+                Ui.Dialog(() => { Ui.Click(columns, "btnCalibrate"); return DialogResult.OK; }, messages,
+                    () => { Form cal = Application.OpenForms.Cast<Form>().First(f => f.Text.StartsWith("Calibrate column")); cal.Controls.OfType<TextBox>().First().Text = holdup29.ToString("R"); cal.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(); });
+                CalibrationInfo sent = Utility.GetFromXml<CalibrationInfo>(calibrations.Single().xmlInfo);
+                Assert.Equal(3, sent.ColumnNumber);
+                Assert.Equal(29, sent.NewLength, 3);
+
+                // Modules: the aux EPC's second channel carries nitrogen.
+                ModulesConfig modules = Show<ModulesConfig>(ce);
+                ModAPCInfo apc = All(modules).OfType<ModAPCInfo>().First();
+                ModuleInfo[] channels = Ui.Field<ModuleInfo[]>(apc, "m_channels");
+                channels[1].GasSelected = GasID.Nitrogen;
+                ce.Extract();
+                fx.Client.SetUserConfiguration(gc.ContextualMethod.configuration.GCConfiguration.Variable);
+            }
         }
     }
 }

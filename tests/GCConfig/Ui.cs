@@ -41,6 +41,8 @@ namespace Tests.GCConfig
         public static DialogResult Dialog(Func<DialogResult> show, List<string> messages, params Action[] steps)
         {
             int next = 0;
+            bool busy = false;
+            Form stepForm = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -49,6 +51,8 @@ namespace Tests.GCConfig
                 {
                     if (open.GetType().Name == "MessageBoxForm" && !open.InvokeRequired)
                     {
+                        if (!open.Visible)
+                            return;
                         if (messages != null)
                             messages.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
                         // Answered with its OK button where it has one, else closed.
@@ -60,11 +64,17 @@ namespace Tests.GCConfig
                     }
                     if (open.Visible) top = open;
                 }
-                if (top == null)
+                // The next step waits until the last one has returned or has opened a dialog of its own.
+                if (top == null || (busy && top == stepForm))
                     return;
                 if (next < steps.Length)
-                    top.BeginInvoke(steps[next++]);
-                else
+                {
+                    Action step = steps[next++];
+                    busy = true;
+                    stepForm = top;
+                    top.BeginInvoke((Action)(() => { try { step(); } finally { busy = false; } }));
+                }
+                else if (!busy)
                     top.Close();
             };
             timer.Start();
