@@ -1235,6 +1235,7 @@ namespace Agilent.Analytical.GC7890.GCModel {
 				// unlocked. A cancelled dialog returns Cancel.
 				dr = colDef.Locked ? DialogResult.No : DialogResult.Yes;
 				colDef.Locked = !colDef.Locked;
+				colDef.LockedSpecified = true;
 				if (colDef.Locked) {
 					// Locking copies the inventory column's EMF data into the definition sent with
 					// the request, when the serial number is found.

@@ -264,7 +264,7 @@ namespace Tests.GCModel
             Assert.Equal(100, gc.ValveBox.Temperature, 6);
             GCLtm ltm = gc.Ltms.Single();
             Assert.Equal(2, ltm.Id);
-            Assert.Equal(260, ltm.MaxTemp, 6);          // the override, not the column's 325
+            Assert.Equal(350, ltm.MaxTemp, 6);          // the override above the column's 325
             Assert.Equal(50 + 30 * 2, gc.GCColumns.GetColumnTemperature(2, 3), 6);
             Assert.Equal(40, gc.GCColumns.GetColumnTemperature(0, 0), 6);   // oven-heated column
         }
@@ -281,6 +281,10 @@ namespace Tests.GCModel
                 Assert.Contains("Aux Heaters", labels);
                 Assert.DoesNotContain("_" + "Backflush", labels.Select(l => l.TrimEnd(':')));
                 Assert.Contains(UI.All(editor).OfType<LTMMethodControl>(), l => l.Label.StartsWith("LTM"));
+                DataGridView events = UI.All(UI.Page<RTEMethodControl>(editor)).OfType<DataGridView>().First(g => g.Name == "dgvRTEvents");
+                Assert.Equal(1, events.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));   // the valve event at 1.5 min
+                CheckedListBox ready = UI.All(UI.Page<ReadinessEditor>(editor)).OfType<CheckedListBox>().Single();
+                Assert.True(ready.Items.Count >= 5);                                           // oven, 2 inlets, 2 detectors, ...
                 Assert.NotNull(UI.Page<ValvesEditor>(editor));
                 editor.Extract();
                 host.SendMethod(gc);

@@ -484,7 +484,10 @@ namespace Agilent.Analytical.GC7890.GCModel
             return -1;
         }
 
-        /// <summary>Zones that can heat a column: the oven, then each aux heater.</summary>
+        /// <summary>
+        /// Zones that can heat a column: the oven, each aux heater, the valve box, and last the LTM
+        /// zone when the GC has LTM columns (only the first GCColumn.MAX_LTMCOLUMNS may use it).
+        /// </summary>
         public ThermalZoneID[] ZoneHeaters
         {
             get
@@ -498,6 +501,10 @@ namespace Agilent.Analytical.GC7890.GCModel
                 if (Fixed.ValveBox != null && Fixed.ValveBox.Present)
                 {
                     zones.Add(ThermalZoneID.ValveOven);
+                }
+                if (m_ltms.Length > 0)
+                {
+                    zones.Add(ThermalZoneID.COLUMN1);
                 }
                 return zones.ToArray();
             }
