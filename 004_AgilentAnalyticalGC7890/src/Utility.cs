@@ -1700,7 +1700,8 @@ namespace Agilent.Analytical.GC7890
             switch (detector)
             {
                 case DeviceTypeID.TCD: return u18N.MICROVOLTS;
-                case DeviceTypeID.uECD: return u18N.HERTZ;
+                case DeviceTypeID.uECD:
+                case DeviceTypeID.ECD: return u18N.HERTZ;
                 default: return u18N.PICOAMPS;
             }
         }

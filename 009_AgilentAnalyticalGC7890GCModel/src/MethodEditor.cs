@@ -1000,7 +1000,10 @@ namespace Agilent.Analytical.GC7890.GCModel {
 				ts.Items.Clear();
 				ts.Items.AddRange(btns);
 			} else {
-				ts = new ToolStrip(btns);
+				// The items are added after construction: Mono's ToolStrip(items) constructor leaves
+				// their Owner unset, and an item without owner is never painted.
+				ts = new ToolStrip();
+				ts.Items.AddRange(btns);
 				ts.AllowItemReorder = true;
 				ts.GripStyle = ToolStripGripStyle.Hidden;
 				ts.ImageScalingSize = new Size(36, 36);

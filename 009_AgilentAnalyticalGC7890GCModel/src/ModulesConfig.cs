@@ -149,18 +149,18 @@ namespace Agilent.Analytical.GC7890.GCModel
         {
             switch (det.TypeId)
             {
-                case DeviceTypeID.FID_TYPEID:
+                case DeviceTypeID.FID:
                 case DeviceTypeID.MSD_TYPEID:
                 case DeviceTypeID.PDD_TYPEID:
                 case DeviceTypeID.TSD_TYPEID:
                 case DeviceTypeID.MicroCell_TCD_TYPEID:
                     return new DetBurnerInfo(det);
-                case DeviceTypeID.TCD_TYPEID:
+                case DeviceTypeID.TCD:
                 case DeviceTypeID.TCD_I_TYPEID:
                     return new DetTCDInfo(det);
-                case DeviceTypeID.NPD_TYPEID:
+                case DeviceTypeID.NPD:
                     return new DetNPDInfo(det);
-                case DeviceTypeID.ECD_TYPEID:
+                case DeviceTypeID.ECD:
                     break;
             }
             return null;

@@ -518,8 +518,8 @@ namespace Agilent.Analytical.GC7890.GCModel
 
                 // The time is clamped to the range 0 to MaxRunTime. A blank or negative entry
                 // becomes 0, and a larger one becomes MaxRunTime. Time edits never touch position
-                // or value.
-                if( o == null || o == DBNull.Value || (double)o < 0)
+                // or value. A blank entry arrives as DBNull, or as an empty string under Mono.
+                if( o == null || o == DBNull.Value || "".Equals(o) || (double)o < 0)
                     row.Cells[RTETimeColumn.Index].Value = (double)0;
                 else if( (double)o > WSMetadata.Supplier.Current.Times.MaxRunTime)
                     row.Cells[RTETimeColumn.Index].Value = WSMetadata.Supplier.Current.Times.MaxRunTime;

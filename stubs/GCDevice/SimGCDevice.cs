@@ -62,13 +62,16 @@ namespace GCDeviceStandIn
 
         public RequestHeader RequestHeaderValue { get; set; }
 
-        /// <summary>Loads id.xml, configuration.xml, metadata.xml and method.xml from dataDir.</summary>
+        /// <summary>Loads id.xml, configuration.xml, metadata.xml, method.xml and (if there) counters.xml from dataDir.</summary>
         public SimGCDevice(string dataDir)
         {
             id = Load<InstrumentID>(dataDir, "id.xml");
             configuration = Load<GC_Configuration>(dataDir, "configuration.xml");
             metadata = Load<Metadata>(dataDir, "metadata.xml");
             method = Load<Method>(dataDir, "method.xml");
+            // The counters the instrument has configured (septum, liner, ...): optional.
+            if (File.Exists(Path.Combine(dataDir, "counters.xml")))
+                counters = Load<CounterInfo[]>(dataDir, "counters.xml");
             new Thread(SendLoop) { IsBackground = true, Name = "GCEvent sender" }.Start();
             ticker = new Timer(_ => Tick(), null, 200, 200);
         }
@@ -389,12 +392,63 @@ namespace GCDeviceStandIn
                     },
                     Thermal = new StatusThermal { Actual = i.Setpoints != null && i.Setpoints.Temperature != null ? RampValueAt(i.Setpoints.Temperature, RunMinutes) : 0 },
                 }).ToArray();
+            FillModuleStatus(status);
             if (valves.Count > 0)
             {
                 status.MPVPosition = valves.Values.First();
                 status.MPVPositionSpecified = true;
             }
             return status;
+        }
+
+        /// <summary>
+        /// Actuals of the detectors (per configured detector position), column flows and LTM
+        /// temperatures (per configured column), aux heaters (per configured heater position) and
+        /// the valve box: each at its method setpoint at the current run time.
+        /// </summary>
+        void FillModuleStatus(Status status)
+        {
+            MethodGC gc = method.GC ?? new MethodGC();
+            GC_ConfigurationFixed fixedConfig = configuration.Fixed ?? new GC_ConfigurationFixed();
+            int detectors = fixedConfig.Detector == null ? 0 : fixedConfig.Detector.Length;
+            status.Detector = new StatusDetector[detectors];
+            for (int i = 0; i < detectors; i++)
+            {
+                DetectorMethod d = gc.Detector == null ? null : gc.Detector.FirstOrDefault(m => m != null && m.Position == i);
+                DetectorMethodSetpoints sp = d == null ? null : d.Setpoints;
+                status.Detector[i] = new StatusDetector
+                {
+                    Thermal = new StatusThermal { Actual = sp == null || sp.Heater != OnOffState.On ? 0 : sp.Temperature },
+                    EPC = new EPCDetectorStatus
+                    {
+                        Fuel_Actual = sp == null || sp.Fuel != OnOffState.On ? 0 : sp.FuelFlow,
+                        Utility_Actual = sp == null || sp.Utility != OnOffState.On ? 0 : sp.UtilityFlow,
+                        Makeup_Actual = sp == null || sp.Makeup != OnOffState.On ? 0 : sp.MakeupFlow,
+                    },
+                };
+            }
+            int columns = configuration.Variable == null || configuration.Variable.Column == null ? 0 : configuration.Variable.Column.Length;
+            status.ColumnFlow = new double[columns];
+            status.LTM = new StatusLTM[columns];
+            for (int i = 0; i < columns; i++)
+            {
+                ColumnMethod c = gc.Column != null && i < gc.Column.Length ? gc.Column[i] : null;
+                RampControl flow = c == null || c.Setpoints == null ? null : c.Setpoints.Flow;
+                status.ColumnFlow[i] = flow == null || flow.State != OnOffState.On ? 0 : RampValueAt(flow, RunMinutes);
+                RampControl ltm = c == null || c.LTM == null ? null : c.LTM.Temperature;
+                status.LTM[i] = new StatusLTM { Temperature = ltm == null ? 0 : RampValueAt(ltm, RunMinutes) };
+            }
+            int heaters = fixedConfig.AuxHeater == null ? 0 : fixedConfig.AuxHeater.Length;
+            status.ThermalAux = new StatusThermal[heaters];
+            for (int i = 0; i < heaters; i++)
+            {
+                AuxThermalZoneMethod z = gc.AuxThermalZone == null ? null : gc.AuxThermalZone.FirstOrDefault(m => m != null && m.Position == i);
+                status.ThermalAux[i] = new StatusThermal { Actual = z == null || z.Temperature == null ? 0 : RampValueAt(z.Temperature, RunMinutes) };
+            }
+            if (gc.ValveBox != null)
+            {
+                status.ValveBox = new StatusThermal { Actual = gc.ValveBox.HeaterState == OnOffState.On ? gc.ValveBox.Temperature : 0 };
+            }
         }
 
         void AddEvent(string message)

@@ -213,8 +213,9 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         /// <summary>
         /// Completes pneumatics for a column at the given temperature and outlet pressure: 'F'
-        /// solves the inlet pressure from Flow, anything else the flow from Pin; both then give
-        /// velocity and hold-up. Valid is false if the column is not defined.
+        /// solves the inlet pressure from Flow, 'V' from Velocity and 'H' from Holdup, anything
+        /// else starts from Pin; the flow, velocity and hold-up then follow from Pin.
+        /// Valid is false if the column is not defined.
         /// </summary>
         public void GetPneumatics(char mode, ref Pneumatics pneumatics, GC_ColumnInfo info)
         {
@@ -229,6 +230,16 @@ namespace Agilent.Analytical.GC7890.GCModel
             }
             GasID gas = FlowEngine.UIWSGas(pneumatics.gas);
             double T = pneumatics.Temperature;
+            if (mode == 'H')
+            {
+                // Hold-up time t = L / (0.6 v), as the P/F/v calculator defines it.
+                pneumatics.Velocity = FlowEngine.ColumnLength(info) / (pneumatics.Holdup * 0.6);
+                mode = 'V';
+            }
+            if (mode == 'V')
+            {
+                pneumatics.Pin = FlowEngine.PressureFromVelocity(pneumatics.Velocity, pneumatics.Pout, T, info, gas);
+            }
             if (mode == 'F')
             {
                 pneumatics.Pin = FlowEngine.ColumnPressure(pneumatics.Flow, pneumatics.Pout, T, info, gas);
