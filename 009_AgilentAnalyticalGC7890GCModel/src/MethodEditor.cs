@@ -443,6 +443,8 @@ namespace Agilent.Analytical.GC7890.GCModel {
 			if (ts != null) {
 				ts.Tag = null;
 				ts.ItemClicked -= new ToolStripItemClickedEventHandler(ToolstripClickHandler);
+				ts.OverflowButton.DropDown.ItemClicked -= new ToolStripItemClickedEventHandler(ToolstripClickHandler);
+				ts.OverflowButton.DropDown.Tag = null;
 				ts.MouseClick -= new MouseEventHandler(ts_MouseClick);
 				foreach (ToolStripItem tsi in ts.Items) {
 					tsi.Tag = null;
@@ -1018,6 +1020,9 @@ namespace Agilent.Analytical.GC7890.GCModel {
 				tabber.Tag = ts;
 				ts.MouseClick += new MouseEventHandler(ts_MouseClick);
 				ts.ItemClicked += new ToolStripItemClickedEventHandler(ToolstripClickHandler);
+				// Mono raises a click on a button in the overflow menu on that menu only.
+				ts.OverflowButton.DropDown.Tag = tabber;
+				ts.OverflowButton.DropDown.ItemClicked += new ToolStripItemClickedEventHandler(ToolstripClickHandler);
 				tabber.SelectedIndexChanged += new EventHandler(TabSelectHandler);
 			}
 			ts.ShowItemToolTips = !s_showTextWithIcons;

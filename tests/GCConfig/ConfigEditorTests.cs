@@ -79,6 +79,8 @@ namespace Tests.GCConfig
             Assert.Equal(GasID.Helium, back.APC[0].Channel[0].Gas);
             Assert.Equal(GasID.Nitrogen, back.Detector[0].MakeupGas);
             Assert.Equal(GasID.Helium, back.Inlet[0].Gas);
+            Assert.Equal("Xfer line", back.AuxHeater[0].Name);
+            Assert.Equal(PositionID.HEAT_EXCHANGER, back.AuxHeater[0].Type);
         }
 
         void EditAndSend(List<MethodEditor.SetGCEventArgs> calibrations, List<MethodEditor.SetGCEventArgs> locks, List<string> messages)
@@ -118,6 +120,9 @@ namespace Tests.GCConfig
                 valves.BeginEdit(true);
                 valves.EditingControl.Text = "GSV 2";
                 valves.EndEdit();
+                // The aux zone keeps its type under a new name.
+                DataGridView aux = Ui.Field<DataGridView>(misc, "dgvAuxHeaters");
+                aux[Ui.Field<DataGridViewColumn>(misc, "colAuxHtrName").Index, 0].Value = "Xfer line";
                 ce.Extract();
                 Assert.Equal(PressureUnitsEnum.kPa, gc.PressureUnits);
 

@@ -222,6 +222,18 @@ namespace Tests.GCModel
                 editor.DistributeStatusInfo(status);
                 OvenMethodControl oven = UI.Page<OvenMethodControl>(editor);
                 Assert.Contains(UI.All(oven).OfType<SetpointAndActual>(), s => s.Actual == status.status.Oven.Actual);
+                // Status goes to the page shown: the column page shows its inlet's pressure and its
+                // own flow, the FID page its temperature.
+                TabControl tabs = UI.Tabs(editor);
+                tabs.SelectedTab = UI.Page<ColumnsEditor>(editor).Parent as TabPage;
+                editor.DistributeStatusInfo(status);
+                SetpointAndActual[] column = UI.All(UI.Page<CFTEditor>(editor)).OfType<SetpointAndActual>().ToArray();
+                Assert.Equal(status.status.Inlet[0].EPC.PressureActual, column.Single(s => s.Name == "spactPressure").Actual, 6);
+                Assert.Equal(status.status.ColumnFlow[0], column.Single(s => s.Name == "spactFlow").Actual, 6);
+                tabs.SelectedTab = UI.Page<DetectorEditor>(editor).Parent as TabPage;
+                editor.DistributeStatusInfo(status);
+                Assert.Equal(300, status.status.Detector[0].Thermal.Actual, 6);
+                Assert.Contains(UI.All(UI.Page<FIDMethodControl>(editor)).OfType<SetpointAndActual>(), s => s.Actual == 300);
             }
         }
     }

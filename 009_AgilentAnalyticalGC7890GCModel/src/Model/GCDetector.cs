@@ -165,10 +165,10 @@ namespace Agilent.Analytical.GC7890.GCModel
             }
         }
 
-        public override void GetActuals(int channel, StatusEx statusEx, out double flow, out double pressure)
+        public override void GetActuals(int channel, StatusEx statusEx, out double pressure, out double flow)
         {
-            flow = double.NaN;
             pressure = double.NaN;
+            flow = double.NaN;
         }
 
         /// <summary>The instrument's limits for a detector type.</summary>

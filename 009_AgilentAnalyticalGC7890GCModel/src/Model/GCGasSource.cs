@@ -189,11 +189,11 @@ namespace Agilent.Analytical.GC7890.GCModel
             return flows == null ? new ValueRange(0, 1000) : new ValueRange(flows.Minimum, flows.Maximum);
         }
 
-        /// <summary>Flow and pressure actuals of a channel from a status reply (NaN if none).</summary>
-        public virtual void GetActuals(int channel, StatusEx statusEx, out double flow, out double pressure)
+        /// <summary>Pressure and flow actuals of a channel from a status reply (NaN if none).</summary>
+        public virtual void GetActuals(int channel, StatusEx statusEx, out double pressure, out double flow)
         {
-            flow = double.NaN;
             pressure = double.NaN;
+            flow = double.NaN;
         }
 
         /// <summary>Recomputes the flow of the column fed by a channel at a new inlet pressure.</summary>

@@ -182,10 +182,10 @@ namespace Agilent.Analytical.GC7890.GCModel
             return Metadata(m_type);
         }
 
-        public override void GetActuals(int channel, StatusEx statusEx, out double flow, out double pressure)
+        public override void GetActuals(int channel, StatusEx statusEx, out double pressure, out double flow)
         {
-            flow = double.NaN;
             pressure = double.NaN;
+            flow = double.NaN;
             StatusInlet s = (statusEx == null || statusEx.status == null) ? null : At(statusEx.status.Inlet, Id);
             if (s != null && s.EPC != null)
             {
