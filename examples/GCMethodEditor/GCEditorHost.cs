@@ -37,7 +37,11 @@ namespace GCMethodEditorExample
             {
                 throw new InvalidOperationException("The GC is owned by " + (r.Owner == null ? "someone else" : r.Owner.Name));
             }
+            Owned = true;
         }
+
+        /// <summary>True once this host holds the instrument's lease (the editor may then upload and download).</summary>
+        public bool Owned { get; private set; }
 
         /// <summary>Reads method, configuration, identity, metadata and counters into a new GasChromatograph.</summary>
         public GasChromatograph Load()

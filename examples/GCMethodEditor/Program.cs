@@ -95,6 +95,7 @@ namespace GCMethodEditorExample
 
             m_methodEditor.DownloadRequest += delegate { Download(); };
             m_methodEditor.UploadRequest += delegate { Upload(); };
+            m_methodEditor.InstrumentAccessNotification += (s, e) => e.Cancel = !m_host.Owned;
             m_statusTimer.Interval = 2000;
             m_statusTimer.Tick += delegate { m_methodEditor.DistributeStatusInfo(m_host.Status()); };
             Load += delegate { Upload(); m_statusTimer.Start(); };

@@ -113,6 +113,9 @@ namespace Tests.GCModel
 
                 host.SendMethod(gc);
                 Assert.Equal(60, host.Load().OvenParameters.Setpoints.Temperature.InitialValue);
+
+                // Every page has its button on the toolbar (a button without owner is not painted).
+                Assert.All(UI.Tabs(editor).TabPages.Cast<TabPage>(), p => Assert.NotNull(((ToolStripButton)p.Tag).Owner));
             }
         }
 

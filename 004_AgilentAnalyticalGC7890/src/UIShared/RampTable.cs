@@ -214,6 +214,7 @@ namespace Agilent.Analytical.UIShared
             {
                 m_filling = false;
             }
+            if (m_linked != null) { m_linked.Setpoint = program.InitialValue; }
         }
 
         private void OnCellValueChanged(object sender, DataGridViewCellEventArgs e)
