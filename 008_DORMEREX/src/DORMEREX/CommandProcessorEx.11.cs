@@ -46,6 +46,13 @@ public partial class CommandProcessorEx : System.IDisposable
 
     public static void corecp_command_menuend( CCpClient pCpClient, OBJ_BASECLASS[] args )
     {
+        // The menu strip is built on the window's thread: its drop-downs belong to the thread
+        // that creates them.
+        if ( OnWindowThread( pCpClient, args, corecp_command_menuend ) )
+        {
+            return;
+        }
+
         string name;
         CommandProcessor pCP = pCpClient.m_pCP;
         CommandProcessorEx pClient = ( CommandProcessorEx )( pCpClient.m_dwData );
