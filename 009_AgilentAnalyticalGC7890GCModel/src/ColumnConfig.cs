@@ -791,17 +791,17 @@ namespace Agilent.Analytical.GC7890.GCModel
         public static DialogResult GetCalibration(ColumnEx column, string id, CalibrationConditions conditions, bool hasChip)
         {
             // The limits go into static fields and stay for later calibrations until set again.
-            // With a chip, NominalDiameter 0.0001 and NominalLength 30 give 0.1 and 3; without,
-            // 0.2 and a fixed 5.
+            // ColCalMain works in centimetres. With a chip, NominalDiameter 0.0001 and NominalLength
+            // 30 give 0.1 and 300 (3 m); without, 0.2 and a fixed 500 (5 m).
             if (hasChip)
             {
                 ColCalMain.s_maxDiamChange = 0.0000100 / column.NominalDiameter;    // One Micron Diameter
-                ColCalMain.s_maxLengthAdjust = 0.1 * column.NominalLength;
+                ColCalMain.s_maxLengthAdjust = 0.1 * column.NominalLength * 100;
             }
             else
             {
                 ColCalMain.s_maxDiamChange = 0.0000200 / column.NominalDiameter;    // Two Microns Diameter
-                ColCalMain.s_maxLengthAdjust = 5;                                   // Five Meter Length
+                ColCalMain.s_maxLengthAdjust = 500;                                 // Five Meter Length
             }
             return ColumnCalibration.calibratecol(column, id, conditions);
         }

@@ -118,8 +118,6 @@ namespace Tests.GCConfig
                 GasChromatograph gc = fx.Load();
                 GC_ColumnInfo info = gc.GCColumns.ColumnConfiguration[2];     // COL-4, 30 m x 530 um, 1 um film
                 string db = CalibrationDb(info.SerialNumber);
-                // The dialog's own limit (5 m, in its cm); ColumnConfig overwrites it for the database's dialog.
-                ColCalMain.s_maxLengthAdjust = 500;
                 List<string> messages = new List<string>();
                 DialogResult result = Ui.Dialog(() => ColCalMain.calibratecol(ref info, gc, "3"), messages,
                     () => Ui.Click(Ui.Open<ColCalMain>(), "btnCalSetLength"),
