@@ -154,6 +154,24 @@ namespace Tests.EMG2070
         }
 
         [Fact]
+        public void Decompose7890NamesValveAndAuxHeaterTypesByTheGCsTypeNames()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "switch_valve.RapidMethod");
+            File.WriteAllText(path, File.ReadAllText(Data("Agilent/GC7890_1.RapidMethod"))
+                .Replace("Valve Type=\"UNKNOWN\"", "Valve Type=\"SWITCH\"")
+                .Replace("AuxHeater Type=\"CRYO_TRAP\"", "AuxHeater Type=\"MSD_TRANSFER_LINE\""), Encoding.Unicode);
+            Engine e = NewEngine(new StringWriter());
+            e.Environment.set_Property("TargetPath", path);
+            Assert.Equal(1, e.Run(Prefix + "SelectSource7890"));
+            Assert.Equal(1, e.Run(Prefix + "LoadElements7890"));
+            Assert.Equal(1, e.Run(Prefix + "Decompose7890"));
+
+            const string fid = "AgEMRoot/ChemicalPath/Target/SamplePathways/Flame_Ionization_Detector/";
+            Assert.Equal("Switching", Node(e, fid + "Valve1/@type").Value);
+            Assert.Equal("MSD_Transfer_Line", Node(e, fid + "Thermal_Aux1/@type").Value);
+        }
+
+        [Fact]
         public void MatchSetpointsFindsTheXPathOfAKnownSetpointOnly()
         {
             AgXMLSetpointsDoc table = new AgXMLSetpointsDoc();

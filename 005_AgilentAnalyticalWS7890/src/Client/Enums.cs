@@ -1,5 +1,5 @@
 // Enumerations of the GC web service's XML data model. XmlSerializer writes a member by its name,
-// so each member has one spelling.
+// or by the GC's own name where an XmlEnum gives one, so each member has one spelling.
 namespace Agilent.Analytical.WS7890.Client {
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -96,20 +96,26 @@ namespace Agilent.Analytical.WS7890.Client {
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     public enum ValveType {
+        [System.Xml.Serialization.XmlEnumAttribute("NONE")]
         None,
         Null,
         UNKNOWN,
         NO_Valve,
+        [System.Xml.Serialization.XmlEnumAttribute("GAS_SAMPLING")]
         GasSampling,
         Gsv,
         GSV_Valve,
+        [System.Xml.Serialization.XmlEnumAttribute("MULTIPOSITION")]
         MultiPosition,
         MPV_Valve,
         Dsmp,
+        [System.Xml.Serialization.XmlEnumAttribute("REMOTE_START")]
         Remote,
         InternalStandby,
         SAMPLE,
         DIRECT,
+        SWITCH,
+        OTHER,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -187,6 +193,10 @@ namespace Agilent.Analytical.WS7890.Client {
         Injector1Aux,
         Injector1Aux2,
         XBIG7890,
+        VALVE_BOX,
+        MSD_TRANSFER_LINE,
+        NICKEL_CATALYST,
+        FPD_AUX,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
