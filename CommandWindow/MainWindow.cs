@@ -37,6 +37,8 @@ namespace CommandWindow
             m_cp.MessageChanging += (sender, e) => ShowMessage(e.m_strMessage);
             m_cp.MenuChanging += CPMenuChanging;
             m_cp.displayDialogDelegate = ShowCPDialog;
+            // Under Mono without a sound device each error beep leaves a thread spinning.
+            m_cp.EnableErrorBeep(false);
 
             // MACRO prefixes a bare macro file name with _EXEPATH$, so it ends with a separator.
             string exePath = AppDomain.CurrentDomain.BaseDirectory;

@@ -53,6 +53,7 @@ namespace Tests.CommandProcessorEx
                 Window.MainMenuStrip = e.m_MainMenu;
             }));
             CP.displayDialogDelegate = ShowDialog;
+            CP.EnableErrorBeep(false);
             foreach (string name in new[] { "_EXEPATH$", "_HELPPATH$", "_METHPATH$" })
             {
                 CP.SetString(name, Folder);
