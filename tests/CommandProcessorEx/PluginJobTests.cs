@@ -75,7 +75,7 @@ namespace Tests.CommandProcessorEx
                 string f = h.Folder + "io.txt";
                 h.Run("OPEN \"" + f + "\" FOR OUTPUT AS #1", "PRINT #1, \"alpha\", 2", "CLOSE #1",
                       "OPEN \"" + f + "\" FOR APPEND AS #2", "PRINT USING #2, \"##.##\", 3.14159", "CLOSE #2");
-                Assert.Equal(new[] { "alpha 2", "", " 3.14" }, File.ReadAllLines(f));
+                Assert.Equal(new[] { "alpha 2", " 3.14" }, File.ReadAllLines(f));
 
                 h.Run("OPEN \"" + f + "\" FOR INPUT AS #3", "INPUT #3, L$");
                 Assert.Equal("alpha 2", h.Value("L$"));

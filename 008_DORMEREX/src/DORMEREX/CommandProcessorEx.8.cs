@@ -617,8 +617,7 @@ namespace DORMEREX
                 /// </summary>
                 private static void PrintToFile(CommandProcessor pCP, CommandProcessorEx pClient, Parse pLocalParse, double fNum, string fmt, bool bUserFmt)
                 {
-                        // The line is copied to LASTPRINT$ before any line break is added, so the
-                        // variable never holds the trailing CR LF.
+                        // The line is copied to LASTPRINT$ before WriteLine adds its line break.
                         string rLine;
 
                         if (bUserFmt)
@@ -631,14 +630,6 @@ namespace DORMEREX
                         }
 
                         EchoLineToStrVar(pCP, rLine);
-
-                        // Free-format lines get an extra CR LF before WriteLine adds its own, so
-                        // each ends with a blank line; USING lines rely on '/' in the format for
-                        // extra breaks.
-                        if (!bUserFmt)
-                        {
-                                rLine += "\r\n";
-                        }
 
                         global::CommandProcessorEx.CP_OPENFILE cpf;
                         // Looks up the open file for the number; the final argument is passed as
