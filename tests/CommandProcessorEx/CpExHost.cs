@@ -124,16 +124,17 @@ namespace Tests.CommandProcessorEx
         }
 
         /// <summary>
-        /// When a dialog of type T opens (on any thread), runs act on its thread, as the user would.
+        /// When a dialog of type T (and the given title) opens (on any thread), runs act on its
+        /// thread, as the user would.
         /// </summary>
-        public void Answer<T>(Action<T> act) where T : Form
+        public void Answer<T>(Action<T> act, string title = null) where T : Form
         {
             new Thread(() =>
             {
                 DateTime end = DateTime.Now + Timeout;
                 while (DateTime.Now < end)
                 {
-                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated);
+                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated && (title == null || f.Text == title));
                     if (form != null)
                     {
                         form.BeginInvoke(new Action(() => act(form)));

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 using CommandProcessorEx;
@@ -65,6 +66,24 @@ namespace Tests.CommandProcessorEx
                 Assert.Equal(h.Folder, h.Value("P$"));
                 Assert.Equal("named.txt", h.Value("F$"));
                 Assert.Equal("0 2", h.Value("FOUND") + " " + h.Value("_BUTTON"));
+            }
+        }
+
+        [Fact]
+        public void SelectFileFindsTheExistingFileChosenInTheDialog()
+        {
+            using (var h = new CpExHost())
+            {
+                string f = h.Folder + "peaks.txt";
+                File.WriteAllText(f, "12");
+                h.Answer<Form>(d =>
+                {
+                    d.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = f;
+                    d.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                }, "Pick");
+                h.Run("SELECTFILE 1, \"Pick\", \"*.txt\", P$, F$, FOUND");
+
+                Assert.Equal(f + " 1", h.Value("F$") + " " + h.Value("FOUND"));
             }
         }
 

@@ -714,13 +714,12 @@ private static void SelectFolderForOpen(CommandProcessor pCP, CORECP_SELECTFILE_
                 CompareAndSetStr(pCP, PathVarName, p.strPath, out bPathIsNew);
                 CompareAndSetStr(pCP, FileVarName, p.strName, out bFileIsNew);
 
-                String strNewPath = p.strPath;
-                // A name containing ":\" is already absolute, so the path is only prefixed when
-                // the name is relative. The path is joined without a separator, so strPath is
-                // expected to end with one.
-                if (-1 == p.strName.IndexOf(@":\"))
+                String strNewPath = p.strName;
+                // A rooted name is taken as it is; a relative one is prefixed with the path,
+                // joined without a separator, so strPath is expected to end with one.
+                if (!Path.IsPathRooted(p.strName))
                 {
-                    strNewPath += p.strName;
+                    strNewPath = p.strPath + p.strName;
                 }
                 ret = 0;
                 // Status is 0 when nothing exists, 1 for a file and 2 for a folder; the folder
