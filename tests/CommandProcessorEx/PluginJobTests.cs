@@ -116,8 +116,7 @@ namespace Tests.CommandProcessorEx
                 Assert.Equal("1", h.Value("E"));
                 Assert.True(SpinWait.SpinUntil(() => File.Exists(f + "exec.txt") && File.Exists(f + "dosrun.txt"), CpExHost.Timeout));
 
-                Environment.CurrentDirectory = Path.GetTempPath();
-                Assert.True(double.Parse(h.Run("FREESPACE(\"" + Path.GetFileName(f.TrimEnd('/')) + "\")")) > 0);
+                Assert.True(double.Parse(h.Run("FREESPACE(\"" + f + "\")")) > 0);
                 Assert.Equal("This command may be used in a macro only", h.Run("COPY \"a\", \"b\""));
             }
         }

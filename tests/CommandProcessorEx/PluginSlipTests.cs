@@ -88,6 +88,15 @@ namespace Tests.CommandProcessorEx
         }
 
         [Fact]
+        public void FreeSpaceOfAnEmptyNameIsTheVolumeError()
+        {
+            using (var h = new CpExHost())
+            {
+                Assert.Equal("Invalid volume: ", h.Run("FREESPACE(\"\")"));
+            }
+        }
+
+        [Fact]
         public void Input6TextModeStoresTheTextsTyped()
         {
             using (var h = new CpExHost())

@@ -630,18 +630,19 @@ namespace DORMEREX
             long totalNumberOfFreeBytes = 0;
 
             String drive = OBJ_STRING.CP_STRINGPARAM(args, 1);
-            // Only the first character is checked, so it must be an ASCII letter; an empty drive
-            // string throws IndexOutOfRangeException here rather than the volume error.
-            if (drive[0] < 'A' ||
+            // A rooted path is a volume as it is. Otherwise only the first character is checked,
+            // so it must be an ASCII letter; an empty drive string gives the volume error.
+            if (!System.IO.Path.IsPathRooted(drive) && (drive.Length == 0 ||
+                 drive[0] < 'A' ||
                  (drive[0] > 'Z' && drive[0] < 'a') ||
-                 drive[0] > 'z')
+                 drive[0] > 'z'))
             {
                 throw new CommandProcessorException("ERR_CP_INVALID_DISK", String.Format("Invalid volume: {0}", drive));
             }
 
-            // A bare letter "C" becomes "C:\" and "C:" becomes "C:\"; any longer string is passed
-            // through unchanged as a full path.
-            switch (drive.Length)
+            // A bare letter "C" becomes "C:\" and "C:" becomes "C:\"; a rooted path or any longer
+            // string is passed through unchanged as a full path.
+            switch (System.IO.Path.IsPathRooted(drive) ? 0 : drive.Length)
             {
                 case 1: drive += ":\\"; break;
                 case 2: drive += "\\"; break;
