@@ -97,6 +97,19 @@ namespace Tests.CommandProcessorEx
         }
 
         [Fact]
+        public void Input6CheckModeTakesTwoButtons()
+        {
+            using (var h = new CpExHost())
+            {
+                h.Run("SDIM L$, 2", "L$[1] = \"Peaks\"", "L$[2] = \"Areas\"", "SDIM B$, 2", "B$[1] = \"OK\"", "B$[2] = \"Cancel\"", "DIM C, 2");
+                h.Answer<CheckSixDialog>(d => { ((CheckBox)d.Controls.Find("checkBox1", true)[0]).Checked = true; CpExHost.Click(d, "button1"); });
+                h.Run("INPUT6 2, 2, \"Report\", L$, B$, C");
+
+                Assert.Equal("1 0 1", h.Run("C[1]") + " " + h.Run("C[2]") + " " + h.Value("_BUTTON"));
+            }
+        }
+
+        [Fact]
         public void Input6TextModeStoresTheTextsTyped()
         {
             using (var h = new CpExHost())

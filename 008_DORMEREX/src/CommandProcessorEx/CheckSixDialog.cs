@@ -251,7 +251,7 @@ namespace CommandProcessorEx
                 button2.Hide();
             }
 
-            if (bsargs.Buttons[2].Length > 0)
+            if (bsargs.Buttons.Length > 2 && bsargs.Buttons[2].Length > 0)
             {
                 button3.Text = bsargs.Buttons[2];
             }
