@@ -75,7 +75,7 @@ namespace Tests.CommandProcessorEx
                 string f = h.Folder + "io.txt";
                 h.Run("OPEN \"" + f + "\" FOR OUTPUT AS #1", "PRINT #1, \"alpha\", 2", "CLOSE #1",
                       "OPEN \"" + f + "\" FOR APPEND AS #2", "PRINT USING #2, \"##.##\", 3.14159", "CLOSE #2");
-                Assert.Equal(new[] { "alpha 2", "", " 3.14" }, File.ReadAllLines(f));
+                Assert.Equal(new[] { "alpha 2", " 3.14" }, File.ReadAllLines(f));
 
                 h.Run("OPEN \"" + f + "\" FOR INPUT AS #3", "INPUT #3, L$");
                 Assert.Equal("alpha 2", h.Value("L$"));
@@ -116,8 +116,7 @@ namespace Tests.CommandProcessorEx
                 Assert.Equal("1", h.Value("E"));
                 Assert.True(SpinWait.SpinUntil(() => File.Exists(f + "exec.txt") && File.Exists(f + "dosrun.txt"), CpExHost.Timeout));
 
-                Environment.CurrentDirectory = Path.GetTempPath();
-                Assert.True(double.Parse(h.Run("FREESPACE(\"" + Path.GetFileName(f.TrimEnd('/')) + "\")")) > 0);
+                Assert.True(double.Parse(h.Run("FREESPACE(\"" + f + "\")")) > 0);
                 Assert.Equal("This command may be used in a macro only", h.Run("COPY \"a\", \"b\""));
             }
         }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 using CommandProcessorEx;
@@ -65,6 +66,46 @@ namespace Tests.CommandProcessorEx
                 Assert.Equal(h.Folder, h.Value("P$"));
                 Assert.Equal("named.txt", h.Value("F$"));
                 Assert.Equal("0 2", h.Value("FOUND") + " " + h.Value("_BUTTON"));
+            }
+        }
+
+        [Fact]
+        public void SelectFileFindsTheExistingFileChosenInTheDialog()
+        {
+            using (var h = new CpExHost())
+            {
+                string f = h.Folder + "peaks.txt";
+                File.WriteAllText(f, "12");
+                h.Answer<Form>(d =>
+                {
+                    d.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = f;
+                    d.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                }, "Pick");
+                h.Run("SELECTFILE 1, \"Pick\", \"*.txt\", P$, F$, FOUND");
+
+                Assert.Equal(f + " 1", h.Value("F$") + " " + h.Value("FOUND"));
+            }
+        }
+
+        [Fact]
+        public void FreeSpaceOfAnEmptyNameIsTheVolumeError()
+        {
+            using (var h = new CpExHost())
+            {
+                Assert.Equal("Invalid volume: ", h.Run("FREESPACE(\"\")"));
+            }
+        }
+
+        [Fact]
+        public void Input6CheckModeTakesTwoButtons()
+        {
+            using (var h = new CpExHost())
+            {
+                h.Run("SDIM L$, 2", "L$[1] = \"Peaks\"", "L$[2] = \"Areas\"", "SDIM B$, 2", "B$[1] = \"OK\"", "B$[2] = \"Cancel\"", "DIM C, 2");
+                h.Answer<CheckSixDialog>(d => { ((CheckBox)d.Controls.Find("checkBox1", true)[0]).Checked = true; CpExHost.Click(d, "button1"); });
+                h.Run("INPUT6 2, 2, \"Report\", L$, B$, C");
+
+                Assert.Equal("1 0 1", h.Run("C[1]") + " " + h.Run("C[2]") + " " + h.Value("_BUTTON"));
             }
         }
 
