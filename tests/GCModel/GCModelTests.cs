@@ -272,7 +272,7 @@ namespace Tests.GCModel
         public void SecondMethod_ValvesAndLtm()
         {
             GasChromatograph gc = host.Load();
-            GCValve valve = gc.Valves.Single();
+            GCValve valve = gc.Valves.Single(v => v.Type != ValveType.None);
             Assert.Equal(ValveType.GasSampling, valve.Type);
             Assert.Equal(0.5, valve.Method.GasSamplingValve.LoadTime, 6);
             Assert.Equal(-1, gc.MPVLocation());
