@@ -254,7 +254,7 @@ namespace DevExpress.XtraTab
             base.OnSelecting(e);
             if (!e.Cancel && SelectedPageChanging != null)
             {
-                TabPageChangingEventArgs args = new TabPageChangingEventArgs(SelectedTabPage, e.TabPage as XtraTabPage);
+                TabPageChangingEventArgs args = new TabPageChangingEventArgs(m_prevPage, e.TabPage as XtraTabPage);
                 SelectedPageChanging(this, args);
                 e.Cancel = args.Cancel;
             }

@@ -83,6 +83,62 @@ namespace Tests.GCConfig
             Assert.Equal(PositionID.HEAT_EXCHANGER, back.AuxHeater[0].Type);
         }
 
+        /// <summary>Shows the editors on the GC as the example does, runs the edits, then sends as its button does.</summary>
+        void Send(Action<ConfigEditor> edit)
+        {
+            Ui.Run(() =>
+            {
+                GasChromatograph gc = fx.Load();
+                using (Form form = new Form { Size = new Size(1100, 800) })
+                {
+                    MethodEditor me = new MethodEditor { Dock = DockStyle.Fill };
+                    ConfigEditor ce = new ConfigEditor { Dock = DockStyle.Fill };
+                    TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+                    tabs.TabPages.Add("Method");
+                    tabs.TabPages.Add("Configuration");
+                    tabs.TabPages[0].Controls.Add(me);
+                    tabs.TabPages[1].Controls.Add(ce);
+                    form.Controls.Add(tabs);
+                    form.Show();
+                    tabs.SelectedIndex = 1;
+                    me.Setup(gc, false);
+                    ce.theMethodEditor = me;
+                    ce.GC = gc;
+                    Application.DoEvents();
+                    edit(ce);
+                    ce.Extract();
+                    fx.Client.SetUserConfiguration(gc.ContextualMethod.configuration.GCConfiguration.Variable);
+                }
+            });
+        }
+
+        [Fact]
+        public void EditsOnAPageGoWithTheSendAfterAnotherPageIsOpened()
+        {
+            try
+            {
+                Send(ce =>
+                {
+                    ComboBox units = Ui.Field<ComboBox>(Show<MiscConfig>(ce), "cboPressureUnits");
+                    units.SelectedItem = WrapEnum<PressureUnitsEnum>.GetItem(units.Items, PressureUnitsEnum.bar);
+                    Show<ColumnConfig>(ce);
+                });
+            }
+            finally
+            {
+                Agilent.Analytical.UIShared.Units.Notifier.CurrentUnits = Agilent.Analytical.UIShared.Units.EPressureUnits.psi;
+            }
+            Assert.Equal(PressureUnitsEnum.bar, fx.Client.GetUserConfiguration(null).PressureUnits);
+        }
+
+        [Fact]
+        public void SendKeepsTheAuxZoneName()
+        {
+            string name = fx.Client.GetUserConfiguration(null).AuxHeater[0].Name;
+            Send(ce => Show<MiscConfig>(ce));
+            Assert.Equal(name, fx.Client.GetUserConfiguration(null).AuxHeater[0].Name);
+        }
+
         void EditAndSend(List<MethodEditor.SetGCEventArgs> calibrations, List<MethodEditor.SetGCEventArgs> locks, List<string> messages)
         {
             GasChromatograph gc = fx.Load();

@@ -91,7 +91,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
         public override int InstallableLimit { get { return 3; } }
 
-        protected override string DefaultName { get { return string.Format("{0} {1}", u18N.AUX, Id + 1); } }
+        protected override string DefaultName { get { return VariableAuxT != null && !string.IsNullOrEmpty(VariableAuxT.Name) ? VariableAuxT.Name : string.Format("{0} {1}", u18N.AUX, Id + 1); } }
 
         public ThermalZoneID Zone { get { return ThermalZoneID.AUX_HEATER_1 + Id; } }
 
