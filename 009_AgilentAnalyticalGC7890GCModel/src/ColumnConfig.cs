@@ -714,19 +714,21 @@ namespace Agilent.Analytical.GC7890.GCModel
             }
 
             // A changed inlet rebuilds the whole row and the oven limit, since SetColumn may
-            // replace an inlet the list lacks.
+            // replace an inlet the list lacks. Text that names no item (a list left without a
+            // pick) keeps what the row's column info holds, shown as SetColumn shows it.
+            GC_ColumnInfo held = (GC_ColumnInfo)gridColumnInfo.CurrentRow.Tag;
             if (e.ColumnIndex == InletColumn.Index)
             {
-                gridColumnInfo.CurrentCell.Value = WrapEnum<PneumaticConnectionEnum>.GetItem(InletColumn.Items, value as string);
+                gridColumnInfo.CurrentCell.Value = WrapEnum<PneumaticConnectionEnum>.GetItem(InletColumn.Items, value as string) ?? WrapEnum<PneumaticConnectionEnum>.GetItem(InletColumn.Items, held.InletConnection);
                 HandleInletConnection(gridColumnInfo.CurrentRow);
             }
             else if (e.ColumnIndex == OutletColumn.Index)
             {
-                gridColumnInfo.CurrentCell.Value = WrapEnum<PneumaticConnectionEnum>.GetItem(OutletColumn.Items, value as string);
+                gridColumnInfo.CurrentCell.Value = WrapEnum<PneumaticConnectionEnum>.GetItem(OutletColumn.Items, value as string) ?? WrapEnum<PneumaticConnectionEnum>.GetItem(OutletColumn.Items, held.OutletConnection) ?? WrapEnum<PneumaticConnectionEnum>.GetItem(OutletColumn.Items, PneumaticConnectionEnum.None);
             }
             else if (e.ColumnIndex == ZoneColumn.Index)
             {
-                gridColumnInfo.CurrentCell.Value = WrapEnum<ThermalZoneID>.GetItem(ZoneColumn.Items, value as string);
+                gridColumnInfo.CurrentCell.Value = WrapEnum<ThermalZoneID>.GetItem(ZoneColumn.Items, value as string) ?? WrapEnum<ThermalZoneID>.GetItem(ZoneColumn.Items, held.HeaterID);
                 AllowUpDown();
             }
             OnStateChanged(e);
