@@ -27,6 +27,8 @@ namespace GCMethodEditorExample
             }
             GCEditorHost host = new GCEditorHost(url);
             host.Own();
+            // As the driver does: the editors (ColumnConfig's Lock button, ...) follow the GC's model.
+            Utility.SetSavedModelNumber(host.Client.GetID(null).Model);
             if (check)
             {
                 return Check(host);
