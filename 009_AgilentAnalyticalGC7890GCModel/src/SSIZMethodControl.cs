@@ -38,6 +38,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
             cboSeptumPurgeFlowMode.Items.Add(i18N.SEPTUM_PURGE_MODE_Standard);
             cboSeptumPurgeFlowMode.Items.Add(i18N.SEPTUM_PURGE_MODE_Switched);
+            inletModepnl.GCMethodDataUpdated += new EventHandler(inletModepnl_GCMethodDataUpdated);
         }
 
         public override MethodEditor theMethodEditor
@@ -334,6 +335,12 @@ namespace Agilent.Analytical.GC7890.GCModel
         private void inletModepnl_InletTimeToRefreshEvent(object sender, GC7890InletTimeToRefreshEventArgs e)
         {
             RefreshUI(e.inlet.Method);
+        }
+
+        private void inletModepnl_GCMethodDataUpdated(object sender, EventArgs e)
+        {
+            theMethodEditor.Renew();
+            OnStateChanged(e);
         }
 
         private void ValidateHandler()

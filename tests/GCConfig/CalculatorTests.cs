@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.Analytical.WS7890.Client;
@@ -249,6 +250,52 @@ namespace Tests.GCConfig
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(Navigator.navigatorIndex.Finish, nav.FormToShow);
             return wd;
+        }
+
+        [Fact]
+        public void SolventEliminationWizardResultStaysInTheMethod()
+        {
+            Ui.Run(() =>
+            {
+                // The GC with a GSV front inlet in purged packed mode, and no sampler.
+                GCContextualMethod cm = fx.Load().ContextualMethod;
+                cm.configuration.GCConfiguration.Fixed.Inlet[0].TypeID = DeviceTypeID.GSV;
+                cm.method.GC.Inlet[0].Setpoints.Operation.Mode = InletMethodSetpointsOperationMode.PurgedPackedMode;
+                GasChromatograph gc = new GasChromatograph(cm);
+                using (Form form = new Form { Size = new System.Drawing.Size(1100, 800) })
+                {
+                    MethodEditor me = new MethodEditor { Dock = DockStyle.Fill };
+                    form.Controls.Add(me);
+                    form.Show();
+                    me.Setup(gc, false);
+                    TabControl pages = Ui.Field<TabControl>(me, "tabEditor");
+                    TabPage shown = pages.SelectedTab;
+                    SSIZMethodControl gsv = Controls(me).OfType<SSIZMethodControl>().First();
+                    for (Control c = gsv; c != null; c = c.Parent)
+                        if (c is TabPage && c.Parent is TabControl) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+                    Application.DoEvents();
+                    Func<Action> next = () => () => Ui.Click(Ui.Open<dlgSolventElimWizard>(), "btnNext");
+                    Ui.Dialog(() => { Ui.Click(Ui.Field<InletMode>(gsv, "inletModepnl"), "btnSolventElimCalc"); return DialogResult.OK; }, null, next(), next(), next());
+                    me.Extract();
+                    // Back to the page shown before, which the editor remembers for the other tests.
+                    pages.SelectedTab = shown;
+                    me.Extract();
+                }
+                // The wizard's vent and purge, in place of the method's 20 mL/min purge at 0.75 min.
+                InletMethodSetpointsOperation op = gc.ContextualMethod.method.GC.Inlet[0].Setpoints.Operation;
+                Assert.Equal(100, op.VentFlow);
+                Assert.Equal(60, op.PurgeFlow);
+                Assert.Equal(op.VentTime + 2.5, op.PurgeTime, 6);
+            });
+        }
+
+        static IEnumerable<Control> Controls(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (Control d in Controls(k)) yield return d;
+            }
         }
 
         [Fact]

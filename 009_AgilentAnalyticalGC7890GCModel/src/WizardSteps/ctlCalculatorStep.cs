@@ -46,8 +46,6 @@ namespace Agilent.Analytical.GC7890.GCModel.WizardSteps
 		{
 			InitializeComponent();
 
-			// Must be assigned before InitializeGui, which reads the injection volume limits from
-			// it.
 			m_wizardData = wd;
 
 			InitializeGui();
@@ -65,8 +63,6 @@ namespace Agilent.Analytical.GC7890.GCModel.WizardSteps
 			elimRateCalc1.ValveTimeEnabled = false;
 			elimRateCalc1.InjectionRateEnabled = true;
 			elimRateCalc1.InjectedVolumeEnabled = true;
-			elimRateCalc1.MinimumInjectedVolume = (decimal)m_wizardData.InjectionVolumeMin;
-			elimRateCalc1.MaximumInjectedVolume = (decimal)m_wizardData.InjectionVolumeMax;
 			elimRateCalc1.ResidualSolventEnabled = false;
 			elimRateCalc1.SuggVentTimeEnabled = true;
 			// These pressures are set after the units switch to PSI, so they are given while the
@@ -93,7 +89,10 @@ namespace Agilent.Analytical.GC7890.GCModel.WizardSteps
 		private void RefreshGui()
 		{
 			// Copies the wizard's current injection volume and inlet temperature into the
-			// calculator each time the step is shown.
+			// calculator each time the step is shown. The limits follow the syringe, and take in a
+			// volume step 1 let over them (the summary flags it).
+			elimRateCalc1.MinimumInjectedVolume = (decimal)Math.Min(m_wizardData.InjectionVolumeMin, m_wizardData.InjectionVolume);
+			elimRateCalc1.MaximumInjectedVolume = (decimal)Math.Max(m_wizardData.InjectionVolumeMax, m_wizardData.InjectionVolume);
 			elimRateCalc1.InjectedVolume = (decimal)m_wizardData.InjectionVolume;
 			elimRateCalc1.InletTemp = (decimal)m_wizardData.InletTemperature;
 

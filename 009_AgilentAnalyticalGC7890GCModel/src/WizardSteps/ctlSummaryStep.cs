@@ -373,10 +373,10 @@ namespace Agilent.Analytical.GC7890.GCModel.WizardSteps
 			//
 			//////////////////////////////////////////////////////////////////////
 			AdjustedInjectionVolume = GetAdjustedInjectionVolume();
-			// Either failure unchecks and locks the volume box, so ExtractData records
-			// InjectionVolumeIncluded as false. The label then shows the requested volume, not the
-			// rounded one.
-			if(IsSyringeCapacityExceeded() || IsInjectionVolumeOutOfRange(AdjustedInjectionVolume))
+			// Either failure, or no sampler (no injector model), unchecks and locks the volume box,
+			// so ExtractData records InjectionVolumeIncluded as false. The label then shows the
+			// requested volume, not the rounded one.
+			if(IsSyringeCapacityExceeded() || IsInjectionVolumeOutOfRange(AdjustedInjectionVolume) || string.IsNullOrEmpty(m_wizardData.InjectorModelNumber))
 			{
 				lblInjectionVolume.Enabled  = false;
 				chkInjectionVolume.Checked  = false;
@@ -426,7 +426,7 @@ namespace Agilent.Analytical.GC7890.GCModel.WizardSteps
 			// If injection rate is out of range, don't allow injection 
 			// rate method to take place.
 			//////////////////////////////////////////////////////////////////////
-			if(m_wizardData.IsInjectionRateOutOfRange()) 
+			if(m_wizardData.IsInjectionRateOutOfRange() || string.IsNullOrEmpty(m_wizardData.InjectorModelNumber)) 
 			{
 				// An out-of-range rate is unchecked and locked, so ExtractData records it as not
 				// included.
