@@ -205,8 +205,10 @@ namespace Agilent.Analytical.GC7890.GCModel
 
          // Populate the pressure units.
          WrapEnum<PressureUnitsEnum>.LoadList(cboPressureUnits);
-         // Micrometers is part of the enum but is never offered as a pressure unit.
+         // Micrometers and PA are part of the enum but are never offered as pressure units (the
+         // editors show psi, bar and kPa only).
          WrapEnum<PressureUnitsEnum>.RemoveItem(cboPressureUnits.Items, PressureUnitsEnum.Micrometers);
+         WrapEnum<PressureUnitsEnum>.RemoveItem(cboPressureUnits.Items, PressureUnitsEnum.PA);
          // Changing pressure units or slow fan raises StateChanged in the same way as a quantity
          // change.
          cboPressureUnits.SelectionChangeCommitted += new EventHandler(qtyProvider_StateChanged);
@@ -414,6 +416,13 @@ namespace Agilent.Analytical.GC7890.GCModel
          colValveType.Items.Clear();
          WrapEnum<ValveType>.LoadList(colValveType);
          WrapEnum<ValveType>.RemoveItem(colValveType.Items, ValveType.Null);
+         // One item per valve type: an alias (another enum name with its type's text) is dropped,
+         // so the limits below count every valve of a type.
+         for( int i = colValveType.Items.Count - 1; i > 0; i-- )
+         {
+            if( WrapEnum<ValveType>.GetItem(colValveType.Items, colValveType.Items[i].ToString()) != colValveType.Items[i] )
+               colValveType.Items.RemoveAt(i);
+         }
 
          // MPVs not allowed on 7820A.
          string modelNumber = Utility.GetModelNumberFull(m_GC.ContextualMethod);
