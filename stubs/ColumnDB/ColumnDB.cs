@@ -132,7 +132,7 @@ namespace Agilent.Analytical.ColumnDB
         public Agilent.Analytical.UIShared.GasType CarrierGas { get; private set; }
     }
 
-    /// <summary>The column inventory, kept in ColumnInventory.xml beside this assembly.</summary>
+    /// <summary>The column inventory, kept in ColumnInventory.xml beside this assembly (made, empty, on first use).</summary>
     public static class DBAccess
     {
         /// <summary>Where the database dialogs send their help requests.</summary>
@@ -144,7 +144,7 @@ namespace Agilent.Analytical.ColumnDB
         {
             if (!File.Exists(InventoryFile))
             {
-                return new List<Column>();
+                SaveInventory(new List<Column>());
             }
             using (FileStream fs = File.OpenRead(InventoryFile))
             {
