@@ -254,6 +254,8 @@ namespace DevExpress.XtraTab
             base.OnSelecting(e);
             if (!e.Cancel && SelectedPageChanging != null)
             {
+                // Mono raises Selecting after the index has changed: the page left is the one
+                // recorded at the last change, not SelectedTabPage.
                 TabPageChangingEventArgs args = new TabPageChangingEventArgs(m_prevPage, e.TabPage as XtraTabPage);
                 SelectedPageChanging(this, args);
                 e.Cancel = args.Cancel;
