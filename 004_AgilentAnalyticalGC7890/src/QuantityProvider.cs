@@ -913,15 +913,14 @@ public class QuantityProvider : Component, IExtenderProvider {
 		Binding bind = sender as Binding;
 		Control ctrl = bind.Control;
 		QPInfo info = m_controls[ctrl];
-		// A failed parse leaves IsValid false; the next format pass puts focus back on the control
-		// and beeps once, then clears the flag so the signal is not repeated.
+		// A failed parse leaves IsValid false; the next format pass beeps once and clears the flag.
+		// Focus is left where the user moved it: selecting the control again would validate the
+		// control being left, which may refuse its own value and so format and select back.
 		if (!info.IsValid) {
-			ctrl.Select();
 			Console.Beep();
 			info.IsValid = true;
 		}
-		// Only string targets are formatted; the focus and beep handling above still runs for any
-		// other target type.
+		// Only string targets are formatted; the beep above still runs for any other target type.
 		if (e.DesiredType != typeof(string)) { return; }
 		double rawValue = (double)e.Value;
 		if (double.IsNaN(rawValue)) {

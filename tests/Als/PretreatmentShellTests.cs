@@ -70,6 +70,47 @@ namespace Tests.Als
             Assert.False(AlsTest.Field<Button>(editor, "btnCut").Enabled);
         }
 
+        /// <summary>The shell embedded in a shown host window, configured and given a program.</summary>
+        private static SamplerProgram Hosted(Form form, params string[] steps)
+        {
+            PretreatUI bridge = new PretreatUI();
+            IRCUIPretreatControl shell = Load(bridge);
+            form.Show();
+            bool ok = false;
+            bridge.InitControl(form.Handle, ref ok);
+            shell.SetConfigSettings(ConfigText(AlsTest.Full()));
+            shell.SetPretreatSettings(Utilities.SerializePretreatSettings(steps.Select(s => Utilities.CommandFromCommandString(s, AlsTest.Full()))));
+            Application.DoEvents();
+            return Editor(shell);
+        }
+
+        private static void ClickStep(SamplerProgram editor, int index)
+        {
+            ListBox steps = AlsTest.Field<ListBox>(editor, "listProgramSteps");
+            steps.SelectedIndex = index;
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(steps, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void AVolumeAboveItsLimitIsRefusedOnceWhileTheAirGapIsOutOfRange()
+        {
+            using (Form form = new Form())
+            {
+                // The 20 % air gap (2 µL) is above the 1 µL limit of the 10 µL front syringe.
+                SamplerProgram editor = Hosted(form, "LOAD FR,1,-2,,50,1,100,,20");
+                ClickStep(editor, 0);
+                Control load = AlsTest.Field<Panel>(editor, "panelSetpoints").Controls[0];
+                TextBox volume = AlsTest.Field<TextBox>(load, "txtLoadPlungerVol");
+                volume.Focus();
+                volume.Text = "8";
+                ((ContainerControl)load).SelectNextControl(volume, true, true, true, true);
+                Application.DoEvents();
+                Assert.Equal(5.0, AlsTest.Raw(load, "txtLoadPlungerVol"));
+                Assert.Equal("LOAD FR,1,-2,,50,1,100,,20", ((ISamplerCommandEditor)load).SamplerCommand.Command);
+            }
+        }
+
         [Fact]
         public void ANewMethodStartsEmptyAndABrokenConfigurationIsRefused()
         {
