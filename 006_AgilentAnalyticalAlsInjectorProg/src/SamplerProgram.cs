@@ -405,7 +405,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             }
 
             // Synchronize the command displayed in panelSetpoints to reflect the one selected.
-            ISamplerCommand command = this.listProgramSteps.Items[this.listProgramSteps.SelectedIndex] as ISamplerCommand;
+            ISamplerCommand command = m_samplerCommands[this.listProgramSteps.SelectedIndex];
             if (command != null)
             {
                 Verb v = VerbFromVerbName(command.VerbName);
@@ -594,10 +594,12 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             // Get value of current control from ISAmplerCommandEditor property
             if (m_currentEditorControl != null)
             {
-                // Assigning through the indexer makes the BindingList report an item change.
-                // Refresh redraws the list so the new display string shows.
-                m_samplerCommands[this.listProgramSteps.SelectedIndex] = m_currentEditorControl.SamplerCommand.Clone();
-                this.listProgramSteps.Refresh();
+                // Removed and inserted again, as the move buttons do: Mono's list box neither shows
+                // nor holds an item set through the indexer.
+                int indexSelected = this.listProgramSteps.SelectedIndex;
+                m_samplerCommands.RemoveAt(indexSelected);
+                m_samplerCommands.Insert(indexSelected, m_currentEditorControl.SamplerCommand.Clone());
+                this.listProgramSteps.SelectedIndex = indexSelected;
                 SetPrepProgramChanged(true);
             }
         }

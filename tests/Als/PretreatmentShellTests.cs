@@ -112,6 +112,24 @@ namespace Tests.Als
         }
 
         [Fact]
+        public void ASecondReplaceKeepsTheFirst()
+        {
+            using (Form form = new Form())
+            {
+                SamplerProgram editor = Hosted(form, "WAIT 90");
+                ClickStep(editor, 0);
+                AlsTest.Enter(AlsTest.Field<Panel>(editor, "panelSetpoints").Controls[0], "txtWaitTime", 2);
+                AlsTest.Click(editor, "btnReplace");
+                ClickStep(editor, 0);
+                AlsTest.Type(editor, "textCommandComment", "cool down");
+                AlsTest.Click(editor, "btnReplace");
+                Assert.Equal("WAIT 120", editor.CommandObjectList.Single().Command);
+                Assert.Equal("cool down", editor.CommandObjectList.Single().UserComment);
+                Assert.Same(editor.CommandObjectList.Single(), AlsTest.Field<ListBox>(editor, "listProgramSteps").Items[0]);
+            }
+        }
+
+        [Fact]
         public void ANewMethodStartsEmptyAndABrokenConfigurationIsRefused()
         {
             IRCUIPretreatControl shell = Load(new PretreatUI());
