@@ -620,6 +620,8 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             m_pasteBuffer = m_samplerCommands[this.listProgramSteps.SelectedIndex];
             this.btnPaste.Enabled = true;
             m_samplerCommands.RemoveAt(this.listProgramSteps.SelectedIndex);
+            // The step the editor was showing is gone, so Replace has no step to write to.
+            this.btnReplace.Enabled = false;
             // With no steps left, only actions that need no selected step stay on, which leaves
             // Add and Paste.
             if (m_samplerCommands.Count == 0)
@@ -627,7 +629,6 @@ namespace Agilent.Analytical.Als.InjectorProgramming
                 this.btnCut.Enabled = false;
                 this.btnCopy.Enabled = false;
                 this.btnInsert.Enabled = false;
-                this.btnReplace.Enabled = false;
             }
             SetPrepProgramChanged(true);
         }

@@ -130,6 +130,19 @@ namespace Tests.Als
         }
 
         [Fact]
+        public void ACutLeavesNoStepToReplace()
+        {
+            using (Form form = new Form())
+            {
+                SamplerProgram editor = Hosted(form, "WAIT 60", "WAIT 90");
+                ClickStep(editor, 1);
+                AlsTest.Click(editor, "btnCut");
+                Assert.Throws<InvalidOperationException>(() => AlsTest.Click(editor, "btnReplace"));
+                Assert.Equal("WAIT 60", editor.CommandObjectList.Single().Command);
+            }
+        }
+
+        [Fact]
         public void ANewMethodStartsEmptyAndABrokenConfigurationIsRefused()
         {
             IRCUIPretreatControl shell = Load(new PretreatUI());
