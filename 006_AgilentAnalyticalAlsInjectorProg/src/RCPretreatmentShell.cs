@@ -26,6 +26,8 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             m_alsConfig = (AlsSamplePrepConfig)configSerializer.Deserialize(new StringReader(xmlConfigSettings));
             samplerProgramEditor.AlsConfig = m_alsConfig;
             samplerProgramEditor.InitializeFromConfig();
+            // Offline, the editor works with its own configuration: the program is read with it too.
+            m_alsConfig = samplerProgramEditor.AlsConfig;
         }
 
     }

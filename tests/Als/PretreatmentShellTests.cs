@@ -143,6 +143,27 @@ namespace Tests.Als
         }
 
         [Fact]
+        public void OfflineTheListShowsTheVolumesOfTheOfflineSyringes()
+        {
+            string configFile = typeof(SamplerProgram).Assembly.Location + ".config";
+            string shipped = File.ReadAllText(configFile);
+            try
+            {
+                File.WriteAllText(configFile, shipped.Replace("\"OfflineSamplePrep\" value=\"false\"", "\"OfflineSamplePrep\" value=\"true\""));
+                using (Form form = new Form())
+                {
+                    // 30 % of the 10 µL offline back syringe, not of the host's 100 µL one.
+                    ListBox steps = AlsTest.Field<ListBox>(Hosted(form, "DISP BK,1,2,30,,,,,"), "listProgramSteps");
+                    Assert.Equal("Dispense 3 µL from Sample 1 to Sample 2", steps.GetItemText(steps.Items[0]));
+                }
+            }
+            finally
+            {
+                File.WriteAllText(configFile, shipped);
+            }
+        }
+
+        [Fact]
         public void ANewMethodStartsEmptyAndABrokenConfigurationIsRefused()
         {
             IRCUIPretreatControl shell = Load(new PretreatUI());
