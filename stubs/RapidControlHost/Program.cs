@@ -2,8 +2,8 @@
 // Agilent.RapidControl.RCNetCOMInterop (the real host program can't be had). It creates the
 // bridge named on the command line, advises its own sink (HostSink), loads the driver with
 // CreateRCObject, embeds the driver UI in its window with InitControl, hands a pretreat driver
-// its configuration and settings (and listens to its DirtyEvent), and on closing unadvises and
-// calls DestroyControl.
+// its configuration and settings (and listens to its DirtyEvent), and on closing prints its
+// settings, unadvises and calls DestroyControl.
 //
 //   mono RapidControlHost.exe <Bridge> <DriverAssembly> <DriverClass> [options]
 //     <Bridge>          ControlIF, UnifiedControlIF, ProcessIF, ConfigIF, AutoConfigIF, AutoConfigUI,
@@ -12,7 +12,7 @@
 //     --config TEXT / --config-file PATH      configuration for a pretreat driver (SetConfigSettings)
 //     --settings-file PATH                    pretreat settings for it (SetPretreatSettings)
 //     --readonly                              put the pretreat editor in read-only mode
-//     --save-settings PATH                    write what GetPretreatSettings gives to PATH
+//     --save-settings PATH                    write what GetPretreatSettings gives at close to PATH
 //     --instrument ID                         value the host answers for "InstrumentID"
 //     --auto                                  press the driver's "Raise events" button twice,
 //                                             unadvise, press it once more, destroy and exit
@@ -134,10 +134,17 @@ namespace RapidControlHost
 				Console.WriteLine("[host] GetPretreatSettings -> " + (current == null ? "null" : current.Length + " characters")
 					+ (settings == null ? "" : ", round trip: " + ((current ?? "").Trim() == settings.Trim() ? "same" : "different")));
 				Console.WriteLine("[host] ValidatePretreatSettings -> " + pretreat.ValidatePretreatSettings());
-				if (dump != null)
+				// As a real host saves its driver's settings, the edited program is taken at close.
+				form.FormClosing += delegate
 				{
-					File.WriteAllText(dump, current ?? "");
-				}
+					string edited;
+					pretreat.GetPretreatSettings(out edited);
+					Console.WriteLine("[host] at close GetPretreatSettings -> " + edited);
+					if (dump != null)
+					{
+						File.WriteAllText(dump, edited ?? "");
+					}
+				};
 			}
 			else if (config != null || settings != null)
 			{
