@@ -70,6 +70,99 @@ namespace Tests.Als
             Assert.False(AlsTest.Field<Button>(editor, "btnCut").Enabled);
         }
 
+        /// <summary>The shell embedded in a shown host window, configured and given a program.</summary>
+        private static SamplerProgram Hosted(Form form, params string[] steps)
+        {
+            PretreatUI bridge = new PretreatUI();
+            IRCUIPretreatControl shell = Load(bridge);
+            form.Show();
+            bool ok = false;
+            bridge.InitControl(form.Handle, ref ok);
+            shell.SetConfigSettings(ConfigText(AlsTest.Full()));
+            shell.SetPretreatSettings(Utilities.SerializePretreatSettings(steps.Select(s => Utilities.CommandFromCommandString(s, AlsTest.Full()))));
+            Application.DoEvents();
+            return Editor(shell);
+        }
+
+        private static void ClickStep(SamplerProgram editor, int index)
+        {
+            ListBox steps = AlsTest.Field<ListBox>(editor, "listProgramSteps");
+            steps.SelectedIndex = index;
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(steps, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void AVolumeAboveItsLimitIsRefusedOnceWhileTheAirGapIsOutOfRange()
+        {
+            using (Form form = new Form())
+            {
+                // The 20 % air gap (2 µL) is above the 1 µL limit of the 10 µL front syringe.
+                SamplerProgram editor = Hosted(form, "LOAD FR,1,-2,,50,1,100,,20");
+                ClickStep(editor, 0);
+                Control load = AlsTest.Field<Panel>(editor, "panelSetpoints").Controls[0];
+                TextBox volume = AlsTest.Field<TextBox>(load, "txtLoadPlungerVol");
+                volume.Focus();
+                volume.Text = "8";
+                ((ContainerControl)load).SelectNextControl(volume, true, true, true, true);
+                Application.DoEvents();
+                Assert.Equal(5.0, AlsTest.Raw(load, "txtLoadPlungerVol"));
+                Assert.Equal("LOAD FR,1,-2,,50,1,100,,20", ((ISamplerCommandEditor)load).SamplerCommand.Command);
+            }
+        }
+
+        [Fact]
+        public void ASecondReplaceKeepsTheFirst()
+        {
+            using (Form form = new Form())
+            {
+                SamplerProgram editor = Hosted(form, "WAIT 90");
+                ClickStep(editor, 0);
+                AlsTest.Enter(AlsTest.Field<Panel>(editor, "panelSetpoints").Controls[0], "txtWaitTime", 2);
+                AlsTest.Click(editor, "btnReplace");
+                ClickStep(editor, 0);
+                AlsTest.Type(editor, "textCommandComment", "cool down");
+                AlsTest.Click(editor, "btnReplace");
+                Assert.Equal("WAIT 120", editor.CommandObjectList.Single().Command);
+                Assert.Equal("cool down", editor.CommandObjectList.Single().UserComment);
+                Assert.Same(editor.CommandObjectList.Single(), AlsTest.Field<ListBox>(editor, "listProgramSteps").Items[0]);
+            }
+        }
+
+        [Fact]
+        public void ACutLeavesNoStepToReplace()
+        {
+            using (Form form = new Form())
+            {
+                SamplerProgram editor = Hosted(form, "WAIT 60", "WAIT 90");
+                ClickStep(editor, 1);
+                AlsTest.Click(editor, "btnCut");
+                Assert.Throws<InvalidOperationException>(() => AlsTest.Click(editor, "btnReplace"));
+                Assert.Equal("WAIT 60", editor.CommandObjectList.Single().Command);
+            }
+        }
+
+        [Fact]
+        public void OfflineTheListShowsTheVolumesOfTheOfflineSyringes()
+        {
+            string configFile = typeof(SamplerProgram).Assembly.Location + ".config";
+            string shipped = File.ReadAllText(configFile);
+            try
+            {
+                File.WriteAllText(configFile, shipped.Replace("\"OfflineSamplePrep\" value=\"false\"", "\"OfflineSamplePrep\" value=\"true\""));
+                using (Form form = new Form())
+                {
+                    // 30 % of the 10 µL offline back syringe, not of the host's 100 µL one.
+                    ListBox steps = AlsTest.Field<ListBox>(Hosted(form, "DISP BK,1,2,30,,,,,"), "listProgramSteps");
+                    Assert.Equal("Dispense 3 µL from Sample 1 to Sample 2", steps.GetItemText(steps.Items[0]));
+                }
+            }
+            finally
+            {
+                File.WriteAllText(configFile, shipped);
+            }
+        }
+
         [Fact]
         public void ANewMethodStartsEmptyAndABrokenConfigurationIsRefused()
         {
