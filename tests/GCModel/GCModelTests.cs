@@ -142,18 +142,39 @@ namespace Tests.GCModel
             GasChromatograph gc = host.Load();
             GCInlet inlet = Assert.IsType<SplitSplitlessInlet>(gc.Inlets.Single());
             Pneumatics column = new Pneumatics { Flow = 1.2, Valid = true };
-            inlet.UpdateFlowValues(GCInlet.FlowCalcChange.SplitRatio, column, 0);
+            inlet.UpdateFlowValues(GCInlet.FlowCalcChange.SplitFlow, column, 0);
             InletMethodSetpoints sp = inlet.Method.Setpoints;
             Assert.Equal(60, sp.Operation.SplitFlow, 6);
             Assert.Equal(1.2 + 60 + 3, sp.TotalFlow, 6);   // column + split + septum purge
 
-            sp.Operation.SplitFlow = 24;
-            inlet.UpdateFlowValues(GCInlet.FlowCalcChange.SplitFlow, column, 24);
+            inlet.UpdateFlowValues(GCInlet.FlowCalcChange.SplitRatio, column, 24);
             Assert.Equal(20, sp.Operation.SplitRatio, 6);
 
             sp.Operation.Mode = InletMethodSetpointsOperationMode.SplitlessMode;
             inlet.UpdateFlowValues(GCInlet.FlowCalcChange.All, column, 0);
             Assert.Equal(1.2 + sp.Operation.PurgeFlow + 3, sp.TotalFlow, 6);
+        }
+
+        [Fact]
+        public void Inlet_TypedSplitRatioGivesTheSplitFlow()
+        {
+            GasChromatograph gc = host.Load();
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                UI.Tabs(editor).SelectedTab = UI.Page<InletEditor>(editor).Parent as TabPage;
+                TextBox ratio = UI.All(editor).OfType<TextBox>().First(t => t.Name == "txtSplitRatio");
+                TextBox flow = UI.All(editor).OfType<TextBox>().First(t => t.Name == "txtSplitFlow");
+                ratio.Focus();
+                ratio.Text = "30";
+                flow.Focus();
+                Application.DoEvents();
+                double column = gc.GCColumns.GetPneumatics(0, 0, 0, ' ').Flow;
+                Assert.Equal(30, gc.Inlets[0].Method.Setpoints.Operation.SplitRatio, 6);
+                Assert.Equal(30 * column, gc.Inlets[0].Method.Setpoints.Operation.SplitFlow, 6);
+                Assert.StartsWith((30 * column).ToString("0.#"), flow.Text);
+            }
         }
 
         [Fact]

@@ -227,7 +227,8 @@ namespace Agilent.Analytical.GC7890.GCModel
             {
                 switch (change)
                 {
-                    case FlowCalcChange.SplitFlow:
+                    case FlowCalcChange.SplitRatio:
+                        op.SplitFlow = value;
                         if (columnFlow > 0)
                         {
                             op.SplitRatio = op.SplitFlow / columnFlow;
@@ -245,15 +246,8 @@ namespace Agilent.Analytical.GC7890.GCModel
                         return;
                     case FlowCalcChange.PurgeFlow:
                         break;
-                    case FlowCalcChange.SplitRatio:
-                        if (value > 0 && columnFlow <= 0)
-                        {
-                            op.SplitFlow = value;
-                        }
-                        else
-                        {
-                            op.SplitFlow = op.SplitRatio * columnFlow;
-                        }
+                    case FlowCalcChange.SplitFlow:
+                        op.SplitFlow = op.SplitRatio * columnFlow;
                         break;
                     default:
                         if (op.SplitRatio > 0)
