@@ -290,6 +290,21 @@ namespace Tests.GCModel
         }
 
         [Fact]
+        public void AuxPage_VisitedKeepsTheZonesReadiness()
+        {
+            GasChromatograph gc = host.Load();
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                UI.Tabs(editor).SelectedTab = UI.Page<AuxHeaterEditor>(editor).Parent as TabPage;
+                editor.Extract();
+                host.SendMethod(gc);
+                Assert.False(host.Load().AuxHeaters.Single().MethodAuxT.DeterminesReadiness);
+            }
+        }
+
+        [Fact]
         public void SecondMethod_ValvesAndLtm()
         {
             GasChromatograph gc = host.Load();

@@ -120,6 +120,8 @@ namespace Agilent.Analytical.GC7890.GCModel
                 {
                     if (zones[i] != null && zones[i].Position == Id)
                     {
+                        value.Position = zones[i].Position;
+                        value.DeterminesReadiness = zones[i].DeterminesReadiness;
                         zones[i] = value;
                     }
                 }
