@@ -584,6 +584,9 @@ public partial class SignalEditorControl : GCComponentEditor
         m_refreshing++;
         try
         {
+            // Under Mono the edit is ended first: Clear cannot move the current cell off a row
+            // that is still being edited and leaves it pointing at a removed row.
+            dgSignalEvents.CancelEdit();
             dgSignalEvents.Rows.Clear();
 
             if (m_GC.ContextualMethod.supplement.signalTimeEvents != null)
@@ -719,14 +722,16 @@ public partial class SignalEditorControl : GCComponentEditor
                 if (null == this.m_GC.Detectors || this.m_GC.Detectors.Length <= 0)
                     ShowSignalEvents(false);
 
-                // Older methods may hold fewer saved flags than there are menus, so the array is
-                // padded with false before it is indexed below.
+                // Older methods may hold fewer signals and saved flags than there are menus, so the
+                // arrays are padded (with null and false) before they are indexed below.
                 if (m_GC.ContextualMethod.supplement.signalIsSaved.Length < m_menus.Length)
                 {
                     bool[] isSaved = new bool[m_menus.Length];
                     m_GC.ContextualMethod.supplement.signalIsSaved.CopyTo(isSaved, 0);
                     m_GC.ContextualMethod.supplement.signalIsSaved = isSaved;
                 }
+                if (m_GC.ContextualMethod.supplement.signal.Length < m_menus.Length)
+                    Array.Resize(ref m_GC.ContextualMethod.supplement.signal, m_menus.Length);
                 // Select loads from method into UI. -----------------------------------------
 
                 // Get current selection from GCContextualMethod 

@@ -235,6 +235,27 @@ namespace Tests.GCModel
         }
 
         [Fact]
+        public void Signals_ChosenSignalsReachTheSupplement()
+        {
+            GasChromatograph gc = new GCEditorHost(host.Client.Url).Load();   // a new host's first load
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                UI.Tabs(editor).SelectedTab = UI.Page<SignalEditorControl>(editor).Parent as TabPage;
+                UI.All(editor).OfType<DataGridView>().Single(g => g.Name == "dgSignalEvents").Focus();   // as the shown page gives it
+                foreach (int position in new[] { 2, 1 })
+                {
+                    ComboBox menu = UI.All(UI.All(editor).OfType<SignalMenu>().Single(m => m.Position == position)).OfType<ComboBox>().Single();
+                    menu.SelectedIndex = menu.FindStringExact("Front Det");
+                }
+                editor.Extract();
+                Assert.Equal(SignalSourceModuleID.FrontDetectorSignal, gc.ContextualMethod.supplement.signal[0].P0);
+                Assert.Equal(SignalSourceModuleID.FrontDetectorSignal, gc.ContextualMethod.supplement.signal[1].P0);
+            }
+        }
+
+        [Fact]
         public void LiveActuals_ReachTheOvenPage()
         {
             GasChromatograph gc = host.Load();
