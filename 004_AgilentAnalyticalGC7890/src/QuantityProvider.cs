@@ -59,6 +59,11 @@ public class QuantityProvider : Component, IExtenderProvider {
 	private List<DataGridView> m_dgv = new List<DataGridView>();
 
 	/// <summary>
+	/// the entry being committed to a managed cell, parsed into raw units
+	/// </summary>
+	private DataGridViewCellParsingEventArgs m_dgParsed;
+
+	/// <summary>
 	/// Default constructor
 	/// </summary>
 	public QuantityProvider() {
@@ -835,7 +840,10 @@ public class QuantityProvider : Component, IExtenderProvider {
 
 		foreach (DataGridView dgv in m_dgv) {
 			dgv.CellFormatting += QDGCellFormatting;
-			dgv.CellParsing += QDGCellParsing;
+			// Mono's grid never raises CellParsing: an entry is parsed as the cell is validated,
+			// while it still holds its old value, and stored once the grid has ended the edit.
+			dgv.CellValidating += QDGCellValidating;
+			dgv.CellEndEdit += QDGCellEndEdit;
 		}
 	}
 
@@ -1047,6 +1055,23 @@ public class QuantityProvider : Component, IExtenderProvider {
 			}
 			e.FormattingApplied = true;
 		}
+	}
+
+	private void QDGCellValidating(object sender, DataGridViewCellValidatingEventArgs e) {
+		DataGridView dgv = (DataGridView)sender;
+		m_dgParsed = null;
+		if (!dgv.IsCurrentCellInEditMode) { return; }
+		DataGridViewCellParsingEventArgs parsed = new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex,
+			Convert.ToString(e.FormattedValue), typeof(double), dgv[e.ColumnIndex, e.RowIndex].InheritedStyle);
+		QDGCellParsing(sender, parsed);
+		if (parsed.ParsingApplied) { m_dgParsed = parsed; }
+	}
+
+	private void QDGCellEndEdit(object sender, DataGridViewCellEventArgs e) {
+		if ((m_dgParsed != null) && (m_dgParsed.RowIndex == e.RowIndex) && (m_dgParsed.ColumnIndex == e.ColumnIndex)) {
+			((DataGridView)sender)[e.ColumnIndex, e.RowIndex].Value = m_dgParsed.Value;
+		}
+		m_dgParsed = null;
 	}
 
 	private void QDGCellParsing(object sender, DataGridViewCellParsingEventArgs e) {

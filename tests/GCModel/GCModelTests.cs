@@ -207,6 +207,28 @@ namespace Tests.GCModel
         }
 
         [Fact]
+        public void Column_RampCellTypedInPsiIsKeptInPsi()
+        {
+            GasChromatograph gc = host.Load();
+            ColumnMethodSetpoints column = gc.ContextualMethod.method.GC.Column[0].Setpoints;
+            column.FlowMode = ColumnFlowModeEnum.PressureRampLinear;   // a column in "Ramped Pressure" mode
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                UI.Tabs(editor).SelectedTab = UI.Page<ColumnsEditor>(editor).Parent as TabPage;
+                DataGridView ramp = UI.All(UI.All(UI.Page<CFTEditor>(editor)).OfType<RampTable>().Single()).OfType<DataGridView>().Single();
+                ramp.CurrentCell = ramp[1, 0];
+                ramp.BeginEdit(true);
+                ramp.EditingControl.Text = "25";
+                ramp.EndEdit();
+                editor.Extract();
+                Assert.Equal(GCFixture.Psi(25), column.Pressure.InitialValue, 3);
+                Assert.True(editor.CheckValidity());
+            }
+        }
+
+        [Fact]
         public void Oven_RunTimeFollowsTheProgram()
         {
             GasChromatograph gc = host.Load();
