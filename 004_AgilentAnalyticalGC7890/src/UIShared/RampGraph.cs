@@ -49,6 +49,7 @@ namespace Agilent.Analytical.UIShared
         {
             m_oven = client;
             if (client == null) { m_ovenPoints.Clear(); Invalidate(); }
+            else { client.RegraphRequest(); }
         }
 
         /// <summary>regraphs the oven and the given page</summary>
