@@ -430,14 +430,14 @@ namespace Agilent.Analytical.GC7890.GCModel
             return inlet == null ? DeviceTypeID.NO_DEVICE : inlet.TypeId;
         }
 
-        /// <summary>Type of the detector at a column outlet connection (NO_DEVICE if none).</summary>
+        /// <summary>Type of the detector at a column outlet connection (Unknown if none).</summary>
         public DeviceTypeID DetectorTypeId(PneumaticConnectionEnum outlet)
         {
             foreach (GCDetector det in m_detectors)
             {
                 if (det.GetChannel(outlet) >= 0) return det.TypeId;
             }
-            return DeviceTypeID.NO_DEVICE;
+            return DeviceTypeID.Unknown;
         }
 
         public DeviceTypeID DetectorTypeId(int position)
