@@ -216,15 +216,18 @@ namespace Tests.GCModel
             MethodEditor editor = UI.Editor(gc, out form);
             using (form)
             {
-                UI.Tabs(editor).SelectedTab = UI.Page<ColumnsEditor>(editor).Parent as TabPage;
+                TabControl tabs = UI.Tabs(editor);
+                int shown = tabs.SelectedIndex;
+                tabs.SelectedTab = UI.Page<ColumnsEditor>(editor).Parent as TabPage;
                 DataGridView ramp = UI.All(UI.All(UI.Page<CFTEditor>(editor)).OfType<RampTable>().Single()).OfType<DataGridView>().Single();
                 ramp.CurrentCell = ramp[1, 0];
                 ramp.BeginEdit(true);
                 ramp.EditingControl.Text = "25";
                 ramp.EndEdit();
-                editor.Extract();
-                Assert.Equal(GCFixture.Psi(25), column.Pressure.InitialValue, 3);
                 Assert.True(editor.CheckValidity());
+                Assert.Equal(GCFixture.Psi(25), column.Pressure.InitialValue, 3);
+                tabs.SelectedIndex = shown;   // the editor saves the page it shows; leave that as it was
+                editor.Extract();
             }
         }
 
@@ -271,7 +274,6 @@ namespace Tests.GCModel
                     ComboBox menu = UI.All(UI.All(editor).OfType<SignalMenu>().Single(m => m.Position == position)).OfType<ComboBox>().Single();
                     menu.SelectedIndex = menu.FindStringExact("Front Det");
                 }
-                editor.Extract();
                 Assert.Equal(SignalSourceModuleID.FrontDetectorSignal, gc.ContextualMethod.supplement.signal[0].P0);
                 Assert.Equal(SignalSourceModuleID.FrontDetectorSignal, gc.ContextualMethod.supplement.signal[1].P0);
             }
@@ -340,10 +342,14 @@ namespace Tests.GCModel
             MethodEditor editor = UI.Editor(gc, out form);
             using (form)
             {
-                UI.Tabs(editor).SelectedTab = UI.Page<AuxHeaterEditor>(editor).Parent as TabPage;
+                TabControl tabs = UI.Tabs(editor);
+                int shown = tabs.SelectedIndex;
+                tabs.SelectedTab = UI.Page<AuxHeaterEditor>(editor).Parent as TabPage;
                 editor.Extract();
                 host.SendMethod(gc);
                 Assert.False(host.Load().AuxHeaters.Single().MethodAuxT.DeterminesReadiness);
+                tabs.SelectedIndex = shown;   // the editor saves the page it shows; leave that as it was
+                editor.Extract();
             }
         }
 
