@@ -142,18 +142,39 @@ namespace Tests.GCModel
             GasChromatograph gc = host.Load();
             GCInlet inlet = Assert.IsType<SplitSplitlessInlet>(gc.Inlets.Single());
             Pneumatics column = new Pneumatics { Flow = 1.2, Valid = true };
-            inlet.UpdateFlowValues(GCInlet.FlowCalcChange.SplitRatio, column, 0);
+            inlet.UpdateFlowValues(GCInlet.FlowCalcChange.SplitFlow, column, 0);
             InletMethodSetpoints sp = inlet.Method.Setpoints;
             Assert.Equal(60, sp.Operation.SplitFlow, 6);
             Assert.Equal(1.2 + 60 + 3, sp.TotalFlow, 6);   // column + split + septum purge
 
-            sp.Operation.SplitFlow = 24;
-            inlet.UpdateFlowValues(GCInlet.FlowCalcChange.SplitFlow, column, 24);
+            inlet.UpdateFlowValues(GCInlet.FlowCalcChange.SplitRatio, column, 24);
             Assert.Equal(20, sp.Operation.SplitRatio, 6);
 
             sp.Operation.Mode = InletMethodSetpointsOperationMode.SplitlessMode;
             inlet.UpdateFlowValues(GCInlet.FlowCalcChange.All, column, 0);
             Assert.Equal(1.2 + sp.Operation.PurgeFlow + 3, sp.TotalFlow, 6);
+        }
+
+        [Fact]
+        public void Inlet_TypedSplitRatioGivesTheSplitFlow()
+        {
+            GasChromatograph gc = host.Load();
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                UI.Tabs(editor).SelectedTab = UI.Page<InletEditor>(editor).Parent as TabPage;
+                TextBox ratio = UI.All(editor).OfType<TextBox>().First(t => t.Name == "txtSplitRatio");
+                TextBox flow = UI.All(editor).OfType<TextBox>().First(t => t.Name == "txtSplitFlow");
+                ratio.Focus();
+                ratio.Text = "30";
+                flow.Focus();
+                Application.DoEvents();
+                double column = gc.GCColumns.GetPneumatics(0, 0, 0, ' ').Flow;
+                Assert.Equal(30, gc.Inlets[0].Method.Setpoints.Operation.SplitRatio, 6);
+                Assert.Equal(30 * column, gc.Inlets[0].Method.Setpoints.Operation.SplitFlow, 6);
+                Assert.StartsWith((30 * column).ToString("0.#"), flow.Text);
+            }
         }
 
         [Fact]
@@ -186,6 +207,31 @@ namespace Tests.GCModel
         }
 
         [Fact]
+        public void Column_RampCellTypedInPsiIsKeptInPsi()
+        {
+            GasChromatograph gc = host.Load();
+            ColumnMethodSetpoints column = gc.ContextualMethod.method.GC.Column[0].Setpoints;
+            column.FlowMode = ColumnFlowModeEnum.PressureRampLinear;   // a column in "Ramped Pressure" mode
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                TabControl tabs = UI.Tabs(editor);
+                int shown = tabs.SelectedIndex;
+                tabs.SelectedTab = UI.Page<ColumnsEditor>(editor).Parent as TabPage;
+                DataGridView ramp = UI.All(UI.All(UI.Page<CFTEditor>(editor)).OfType<RampTable>().Single()).OfType<DataGridView>().Single();
+                ramp.CurrentCell = ramp[1, 0];
+                ramp.BeginEdit(true);
+                ramp.EditingControl.Text = "25";
+                ramp.EndEdit();
+                Assert.True(editor.CheckValidity());
+                Assert.Equal(GCFixture.Psi(25), column.Pressure.InitialValue, 3);
+                tabs.SelectedIndex = shown;   // the editor saves the page it shows; leave that as it was
+                editor.Extract();
+            }
+        }
+
+        [Fact]
         public void Oven_RunTimeFollowsTheProgram()
         {
             GasChromatograph gc = host.Load();
@@ -210,6 +256,26 @@ namespace Tests.GCModel
             using (form)
             {
                 Assert.NotNull(UI.Page<FIDMethodControl>(editor));
+            }
+        }
+
+        [Fact]
+        public void Signals_ChosenSignalsReachTheSupplement()
+        {
+            GasChromatograph gc = new GCEditorHost(host.Client.Url).Load();   // a new host's first load
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                UI.Tabs(editor).SelectedTab = UI.Page<SignalEditorControl>(editor).Parent as TabPage;
+                UI.All(editor).OfType<DataGridView>().Single(g => g.Name == "dgSignalEvents").Focus();   // as the shown page gives it
+                foreach (int position in new[] { 2, 1 })
+                {
+                    ComboBox menu = UI.All(UI.All(editor).OfType<SignalMenu>().Single(m => m.Position == position)).OfType<ComboBox>().Single();
+                    menu.SelectedIndex = menu.FindStringExact("Front Det");
+                }
+                Assert.Equal(SignalSourceModuleID.FrontDetectorSignal, gc.ContextualMethod.supplement.signal[0].P0);
+                Assert.Equal(SignalSourceModuleID.FrontDetectorSignal, gc.ContextualMethod.supplement.signal[1].P0);
             }
         }
 
@@ -266,6 +332,25 @@ namespace Tests.GCModel
             BackflushDiagram back = new BackflushDiagram();
             back.InitializeSubcomponent(gc, gc.Inlets[1]);
             Assert.False(back.IsBackflushable);        // its column ends at a detector
+        }
+
+        [Fact]
+        public void AuxPage_VisitedKeepsTheZonesReadiness()
+        {
+            GasChromatograph gc = host.Load();
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                TabControl tabs = UI.Tabs(editor);
+                int shown = tabs.SelectedIndex;
+                tabs.SelectedTab = UI.Page<AuxHeaterEditor>(editor).Parent as TabPage;
+                editor.Extract();
+                host.SendMethod(gc);
+                Assert.False(host.Load().AuxHeaters.Single().MethodAuxT.DeterminesReadiness);
+                tabs.SelectedIndex = shown;   // the editor saves the page it shows; leave that as it was
+                editor.Extract();
+            }
         }
 
         [Fact]
