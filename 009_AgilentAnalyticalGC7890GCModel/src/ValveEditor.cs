@@ -144,10 +144,10 @@ namespace Agilent.Analytical.GC7890.GCModel
 			if (v == null) return string.Empty;
 			switch (v.Type)
 			{
-				case ValveType.GSV_Valve:
+				case ValveType.GasSampling:
 					string retStr = string.Format(i18N.fmtGSV, v.LoopVolume);
 					return retStr;
-				case ValveType.MPV_Valve:
+				case ValveType.MultiPosition:
 					// The "1-32" text is what ValveParse uses to tell an MPV string from a GSV
 					// one.
 					return string.Format(i18N.fmtMPV, (v.StepTime / StepTimeMultiplier), "1-32", (v.BCDInverted ? "; " + i18N.InvertedBCD : string.Empty));
@@ -173,7 +173,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			{
 				string[] stringArray = s.Split(s_fieldDelimiters);
 				// Any non-empty text without "1-32" is read as a GSV valve.
-				result.Type = s.Contains("1-32") ? ValveType.MPV_Valve : ValveType.GSV_Valve;
+				result.Type = s.Contains("1-32") ? ValveType.MultiPosition : ValveType.GasSampling;
 				// The number is the text after the first ": " in the first field; with no ": " in
 				// it, fields[1] throws.
 				string[] fields = stringArray[0].Split(s_partDelimiters, StringSplitOptions.None);
@@ -181,10 +181,10 @@ namespace Agilent.Analytical.GC7890.GCModel
 				double v = Utility.TryParseDefault(fields[1], 0.0);
 				switch (result.Type)
 				{
-					case ValveType.GSV_Valve:
+					case ValveType.GasSampling:
 						result.LoopVolume = v;
 						break;
-					case ValveType.MPV_Valve:
+					case ValveType.MultiPosition:
 						result.StepTime = v*StepTimeMultiplier;
 						fields = stringArray[1].Split(s_partDelimiters, StringSplitOptions.None);
 						// Inversion is read only from there being a third ';' field, as written by

@@ -47,11 +47,11 @@ namespace Agilent.Analytical.GC7890.GCModel
                     m_cfg = new VariableConfigurationValve();
                     m_cfg.Type = ValveType.None;
                 }
-                else if (m_cfg.Type == ValveType.Gsv) {
+                else if (m_cfg.Type == ValveType.GasSampling) {
                     ValidateChildren();
                     m_cfg.LoopVolume = qtyProvider.GetRawValue(txtLoopVolume);
                 }
-                else if (m_cfg.Type == ValveType.Dsmp) {
+                else if (m_cfg.Type == ValveType.MultiPosition) {
                     ValidateChildren();
                     m_cfg.StepTime = qtyProvider.GetRawValue(txtStepTime);
                     m_cfg.BCDInverted = chkInvertBCD.Checked;
@@ -66,11 +66,11 @@ namespace Agilent.Analytical.GC7890.GCModel
                 m_isDirty = true;
 
                 switch (m_cfg.Type) {
-                    case ValveType.Gsv:
+                    case ValveType.GasSampling:
                         qtyProvider.SetRawValue(txtLoopVolume, m_cfg.LoopVolume);
                         SwapControls(this.grpGSVValve, this.grpMPValve);
                         break;
-                    case ValveType.Dsmp:
+                    case ValveType.MultiPosition:
                         qtyProvider.SetRawValue(txtStepTime, m_cfg.StepTime);
                         chkInvertBCD.Checked = m_cfg.BCDInverted;
                         SwapControls(this.grpMPValve, this.grpGSVValve);
