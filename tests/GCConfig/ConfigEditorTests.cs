@@ -57,7 +57,7 @@ namespace Tests.GCConfig
             List<string> messages = new List<string>();
             try
             {
-                Ui.Run(() => EditAndSend(calibrations, locks, messages));
+                EditAndSend(calibrations, locks, messages);
             }
             finally
             {
@@ -84,7 +84,7 @@ namespace Tests.GCConfig
         }
 
         /// <summary>Shows the editors on the GC as the example does, runs the edits, then sends as its button does.</summary>
-        void Send(Action<ConfigEditor> edit)
+        void Send(Action<MethodEditor, ConfigEditor> edit)
         {
             Ui.Run(() =>
             {
@@ -105,7 +105,7 @@ namespace Tests.GCConfig
                     ce.theMethodEditor = me;
                     ce.GC = gc;
                     Application.DoEvents();
-                    edit(ce);
+                    edit(me, ce);
                     ce.Extract();
                     fx.Client.SetUserConfiguration(gc.ContextualMethod.configuration.GCConfiguration.Variable);
                 }
@@ -117,7 +117,7 @@ namespace Tests.GCConfig
         {
             try
             {
-                Send(ce =>
+                Send((me, ce) =>
                 {
                     ComboBox units = Ui.Field<ComboBox>(Show<MiscConfig>(ce), "cboPressureUnits");
                     units.SelectedItem = WrapEnum<PressureUnitsEnum>.GetItem(units.Items, PressureUnitsEnum.bar);
@@ -135,31 +135,17 @@ namespace Tests.GCConfig
         public void SendKeepsTheAuxZoneName()
         {
             string name = fx.Client.GetUserConfiguration(null).AuxHeater[0].Name;
-            Send(ce => Show<MiscConfig>(ce));
+            Send((me, ce) => Show<MiscConfig>(ce));
             Assert.Equal(name, fx.Client.GetUserConfiguration(null).AuxHeater[0].Name);
         }
 
         void EditAndSend(List<MethodEditor.SetGCEventArgs> calibrations, List<MethodEditor.SetGCEventArgs> locks, List<string> messages)
         {
-            GasChromatograph gc = fx.Load();
-            using (Form form = new Form { Size = new Size(1100, 800) })
+            Send((me, ce) =>
             {
-                MethodEditor me = new MethodEditor { Dock = DockStyle.Fill };
-                ConfigEditor ce = new ConfigEditor { Dock = DockStyle.Fill };
-                TabControl tabs = new TabControl { Dock = DockStyle.Fill };
-                tabs.TabPages.Add("Method");
-                tabs.TabPages.Add("Configuration");
-                tabs.TabPages[0].Controls.Add(me);
-                tabs.TabPages[1].Controls.Add(ce);
-                form.Controls.Add(tabs);
+                GasChromatograph gc = ce.GC;
                 me.CalibrateRequest += (s, e) => calibrations.Add(e);
                 me.LockColumnRequest += (s, e) => locks.Add(e);
-                form.Show();
-                tabs.SelectedIndex = 1;
-                me.Setup(gc, false);
-                ce.theMethodEditor = me;
-                ce.GC = gc;
-                Application.DoEvents();
 
                 // Miscellaneous: pressure units and valve 2 (a gas sampling valve named "GSV 2").
                 MiscConfig misc = Show<MiscConfig>(ce);
@@ -208,9 +194,7 @@ namespace Tests.GCConfig
                 ModAPCInfo apc = All(modules).OfType<ModAPCInfo>().First();
                 ModuleInfo[] channels = Ui.Field<ModuleInfo[]>(apc, "m_channels");
                 channels[1].GasSelected = GasID.Nitrogen;
-                ce.Extract();
-                fx.Client.SetUserConfiguration(gc.ContextualMethod.configuration.GCConfiguration.Variable);
-            }
+            });
         }
     }
 }
