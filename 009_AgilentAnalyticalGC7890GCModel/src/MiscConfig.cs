@@ -85,7 +85,6 @@ namespace Agilent.Analytical.GC7890.GCModel
          resources.ApplyResources(this.colValveParms, "colValveParms");
          this.colValveParms.FillWeight = 150F;
          this.colValveParms.Name = "colValveParms";
-         this.colValveParms.ReadOnly = true;
          this.colValveParms.Resizable = System.Windows.Forms.DataGridViewTriState.True;
          this.colValveParms.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
          //

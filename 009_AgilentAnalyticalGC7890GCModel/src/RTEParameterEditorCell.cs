@@ -17,11 +17,18 @@ namespace Agilent.Analytical.GC7890.GCModel
         }
 
         private ctlRTEParameters m_ctl;
+        static readonly bool s_mono = Type.GetType("Mono.Runtime") != null;
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Under Mono the text box cell's own InitializeEditingControl puts its text box in place
+            // of the EditType control that the grid has already added, so it is left out there.
+            if (!s_mono)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             // EditType makes the grid create a ctlRTEParameters, so this cast matches.
             m_ctl = DataGridView.EditingControl as ctlRTEParameters;
+            // Mono hands the editor its grid only after this call, but its boxes report changes to
+            // the grid as they are filled.
+            m_ctl.EditingControlDataGridView = DataGridView;
 
             // Prepare the RTEParameters 
             m_ctl.Tag = Tag;                           // Allow editor to pick up quantity providers tags (useful for OBG)
@@ -49,6 +56,10 @@ namespace Agilent.Analytical.GC7890.GCModel
             // whole cell.
             base.PositionEditingControl(true, true, cellBounds, cellBounds, cellStyle,
                 false, false, isFirstDisplayedColumn, isFirstDisplayedRow);
+            // Mono's text box cell moves the bounds to centre its own text box; the editor sits in
+            // the grid there, so it is put back.
+            if (s_mono)
+                DataGridView.EditingControl.Bounds = cellBounds;
         }
 
         public override object Clone()

@@ -15,6 +15,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 	public class ValveEditorCell : DataGridViewTextBoxCell
 	{
 		Size m_mySize;
+		static readonly bool s_mono = Type.GetType("Mono.Runtime") != null;
 
 		public ValveEditorCell()
 		{
@@ -24,9 +25,15 @@ namespace Agilent.Analytical.GC7890.GCModel
 			object initialFormattedValue,
 			DataGridViewCellStyle dataGridViewCellStyle)
 		{
-			base.InitializeEditingControl(rowIndex,
-			   initialFormattedValue, dataGridViewCellStyle);
+			// Under Mono the text box cell's own InitializeEditingControl puts its text box in place
+			// of the EditType control that the grid has already added, so it is left out there.
+			if (!s_mono)
+				base.InitializeEditingControl(rowIndex,
+				   initialFormattedValue, dataGridViewCellStyle);
 			ctlValveConfigParameters valveCtl = DataGridView.EditingControl as ctlValveConfigParameters;
+			// Mono hands the editor its grid only after this call, but its text boxes report
+			// changes to the grid as their handles are made.
+			valveCtl.EditingControlDataGridView = DataGridView;
 			valveCtl.ValveConfiguration = (VariableConfigurationValve) Value;
 			// The editor's minimum size is kept so PositionEditingControl can draw it larger than
 			// the cell.
@@ -66,6 +73,10 @@ namespace Agilent.Analytical.GC7890.GCModel
 			base.PositionEditingControl(true, true, newBounds, newBounds, cellStyle,
 				singleVerticalBorderAdded, singleHorizontalBorderAdded,
 				isFirstDisplayedColumn, isFirstDisplayedRow);
+			// Mono's text box cell moves the bounds to centre its own text box; the editor sits in
+			// the grid there, so it is put back.
+			if (s_mono)
+				DataGridView.EditingControl.Bounds = newBounds;
 		}
 
 		public override Type ValueType
@@ -78,9 +89,10 @@ namespace Agilent.Analytical.GC7890.GCModel
 		public override Object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
 																TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
 		{
-			// Values round-trip through ValveFormat text, so any change to its layout must match
-			// ValveParse.
-			return ValveFormatter.ValveParse((string) formattedValue);
+			// The editor has written the edit into the cell's own valve, which the configuration
+			// holds, so that valve is kept; text is parsed only where no editor is open.
+			ctlValveConfigParameters valveCtl = DataGridView.EditingControl as ctlValveConfigParameters;
+			return valveCtl != null ? valveCtl.ValveConfiguration : ValveFormatter.ValveParse((string) formattedValue);
 		}
 
 		protected override Object GetFormattedValue(Object value,

@@ -120,8 +120,9 @@ namespace Agilent.Analytical.GC7890.GCModel
                 return ValveFormatter.ValveFormat(this.ValveConfiguration);
             }
             set {
-                // A value that is not a VariableConfigurationValve throws InvalidCastException.
-                this.ValveConfiguration = (VariableConfigurationValve)value;
+                // Only a valve is taken: under Mono the grid hands back the control's own text.
+                if (value is VariableConfigurationValve)
+                    this.ValveConfiguration = (VariableConfigurationValve)value;
             }
         }
         public int EditingControlRowIndex {

@@ -69,7 +69,7 @@ namespace Tests.GCConfig
             Assert.Equal(PressureUnitsEnum.kPa, back.PressureUnits);
             Assert.Equal(ValveType.GasSampling, back.Valve[1].Type);
             Assert.Equal("GSV 2", back.Valve[1].Name);
-            Assert.Equal(1.0, back.Valve[1].LoopVolume);
+            Assert.Equal(0.25, back.Valve[1].LoopVolume);
             Assert.Equal("INV-9", back.Column[3].SerialNumber);
             Assert.True(back.Column[3].Present);
             Assert.True(back.Column[3].Locked);
@@ -147,7 +147,7 @@ namespace Tests.GCConfig
                 me.CalibrateRequest += (s, e) => calibrations.Add(e);
                 me.LockColumnRequest += (s, e) => locks.Add(e);
 
-                // Miscellaneous: pressure units and valve 2 (a gas sampling valve named "GSV 2").
+                // Miscellaneous: pressure units and valve 2 (a gas sampling valve named "GSV 2", loop 0.25).
                 MiscConfig misc = Show<MiscConfig>(ce);
                 ComboBox units = Ui.Field<ComboBox>(misc, "cboPressureUnits");
                 units.SelectedItem = WrapEnum<PressureUnitsEnum>.GetItem(units.Items, PressureUnitsEnum.kPa);
@@ -162,6 +162,13 @@ namespace Tests.GCConfig
                 valves.BeginEdit(true);
                 valves.EditingControl.Text = "GSV 2";
                 valves.EndEdit();
+                // Its loop volume, through the pop-up editor of the parameter cell.
+                DataGridViewColumn parmsCol = Ui.Field<DataGridViewColumn>(misc, "colValveParms");
+                valves.CurrentCell = valves[parmsCol.Index, 1];
+                Assert.True(valves.BeginEdit(true));
+                Ui.Field<TextBox>(valves.EditingControl, "txtLoopVolume").Text = "0.25";
+                Assert.True(valves.EndEdit());
+                Assert.Equal("Set GSV to 0.25", valves[parmsCol.Index, 1].FormattedValue);
                 // The aux zone keeps its type under a new name.
                 DataGridView aux = Ui.Field<DataGridView>(misc, "dgvAuxHeaters");
                 aux[Ui.Field<DataGridViewColumn>(misc, "colAuxHtrName").Index, 0].Value = "Xfer line";
