@@ -94,7 +94,7 @@ namespace SolventVentCalculator {
 			b.SelectedIndex = (int) PressureBase.Gauge;
 			b.Enabled = false;
 			b.SelectedIndexChanged += delegate { set ( (PressureBase) b.SelectedIndex ); };
-			AddRow ( "", b, null );
+			AddRow ( "Pressure base", b, null );
 			return b;
 		}
 
@@ -104,6 +104,7 @@ namespace SolventVentCalculator {
 			Label u = new Label ();
 			u.Text = units;
 			u.AutoSize = true;
+			v.Anchor = u.Anchor = AnchorStyles.Left;
 			AddRow ( text, v, u );
 			return v;
 		}
