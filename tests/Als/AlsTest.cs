@@ -47,6 +47,14 @@ namespace Tests.Als
             Raise(b, "OnClick");
         }
 
+        /// <summary>Selects a step of the program list and clicks it, as the user does.</summary>
+        public static void SelectStep(SamplerProgram editor, int index)
+        {
+            ListBox steps = Field<ListBox>(editor, "listProgramSteps");
+            steps.SelectedIndex = index;
+            Raise(steps, "OnClick");
+        }
+
         /// <summary>The value an edit stands for, in user units, as the editor's QuantityProvider holds it.</summary>
         public static double Raw(object editor, string edit)
         {

@@ -84,14 +84,6 @@ namespace Tests.Als
             return Editor(shell);
         }
 
-        private static void ClickStep(SamplerProgram editor, int index)
-        {
-            ListBox steps = AlsTest.Field<ListBox>(editor, "listProgramSteps");
-            steps.SelectedIndex = index;
-            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(steps, new object[] { EventArgs.Empty });
-        }
-
         [Fact]
         public void AVolumeAboveItsLimitIsRefusedOnceWhileTheAirGapIsOutOfRange()
         {
@@ -99,7 +91,7 @@ namespace Tests.Als
             {
                 // The 20 % air gap (2 µL) is above the 1 µL limit of the 10 µL front syringe.
                 SamplerProgram editor = Hosted(form, "LOAD FR,1,-2,,50,1,100,,20");
-                ClickStep(editor, 0);
+                AlsTest.SelectStep(editor, 0);
                 Control load = AlsTest.Field<Panel>(editor, "panelSetpoints").Controls[0];
                 TextBox volume = AlsTest.Field<TextBox>(load, "txtLoadPlungerVol");
                 volume.Focus();
@@ -117,10 +109,10 @@ namespace Tests.Als
             using (Form form = new Form())
             {
                 SamplerProgram editor = Hosted(form, "WAIT 90");
-                ClickStep(editor, 0);
+                AlsTest.SelectStep(editor, 0);
                 AlsTest.Enter(AlsTest.Field<Panel>(editor, "panelSetpoints").Controls[0], "txtWaitTime", 2);
                 AlsTest.Click(editor, "btnReplace");
-                ClickStep(editor, 0);
+                AlsTest.SelectStep(editor, 0);
                 AlsTest.Type(editor, "textCommandComment", "cool down");
                 AlsTest.Click(editor, "btnReplace");
                 Assert.Equal("WAIT 120", editor.CommandObjectList.Single().Command);
@@ -135,7 +127,7 @@ namespace Tests.Als
             using (Form form = new Form())
             {
                 SamplerProgram editor = Hosted(form, "WAIT 60", "WAIT 90");
-                ClickStep(editor, 1);
+                AlsTest.SelectStep(editor, 1);
                 AlsTest.Click(editor, "btnCut");
                 Assert.Throws<InvalidOperationException>(() => AlsTest.Click(editor, "btnReplace"));
                 Assert.Equal("WAIT 60", editor.CommandObjectList.Single().Command);

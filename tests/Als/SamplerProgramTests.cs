@@ -29,14 +29,6 @@ namespace Tests.Als
             return editor.CommandObjectList.Select(c => c.Command).ToArray();
         }
 
-        private static void SelectStep(SamplerProgram editor, int index)
-        {
-            ListBox steps = AlsTest.Field<ListBox>(editor, "listProgramSteps");
-            steps.SelectedIndex = index;
-            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(steps, new object[] { EventArgs.Empty });
-        }
-
         [Fact]
         public void AProgramIsBuiltAndEditedWithTheOfferedVerbs()
         {
@@ -57,26 +49,26 @@ namespace Tests.Als
             Assert.Equal(1, changes);
 
             // Cut the first step, paste it back at the top; copy the WAIT and paste it before the WASH.
-            SelectStep(editor, 0);
+            AlsTest.SelectStep(editor, 0);
             AlsTest.Click(editor, "btnCut");
             Assert.Equal(8, Steps(editor).Length);
             AlsTest.Click(editor, "btnPaste");
             Assert.Equal("DISP", editor.CommandObjectList.First().VerbName);
-            SelectStep(editor, 7);
+            AlsTest.SelectStep(editor, 7);
             AlsTest.Click(editor, "btnCopy");
-            SelectStep(editor, 8);
+            AlsTest.SelectStep(editor, 8);
             AlsTest.Click(editor, "btnPaste");
             Assert.Equal(new[] { "RA", "WAIT", "WAIT", "WASH" }, editor.CommandObjectList.Skip(6).Select(c => c.VerbName));
 
             // Move the MIX step up and back down.
-            SelectStep(editor, 3);
+            AlsTest.SelectStep(editor, 3);
             AlsTest.Click(editor, "buttonMoveUp");
             Assert.Equal(new[] { "DISP", "HEAT", "MIX", "LOAD" }, editor.CommandObjectList.Take(4).Select(c => c.VerbName));
             AlsTest.Click(editor, "buttonMoveDown");
             Assert.Equal(new[] { "DISP", "HEAT", "LOAD", "MIX" }, editor.CommandObjectList.Take(4).Select(c => c.VerbName));
 
             // Pick the WAIT step: its editor shows it; change the time and replace the step.
-            SelectStep(editor, 7);
+            AlsTest.SelectStep(editor, 7);
             Control waitEditor = AlsTest.Field<Panel>(editor, "panelSetpoints").Controls[0];
             Assert.IsType<WaitSetpointsControl>(waitEditor);
             AlsTest.Enter(waitEditor, "txtWaitTime", 2.5);
@@ -87,7 +79,7 @@ namespace Tests.Als
 
             // Insert a new WAIT before the selected step.
             verbs.SelectedIndex = Array.IndexOf(Verbs(editor), "WAIT");
-            SelectStep(editor, 1);
+            AlsTest.SelectStep(editor, 1);
             verbs.SelectedIndex = Array.IndexOf(Verbs(editor), "RA");
             AlsTest.Click(editor, "btnInsert");
             Assert.Equal("RA", editor.CommandObjectList.ElementAt(1).VerbName);
@@ -99,7 +91,7 @@ namespace Tests.Als
         {
             SamplerProgram editor = Editor(AlsTest.Full());
             editor.DeserializePretreatSettings(Utilities.SerializePretreatSettings(new ISamplerCommand[] { new WaitCommand("WAIT 1"), new WaitCommand("WAIT 2") }), AlsTest.Full());
-            SelectStep(editor, 1);
+            AlsTest.SelectStep(editor, 1);
             AlsTest.Field<ListBox>(editor, "lstAvailableCommands").SelectedIndex = Array.IndexOf(Verbs(editor), "RA");
             AlsTest.Click(editor, "btnCut");
             // Removing the selected step leaves no selection.
@@ -126,9 +118,9 @@ namespace Tests.Als
                 Utilities.CommandFromCommandString("WAIT 5", config),
                 Utilities.CommandFromCommandString("INIT FR,", config),
             };
-            SelectStep(editor, 0);
+            AlsTest.SelectStep(editor, 0);
             Assert.True(AlsTest.Field<Button>(editor, "btnReplace").Enabled);
-            SelectStep(editor, 1);
+            AlsTest.SelectStep(editor, 1);
             Assert.False(AlsTest.Field<Button>(editor, "btnReplace").Enabled);
         }
 
@@ -143,7 +135,7 @@ namespace Tests.Als
             Assert.Single(editor.CommandObjectList);
             foreach (string button in new[] { "btnAdd", "btnInsert", "btnReplace", "btnCut", "btnCopy", "btnPaste", "buttonMoveUp", "buttonMoveDown" })
                 Assert.False(AlsTest.Field<Button>(editor, button).Enabled, button);
-            SelectStep(editor, 0);
+            AlsTest.SelectStep(editor, 0);
             Assert.False(AlsTest.Field<Button>(editor, "btnReplace").Enabled);
         }
 
