@@ -232,6 +232,13 @@ namespace Agilent.Analytical.GC7890.GCModel
                         new InletEditor.OpMode(InletMethodSetpointsOperationMode.SplitlessMode)});
                     }
                     break;
+                case DeviceTypeID.VI:
+                    cboMode.Items.AddRange(new object[] {
+                        new InletEditor.OpMode(InletMethodSetpointsOperationMode.SplitMode),
+                        new InletEditor.OpMode(InletMethodSetpointsOperationMode.SplitlessMode),
+                        new InletEditor.OpMode(InletMethodSetpointsOperationMode.PulsedSplitMode),
+                        new InletEditor.OpMode(InletMethodSetpointsOperationMode.PulsedSplitlessMode)});
+                    break;
                 case DeviceTypeID.CPIT:
                     cboMode.Items.AddRange(new object[] {
                         new InletEditor.OpMode(InletMethodSetpointsOperationMode.SplitMode),

@@ -2338,13 +2338,14 @@ namespace Agilent.MassSpectrometry {
         {
             CPInterruptEventArgs p = e;
             InterruptAction interruptAction = p.GetInterruptAction();
+            if (interruptAction == InterruptAction.AsynchronousVariableAssignment)
+            {
+                m_strAsynchronousAssignment = p.GetVarAssign();
+            }
             m_lastInterruptAction = interruptAction;
 
             switch (interruptAction)
             {
-                case InterruptAction.AsynchronousVariableAssignment:
-                    m_strAsynchronousAssignment = p.GetVarAssign();
-                    break;
                 case InterruptAction.StopExecution:
                     {
                         if (CPWasAborted != null)

@@ -17,7 +17,7 @@ namespace Tests.GCModel
     public abstract class GCFixture : IDisposable
     {
         const double PSI = 68947.572931684;
-        readonly SimGCDevice device;
+        protected readonly SimGCDevice device;
         readonly SoapHost host;
         public readonly GCEditorHost Host;
 
@@ -42,6 +42,12 @@ namespace Tests.GCModel
 
     public sealed class SsiFidFixture : GCFixture { public SsiFidFixture() : base("ssi-fid") { } }
     public sealed class BackflushFixture : GCFixture { public BackflushFixture() : base("backflush") { } }
+
+    /// <summary>backflush with a volatiles interface as its front inlet.</summary>
+    public sealed class VolatilesFixture : GCFixture
+    {
+        public VolatilesFixture() : base("backflush") { device.GetEffectiveConfiguration(null).Fixed.Inlet[0].TypeID = DeviceTypeID.VI; }
+    }
 
     static class UI
     {
@@ -390,6 +396,27 @@ namespace Tests.GCModel
                 host.SendMethod(gc);
                 AuditTrailEntryType[] diff = gc.GetAuditTrail(host.Load()).AuditTrailEntryType;
                 Assert.DoesNotContain(diff, e => e.Name.StartsWith("GCContextualMethod/method"));
+            }
+        }
+    }
+
+    [Collection("GCModel windows")]
+    public class VolatilesInletTests : IClassFixture<VolatilesFixture>
+    {
+        readonly GCEditorHost host;
+        public VolatilesInletTests(VolatilesFixture f) { host = f.Host; }
+
+        [Fact]
+        public void VolatilesInlet_PageLoadsWithItsModes()
+        {
+            Form form;
+            MethodEditor editor = UI.Editor(host.Load(), out form);
+            using (form)
+            {
+                VOLMethodControl vol = UI.Page<VOLMethodControl>(editor);
+                Assert.Equal("VOL - Front", vol.Parent.Text);
+                ComboBox mode = UI.All(vol).OfType<ComboBox>().Single(c => c.Name == "cboMode");
+                Assert.Equal(new[] { "Split", "Splitless", "Pulsed Split", "Pulsed Splitless" }, mode.Items.Cast<object>().Select(m => m.ToString()));
             }
         }
     }
