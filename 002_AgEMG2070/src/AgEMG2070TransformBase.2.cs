@@ -56,6 +56,7 @@ namespace AgEMG2070
                         case Agilent.Analytical.WS7890.Client.PneumaticConnectionEnum.CONNECTION_DETECTOR_PNEUMATIC_AUX_4:
                         case Agilent.Analytical.WS7890.Client.PneumaticConnectionEnum.CONNECTION_DETECTOR_PNEUMATIC_AUX_5:
                         case Agilent.Analytical.WS7890.Client.PneumaticConnectionEnum.CONNECTION_DETECTOR_INLET_MSD:
+                        case Agilent.Analytical.WS7890.Client.PneumaticConnectionEnum.CONNECTION_DETECTOR_INLET_TRANSFERLINE_HEATER:
                             outlet = gcColumn.OutletConnection;
                             break;
                         default:
@@ -177,6 +178,10 @@ namespace AgEMG2070
                             selDet.Attribute("type").SetValue("MSD");
                             selDet.Attribute("loc").SetValue("3");
                             break;
+                        }
+                        if (selDet == null)
+                        {
+                            continue;
                         }
                         // Each pathway component is marked composite "0": detector, column, inlet,
                         // oven, injector, signals, thermal zones and valves.
