@@ -504,7 +504,7 @@ namespace AgEMG2070
             }
             catch (Exception Ex)
             {
-                tsMethTrans.TraceInformation("Error Writing XML String to File {0} - {1}", fileName, Ex.StackTrace);
+                tsMethTrans.TraceEvent(TraceEventType.Error, 0, "Error Writing XML String to File {0} - {1}", fileName, Ex.StackTrace);
             }
         }
         /// <summary>
@@ -528,7 +528,7 @@ namespace AgEMG2070
             }
             catch (Exception Ex)
             {
-                tsMethTrans.TraceInformation("Error Writing XML String to File {0} - {1}", fileName, Ex.StackTrace);
+                tsMethTrans.TraceEvent(TraceEventType.Error, 0, "Error Writing XML String to File {0} - {1}", fileName, Ex.StackTrace);
             }
         }
 
