@@ -1665,7 +1665,7 @@ namespace AgEMG2070
 			// the other values.
 			strCurrNodeAttrValue=selIqElem.Attribute("iq_param3").ToString();
 			selIqElem.Attribute("iq_inlet_pres").SetValue(strCurrNodeAttrValue);
-			if(selIqElem.Attribute("iq_inject_mode").ToString() == "0")
+			if(selIqElem.Attribute("iq_inject_mode").ToString() == "0" || selIqElem.Attribute("iq_inject_mode").ToString() == "1")
 			{
 				switch (selIqElem.Attribute("iq_inject_mode").ToString())
 				{
@@ -1733,7 +1733,7 @@ namespace AgEMG2070
 			if (strWhatIsIt == "1")
 			{
 				selIqElem.Attribute("iq_inlet_controlmode").SetValue("Pressure");
-				selIqElem.Attribute("iq_totalflow").SetValue (strFlowPres);
+				selIqElem.Attribute("iq_inlet_pressure").SetValue (strFlowPres);
 				DetectorSetpoints (selIqElem, selIqElem.ElementName(), "iq_inlet_controlmode", strDest);
 				DetectorSetpoints (selIqElem, selIqElem.ElementName(), "iq_inlet_pressure", strDest);
 			}
