@@ -162,6 +162,8 @@ using Agilent.Analytical.GC7890.GCModel;
 				// This step is to make sure that each time we are using the same language
 				CultureInfo ci = Thread.CurrentThread.CurrentUICulture;
 
+				this.counterList.Items.Clear();
+
 				// Configuration is indexed in step with Method, so it must have at least as many
 				// entries.
 				for (int i = 0; i < m_gc.Counter.Method.Length; i++)
