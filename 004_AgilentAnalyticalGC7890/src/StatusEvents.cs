@@ -82,10 +82,10 @@ namespace Agilent.Analytical.GC7890
         /// <returns>Events added since the last time setting events.</returns>
         public EventUnion[] SetEvents(EventUnion[] arNewEvents)
         {
-            // A null or empty poll reports nothing and is stored as given.
+            // A null or empty poll reports nothing and is stored as an empty set.
             if (arNewEvents == null || arNewEvents.Length == 0)
             {
-                m_arEvents = arNewEvents;
+                m_arEvents = arNewEvents ?? new EventUnion[] { };
                 m_nStartIndex = 0;
                 return new EventUnion[] { };
             }
