@@ -324,6 +324,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 				cboLoadFromTurretPos.EnableDataSource(true);
 
 				SetDrawRange();
+				currentPlungerSpeed = m_loadCommand.DrawSpeed;
 				if (currentPlungerSpeed == Int32.MaxValue)
 					qtyProvider.SetRawValue(this.txtLoadPlungerSpeed, double.NaN);
 				else
