@@ -347,6 +347,10 @@ namespace Agilent.Analytical.Als.InjectorProgramming
             qtyProvider.SetRawValue(textSeqVial, Int32.Parse(vialNumberString));
           }
         }
+        else
+        {
+          qtyProvider.SetRawValue(textSeqVial, double.NaN);
+        }
         cboLocation.SelectedIndex = LocationIndex(locations, MoveLocation.FrontSampleVial);
         return;
       }
@@ -364,7 +368,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         }
         else
         {
-          textSeqVial.Text = string.Empty;
+          qtyProvider.SetRawValue(textSeqVial, double.NaN);
         }
         cboLocation.SelectedIndex = LocationIndex(locations, MoveLocation.BackSampleVial);
         return;
