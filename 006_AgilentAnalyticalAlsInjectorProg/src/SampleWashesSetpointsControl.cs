@@ -311,7 +311,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         {
             if (double.IsNaN(qtyProvider.GetRawValue(txtSampleWashesDrawSpeed)))
             {
-                m_washCommand.DrawSpeed = Int32.MaxValue;
+                m_washCommand.DrawSpeed = currentDrawSpeed = Int32.MaxValue;
                 return;
             }
 
@@ -339,7 +339,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
         {
             if (double.IsNaN(qtyProvider.GetRawValue(txtSampleWashesDispSpeed)))
             {
-                m_washCommand.DispenseSpeed = Int32.MaxValue;
+                m_washCommand.DispenseSpeed = currentDispSpeed = Int32.MaxValue;
                 return;
             }
 
