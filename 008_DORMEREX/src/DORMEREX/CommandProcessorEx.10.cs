@@ -323,8 +323,8 @@ namespace DORMEREX
 
             // create array to send back to Macro
             OBJ_SCALARARRAY attributesArray;
-            // The layout by index is: 0 month+1, 1 day, 2 year, 3 hour, 4 minute, 5 size, 6 type
-            // (1 file, 2 directory), 7 to 9 permission flags, 10 year+1900. Any failure path
+            // The layout by index is: 0 month, 1 day, 2 year, 3 hour, 4 minute, 5 size, 6 type
+            // (1 file, 2 directory), 7 to 9 permission flags, 10 year. Any failure path
             // returns an array of all zeros.
             OBJ_SCALARARRAY.OBJOP_CREATE(nAttributes, out attributesArray);
 
@@ -384,9 +384,9 @@ namespace DORMEREX
             }
             #endregion
 
-            // Index 0 holds the month plus one, so a January time stamp gives 2 and a December one
-            // gives 13.
-            attributesArray[0] = mtime.Month + 1;
+            // Index 0 holds the month, so a January time stamp gives 1 and a December one
+            // gives 12.
+            attributesArray[0] = mtime.Month;
             attributesArray[1] = mtime.Day;
             attributesArray[2] = mtime.Year;
             attributesArray[3] = mtime.Hour;
@@ -412,9 +412,8 @@ namespace DORMEREX
             attributesArray[9] = 1;
             #endregion
 
-            // Index 10 holds the year plus 1900, while index 2 already holds the full year from
-            // the same time stamp.
-            attributesArray[DEPTH_LIMIT] = mtime.Year + 1900;
+            // Index 10 holds the full year, the same as index 2 from the same time stamp.
+            attributesArray[10] = mtime.Year;
         }
         #endregion
 
