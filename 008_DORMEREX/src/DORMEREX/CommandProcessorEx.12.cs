@@ -27,6 +27,10 @@ namespace DORMEREX
                     string.Format("{0} (*.mac)|*.mac|{1} (*.*)|*.*",
                     Properties.Resources.IDS_MACRO_FILES, Properties.Resources.IDS_ALL_FILES),
                     "mac", out pszMacroFileName);
+                if (0 == pszMacroFileName.Length)
+                {
+                    return;
+                }
             }
             else
             {

@@ -818,6 +818,10 @@ private int BrowseCallbackProc(IntPtr hWnd, UInt32 uMsg, IntPtr lParam, IntPtr l
                         Properties.Resources.IDS_MACRO_FILES,
                         Properties.Resources.IDS_ALL_FILES),
                     "mac", out strFileName);
+                if (0 == strFileName.Length)
+                {
+                    return;
+                }
             }
             else
             {
