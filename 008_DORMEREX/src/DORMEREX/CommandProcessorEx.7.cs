@@ -26,10 +26,11 @@ namespace DORMEREX
 			proparse.Advance( );		// Skip verb
 			proparse.GetToken( );
 			
-			// A bare close with no arguments empties the open file list without disposing the
-			// entries.
+			// A bare close with no arguments disposes every entry and empties the open file list.
 			if( LEX_TYPE.TOK_EOLN == proparse.CurrTokenType() )
 			{
+				foreach( CP_OPENFILE openFile in pClient.m_pOpenFileList.Values )
+					openFile.Dispose( );
 				pClient.m_pOpenFileList.Clear( );
 				return;
 			}
@@ -506,9 +507,10 @@ namespace DORMEREX
 				{
 					if( Ask )
 					{
-						// Ask is always true here, so Overwrite always shows its dialog; only
-						// Cancel stops the copy.
-						Overwrite(pCP, true, dst, Ask);
+						// Ask is always true here, so Overwrite always shows its dialog; No
+						// skips the copy and Cancel stops it.
+						if( DialogResult.No == Overwrite(pCP, true, dst, Ask) )
+							return;
 					}
 				}
 				else
@@ -552,7 +554,8 @@ namespace DORMEREX
 				{
 					if( Ask )
 					{
-						Overwrite(pCP, false, dst, Ask);
+						if( DialogResult.No == Overwrite(pCP, false, dst, Ask) )
+							return;
 					}
 				}
 
@@ -620,7 +623,9 @@ namespace DORMEREX
 				}
 			}
 
-			// A No answer still copies; only Cancel stops it.
+			// A No answer skips the copy; Cancel throws.
+			if( DialogResult.No == nResult )
+				return;
 			DoCopyDirectory( src, dst );
 
 			return;
@@ -760,7 +765,7 @@ namespace DORMEREX
 			}
 
 			// Only Yes clears the attributes, letting a read-only target be overwritten; No
-			// returns without error and the copy still goes ahead.
+			// returns without error and the caller decides whether to copy.
 			if( nResult == DialogResult.Yes )
 				File.SetAttributes( dst, FileAttributes.Normal );
 
