@@ -291,7 +291,7 @@ namespace DORMEREX
                                         // A doubled quote collapses to one quote in the output.
                                         case '"': // quoted string
                                                 rLiteralTxt += BasicFmt[NextPos++];
-                                                if (BasicFmt[NextPos] == '"')
+                                                if (NextPos < BasicFmt.Length && BasicFmt[NextPos] == '"')
                                                 {
                                                         NextPos++;
                                                 }
@@ -303,7 +303,7 @@ namespace DORMEREX
                                         // pass.
                                         case '\\':
                                                 NextPos++;
-                                                if (BasicFmt[NextPos] == '\\' || BasicFmt[NextPos] == '#' || BasicFmt[NextPos] == '%' || BasicFmt[NextPos] == '/')
+                                                if (NextPos < BasicFmt.Length && (BasicFmt[NextPos] == '\\' || BasicFmt[NextPos] == '#' || BasicFmt[NextPos] == '%' || BasicFmt[NextPos] == '/'))
                                                 {
                                                         rLiteralTxt += BasicFmt[NextPos++];
                                                 }
