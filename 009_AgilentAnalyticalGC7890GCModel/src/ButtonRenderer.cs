@@ -30,6 +30,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 // outline inside the item.
                 bounds.Width -= 1;
                 e.Graphics.DrawRectangle(Pens.Blue, bounds);
+                return;
             }
             
             base.OnRenderButtonBackground(e);
