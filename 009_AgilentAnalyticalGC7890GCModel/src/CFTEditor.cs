@@ -538,7 +538,7 @@ namespace Agilent.Analytical.GC7890.GCModel
       }
       else
       {
-        source.SetControlMode(0, m_PorF);
+        source.SetControlMode(channel, m_PorF);
         pfvhCalculator.OperatingMode = m_PorF.IsFlowControl() ?
           PFVHCalculator.ShowItems.ShowF : PFVHCalculator.ShowItems.ShowP;
         if (m_info.IsPrimary)
