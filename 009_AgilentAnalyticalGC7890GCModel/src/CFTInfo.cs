@@ -98,6 +98,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 if (warning.Length > 0)
                     source = string.Format("[{0}] {1}", warning, source);
 
+                sb.AppendLine(source);
                 sb.AppendFormat(this.source.theGC.GCColumns.FormatColumn(this.columnId));
                 sb.AppendLine().Append(this.source.theGC.GCColumns.FormatConnections(this.columnId));
 
