@@ -419,6 +419,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
       // Makes sure Pressure and Temperature exist before their members are written.
       SetDefaultSetpoints(ref inlet);
+      m_coc.Method = inlet;
 
       m_coc.SetState(0, spactPressure.SetpointTurnedOn ? Agilent.Analytical.WS7890.Client.OnOffState.On : Agilent.Analytical.WS7890.Client.OnOffState.Off);
       inlet.Setpoints.Pressure.InitialValue = spactPressure.Setpoint;

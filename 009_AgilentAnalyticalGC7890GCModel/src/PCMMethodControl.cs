@@ -515,6 +515,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         {
             InletMethod gcinlet = m_PCM.Method;
             this.SetDefaultSetpoints(ref gcinlet);
+            this.m_PCM.Method = gcinlet;
 
             // Only the mode on screen is read back; the other mode keeps the value stored in its
             // field, and both are written to the method below.

@@ -216,6 +216,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             InletMethod m = m_ppi.Method;
             // Fills in any missing parts so that the writes below find no nulls.
             SetDefaultSetpoints(ref m);
+            m_ppi.Method = m;
 
             // I'm pretty confident that the EnablePressureFlowFields and this work in tandem to ensure
             // that both of these setpoints are valid parms.

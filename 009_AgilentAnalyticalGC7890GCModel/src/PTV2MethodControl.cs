@@ -706,6 +706,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             m_noEvents = true;
             WS7890.Client.InletMethod gcinlet = m_gcInlet.Method;
             SetDefaultSetpoints(ref gcinlet);
+            m_gcInlet.Method = gcinlet;
 
             // Total flow state always follows the pressure on/off state, and the same value is
             // pushed to channel 0.

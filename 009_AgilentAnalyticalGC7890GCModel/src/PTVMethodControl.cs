@@ -646,6 +646,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             m_noEvents = true;
             InletMethod inlet = m_gcInlet.Method;
             this.SetDefaultSetpoints(ref inlet);
+            this.m_gcInlet.Method = inlet;
             // This is stored through the inlet's channel 0 state so that RefreshUI can read it
             // back with GetState(0).
             m_gcInlet.SetState(0, this.spactPressure.SetpointTurnedOn ? OnOffState.On : OnOffState.Off);

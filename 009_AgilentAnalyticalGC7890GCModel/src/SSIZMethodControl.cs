@@ -257,6 +257,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             InletMethod inlet = m_gcInlet.Method;
             // Fills any missing sub-objects so the writes below never hit a null.
             SetDefaultSetpoints(ref inlet);
+            m_gcInlet.Method = inlet;
             inlet.Setpoints.Temperature.State = spactHeaterTemp.SetpointTurnedOn ? OnOffState.On : OnOffState.Off;
             inlet.Setpoints.Temperature.InitialValue = spactHeaterTemp.Setpoint;
             // Every extract writes the heater as a single value with no hold and no ramp, so any

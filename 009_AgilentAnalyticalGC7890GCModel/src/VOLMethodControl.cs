@@ -535,6 +535,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 			// Makes sure every sub-object exists before the writes below. Non-null parts of the
 			// existing method are kept.
 			SetDefaultSetpoints(ref method);
+			m_gcInlet.Method = method;
 
 			// Set Temperature
             method.Setpoints.Temperature.State = spactHeaterTemp.SetpointTurnedOn ? OnOffState.On : OnOffState.Off;
