@@ -291,7 +291,7 @@ namespace Agilent.Analytical.GC7890.GCModel {
             DetFlows.spactH2Flow.SetpointTurnedOn =DetFlows.spactAirFlow.SetpointTurnedOn = spactFlame.SetpointTurnedOn;
             if(spactFlame.SetpointTurnedOn) {
                 this.chkFPDDualPhotoMultiplier.Checked = true;
-                if (chkFPDDualPhotoMultiplier.Visible) 
+                if (chkFPDDualPhotoMultiplier2.Visible) 
                     this.chkFPDDualPhotoMultiplier2.Checked = true;
             }
         }
