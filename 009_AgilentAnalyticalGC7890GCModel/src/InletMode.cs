@@ -1068,7 +1068,10 @@ namespace Agilent.Analytical.GC7890.GCModel
             if (gcdat.InjectionRateIncluded)
             {
       
-                Console.WriteLine("Current Injection Rate {0}", m_GC.ALS.AlsMethod.BackInjector.Injection.DispenseSpeed);
+                if (m_Inlet.Id == 0)
+                    Console.WriteLine("Current Injection Rate {0}", m_GC.ALS.AlsMethod.FrontInjector.Injection.DispenseSpeed);
+                else if (m_Inlet.Id == 1)
+                    Console.WriteLine("Current Injection Rate {0}", m_GC.ALS.AlsMethod.BackInjector.Injection.DispenseSpeed);
                
                 Console.WriteLine("Desired Injection Rate {0}", gcdat.InjectionRate);
 
