@@ -622,7 +622,7 @@ namespace Agilent.Analytical.GC7890.GCModel
               // text value that the cast below could not handle.
               if (!row.ReadOnly)
               {
-                  name = (string)row.Cells[colAuxHtrName.Index].Value;
+                  name = Convert.ToString(row.Cells[colAuxHtrName.Index].Value);
                   // Aux heater names are cut to 30 characters; a 35-character name keeps only its
                   // first 30.
                   if (30 < name.Length)
