@@ -77,6 +77,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             // total control relayout...
             infoMakeup.Top = 4 + lblDetLocation.Bottom;
             infoMakeup.DeleteGasChoices(new GasID[] { GasID.nh3 });
+            infoMakeup.SelectGas(det.VariableConfiguration.MakeupGas);
 
             // if detector is an FPD or NPD, hide the controls
             if (det.TypeId == DeviceTypeID.FPD || det.TypeId == DeviceTypeID.NPD)

@@ -520,6 +520,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             infoMakeup.Top = 4 + lblDetLocation.Bottom;
             infoMakeup.DeleteGasChoices(new GasID[] { GasID.Argon, GasID.MS_At_Outlet_Of_ColumnA, GasID.Aux_Gas_EPC,
                                                 GasID.ColChg_EPC, GasID.MS_At_Outlet_Of_ColumnB});
+            infoMakeup.SelectGas(det.VariableConfiguration.MakeupGas);
             infoMakeup.StateChanged +=new EventHandler<EventArgs>(comp_StateChanged);
             // The width follows the makeup panel, plus a 10 px margin.
             Width = infoMakeup.Right + 10;
