@@ -36,7 +36,7 @@ namespace Agilent.Analytical.GC7890.GCModel
 
             // Controls.Clear removes controls without disposing them, so the old editors are
             // disposed here first.
-            foreach (Control ctl in pnlModules.Controls)
+            foreach (Control ctl in pnlModules.Controls.Cast<Control>().ToArray())
             {
                 ctl.Tag = null;
                 ctl.Dispose();
