@@ -233,6 +233,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         {
             InletMethod gcinlet = m_ppi.Method;
             SetDefaultSetpoints(ref gcinlet);
+            m_ppi.Method = gcinlet;
 
             // Only the shown value is read back; the other mode keeps its last stored setpoint.
             if (m_controlMode == PneumaticControlMode.Flow)
