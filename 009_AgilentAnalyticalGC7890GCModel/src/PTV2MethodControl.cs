@@ -44,6 +44,7 @@ namespace Agilent.Analytical.GC7890.GCModel
         private bool m_noEvents;
         private bool m_isSplitlessMode;
         private bool m_isSticky;
+        private WS7890.Client.InletMethodSetpointsOperationMode m_lastMode = WS7890.Client.InletMethodSetpointsOperationMode.Unknown;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -663,9 +664,14 @@ namespace Agilent.Analytical.GC7890.GCModel
         /// <param name="mode"></param>
         private void SetModeDependencies(WS7890.Client.InletMethodSetpointsOperationMode mode) {
             bool state = spactPressure.SetpointTurnedOn;
-            // Unknown keeps the last splitless decision. spactPressure_SetpointOnOff relies on
+            // Unknown reuses the last known mode. spactPressure_SetpointOnOff relies on
             // this to re-evaluate only the pressure-dependent enabling without knowing the current
             // mode.
+            if (mode == WS7890.Client.InletMethodSetpointsOperationMode.Unknown) {
+                mode = m_lastMode;
+            } else {
+                m_lastMode = mode;
+            }
             if (mode != WS7890.Client.InletMethodSetpointsOperationMode.Unknown)
             {
                 m_isSplitlessMode = GCInlet.IsSplitless(mode);
