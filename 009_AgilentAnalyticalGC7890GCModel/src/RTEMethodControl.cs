@@ -387,6 +387,8 @@ namespace Agilent.Analytical.GC7890.GCModel
 
             var row = dgvRTEvents.Rows[e.RowIndex];
             var wsRte = row.Cells[RTEValueColumn.Index].Value as WS7890.RuntimeEvent;
+            if (wsRte == null)
+                return;
 
             var deviceType = default(WS7890.DeviceTypeID);
             // Units default to flow. Only AUXT switches to temperature. If nothing below sets a
