@@ -553,6 +553,10 @@ namespace Agilent.Analytical.GC7890.GCModel
             // This fills any missing setpoint groups, so the writes below never meet a null
             // sub-object.
             SetDefaultSetpoints(ref inlet);
+            if (this.m_gcInlet.Method == null)
+            {
+                this.m_gcInlet.Method = inlet;
+            }
 
             inlet.Setpoints.Temperature.State = (this.spactHeaterTemp.SetpointTurnedOn) ? OnOffState.On : OnOffState.Off;
             inlet.Setpoints.Temperature.InitialValue = this.spactHeaterTemp.Setpoint;
