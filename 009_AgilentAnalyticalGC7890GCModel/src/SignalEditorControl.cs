@@ -341,7 +341,7 @@ public partial class SignalEditorControl : GCComponentEditor
         this.seSig.Items.Clear();
         this.seEvent.Items.Clear();
 
-        for (int n = 0; n < m_GC.ContextualMethod.supplement.signal.Length; n++)
+        for (int n = 0; n < m_GC.ContextualMethod.supplement.signal.Length && n < m_EventableSignals.Length; n++)
             m_EventableSignals[n] = GasChromatograph.SignalHasVariableSampleRate(m_GC.ContextualMethod.supplement.signal[n]);
 
         SetupSignalCombo();
