@@ -80,6 +80,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 txtConstCol.Validated += txtMakeup_Validated;
                 txtMakeup.Validated += txtMakeup_Validated;
 
+                chkConstCol.Enabled = true;
                 chkConstCol.Checked = setpoints.ConstantTotalFlow;
                 SetReadOnly(txtConstCol, !setpoints.ConstantTotalFlow);
                 // Loaded with the stored value for now; the call below recomputes the other box.
