@@ -520,7 +520,7 @@ namespace Agilent.Analytical.GC7890.GCModel
             for (int i = 0; i < GCValve.MaxValves; ++i)
             {
                 if (i >= valves.Length || valves[i] == null) continue;
-                ValveGrid.Rows.Add();
+                while (ValveGrid.RowCount <= i) ValveGrid.Rows.Add();
 
                 if (valves[i].Type == ValveType.None || valves[i].Type == ValveType.InternalStandby || string.IsNullOrEmpty(valves[i].Configuration.Name))
                 {
