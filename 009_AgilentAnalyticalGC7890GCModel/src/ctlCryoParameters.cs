@@ -95,7 +95,10 @@ namespace Agilent.Analytical.GC7890.GCModel
                 // "Cryo (Type)" and never "Cryo (Type) (Type)".
                 grpCryo.Text = (string)(grpCryo.Tag);
                 if (grpCryo.Enabled)
+                {
                     grpCryo.Text = String.Format("{1} ({0})", new i18NEnum<CryoTypeID>().Display(value), grpCryo.Text);
+                    this.Visible = true;
+                }
                 else
                     this.Visible = false;
             }
