@@ -221,6 +221,10 @@ namespace Agilent.Analytical.GC7890.GCModel
                 }
                 else
                 {
+                    if (m_event.Type == EventType.Note)
+                    {
+                        txtSetpointValue.Text = m_event.ModuleMsg;
+                    }
                     txtSetpointValue.Location = new System.Drawing.Point(0, 0);
                 }
 
