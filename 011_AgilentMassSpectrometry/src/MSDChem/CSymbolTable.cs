@@ -120,12 +120,12 @@ namespace Agilent.MassSpectrometry.MSDChem
             // do the swap
             if (pCP1 != null)
             {
-                symTable2[key1] = pCP1;
+                symTable2[key2] = pCP1;
             }
 
             if (pCP2 != null)
             {
-                this[key2] = pCP2;
+                this[key1] = pCP2;
             }
         }
 
