@@ -1,6 +1,7 @@
 using System.Text;
 using System;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 namespace Agilent.MassSpectrometry.MSDChem
 {
@@ -264,7 +265,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             }
             else if (ch == '>')
             {
-                if (m_InputLine[m_LexPos + 1] == '=')
+                if (m_LexPos + 1 < m_InputLine.Length && m_InputLine[m_LexPos + 1] == '=')
                 {
                     m_LookAhead = m_LexPos + 2;
                     m_tokenId = TOK_GREATEREQ;
@@ -278,12 +279,12 @@ namespace Agilent.MassSpectrometry.MSDChem
             else if (ch == '<')
             {
                 // '<>' is not-equal. A single '=' is TOK_EQUAL, and '==' lexes as two of them.
-                if (m_InputLine[m_LexPos + 1] == '=')
+                if (m_LexPos + 1 < m_InputLine.Length && m_InputLine[m_LexPos + 1] == '=')
                 {
                     m_LookAhead = m_LexPos + 2;
                     m_tokenId = TOK_LESSEQ;
                 }
-                else if (m_InputLine[m_LexPos + 1] == '>')
+                else if (m_LexPos + 1 < m_InputLine.Length && m_InputLine[m_LexPos + 1] == '>')
                 {
                     m_LookAhead = m_LexPos + 2;
                     m_tokenId = TOK_NOTEQ;
@@ -312,7 +313,7 @@ namespace Agilent.MassSpectrometry.MSDChem
             {
                 String matchedString = match.Groups[0].Value;
                 numCharsChomped = matchedString.Length;
-                return Convert.ToDouble(matchedString);
+                return Convert.ToDouble(matchedString, CultureInfo.InvariantCulture);
             }
             else
                 return 0.0;
