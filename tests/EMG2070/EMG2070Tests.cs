@@ -123,6 +123,41 @@ namespace Tests.EMG2070
             Assert.Null(Node(e, "AgEMRoot/ChemicalPath/Source/SamplePathways/MSD"));
         }
 
+        // Purged packed inlet pressure and volatiles interface purge flow setpoints were lost or stored as the wrong setpoint.
+        [Fact]
+        public void Decompose68xxKeepsPurgedPackedPressureAndVolatilesPurgeFlow()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "emg2070_" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(path, File.ReadAllText(Data("method6890.xml"))
+                .Replace("iq_inlet_id=\"F\" iq_inlet_type=\"2\"", "iq_inlet_id=\"F\" iq_inlet_type=\"16\"")
+                .Replace("<iq_oven_report_configuration_cmd",
+                    "<iq_inlet_purged_packed_pneu_setpoints_cmd iq_inlet_id=\"B\" iq_detector_id=\"B\" iq_what=\"1\" iq_flowpres=\"25\" />\n"
+                    + "    <iq_inlet_volatiles_pneu_setpoints_cmd iq_inlet_id=\"F\" iq_inject_mode=\"1\" iq_param3=\"12\" iq_param4=\"7\" iq_param5=\"1\" iq_param6=\"20\" iq_param7=\"2\" iq_param8=\"1\" iq_param9=\"0.5\" />\n"
+                    + "    <iq_oven_report_configuration_cmd"));
+            try
+            {
+                Engine e = NewEngine(new StringWriter());
+                e.LoadSource(path);
+                Assert.Equal(1, e.Execute(Prefix + "Decompose68xx"));
+
+                const string fid = "AgEMRoot/ChemicalPath/Source/SamplePathways/Flame_Ionization_Detector/";
+                const string tcd = "AgEMRoot/ChemicalPath/Source/SamplePathways/Thermal_Conductivity_Detector/";
+                const string pp = tcd + "Detector/iq_inlet_purged_packed_pneu_setpoints_cmd/";
+                Assert.Equal("Pressure", Node(e, pp + "@iq_inlet_controlmode").Value);
+                Assert.Equal("25", Node(e, pp + "@iq_inlet_pressure").Value);
+                Assert.Null(Node(e, pp + "@iq_totalflow"));
+
+                const string vi = fid + "Inlet/iq_inlet_volatiles_pneu_setpoints_cmd/";
+                Assert.Equal("Volatiles_Interface", Node(e, fid + "Inlet/@type").Value);
+                Assert.Equal("7", Node(e, vi + "@iq_purge_flow")?.Value);
+                Assert.Null(Node(e, vi + "@iq_total_flow"));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         [Fact]
         public void Decompose7890BuildsAPathwayPerConnectedColumn()
         {
@@ -169,6 +204,23 @@ namespace Tests.EMG2070
             const string fid = "AgEMRoot/ChemicalPath/Target/SamplePathways/Flame_Ionization_Detector/";
             Assert.Equal("Switching", Node(e, fid + "Valve1/@type").Value);
             Assert.Equal("MSD_Transfer_Line", Node(e, fid + "Thermal_Aux1/@type").Value);
+        }
+
+        // A column ending on a detector not configured for the GC aborted the whole 7890 decomposition.
+        [Fact]
+        public void Decompose7890SkipsAColumnOnAnUnconfiguredDetector()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "unconfigured_detector.RapidMethod");
+            File.WriteAllText(path, File.ReadAllText(Data("Agilent/GC7890_1.RapidMethod"))
+                .Replace("OutletConnection=\"CONNECTION_DETECTOR_PNEUMATIC_AUX_4\"", "OutletConnection=\"CONNECTION_DETECTOR_PNEUMATIC_AUX_5\""), Encoding.Unicode);
+            Engine e = NewEngine(new StringWriter());
+            e.Environment.set_Property("TargetPath", path);
+            Assert.Equal(1, e.Run(Prefix + "SelectSource7890"));
+            Assert.Equal(1, e.Run(Prefix + "LoadElements7890"));
+            Assert.Equal(1, e.Run(Prefix + "Decompose7890"));
+
+            Assert.Equal(1, Count(e, "AgEMRoot/ChemicalPath/Target/SamplePathways/*"));
+            Assert.NotNull(Node(e, "AgEMRoot/ChemicalPath/Target/SamplePathways/Flame_Ionization_Detector/Column"));
         }
 
         [Fact]
