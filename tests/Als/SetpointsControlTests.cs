@@ -84,5 +84,31 @@ namespace Tests.Als
             Assert.Equal(30, ((LoadCommand)editors[0].SamplerCommand).Volume);
             Assert.Equal(1.5, AlsTest.Raw(editors[6], "txtWaitTime"));
         }
+
+        // A draw speed the user entered or cleared must survive a tower switch, not be replaced by the old speed.
+        [Fact]
+        public void ASpeedEditedBeforeATowerSwitchIsKept()
+        {
+            // LOAD on the 10 µL front syringe: 300 µL/min, the user enters 600 (code 100 = 6000 µL/min at 100 µL).
+            LoadSetpointsControl load = Edit<LoadSetpointsControl>(new LoadCommand("LOAD FR,1,-2,,50,1,200,,0"));
+            AlsTest.Enter(load, "txtLoadPlungerSpeed", 600);
+            AlsTest.Field<TowerLocationComboBox>(load, "cboTower").Value = TowerLocation.BK;
+            Assert.Equal(6000.0, AlsTest.Raw(load, "txtLoadPlungerSpeed"));
+            // Leaving the box as shown keeps the user's speed.
+            AlsTest.Enter(load, "txtLoadPlungerSpeed", AlsTest.Raw(load, "txtLoadPlungerSpeed"));
+            Assert.Equal(100, ((LoadCommand)load.SamplerCommand).DrawSpeed);
+
+            // WASH: both speeds cleared (use the method's value), then the tower switched.
+            SampleWashesSetpointsControl wash = Edit<SampleWashesSetpointsControl>(new WashCommand("WASH FR,A,2,,50,,200,200,"));
+            AlsTest.Enter(wash, "txtSampleWashesDrawSpeed", double.NaN);
+            AlsTest.Enter(wash, "txtSampleWashesDispSpeed", double.NaN);
+            AlsTest.Field<TowerLocationComboBox>(wash, "cboTower").Value = TowerLocation.BK;
+            Assert.True(double.IsNaN(AlsTest.Raw(wash, "txtSampleWashesDrawSpeed")));
+            Assert.True(double.IsNaN(AlsTest.Raw(wash, "txtSampleWashesDispSpeed")));
+            AlsTest.Enter(wash, "txtSampleWashesDrawSpeed", AlsTest.Raw(wash, "txtSampleWashesDrawSpeed"));
+            AlsTest.Enter(wash, "txtSampleWashesDispSpeed", AlsTest.Raw(wash, "txtSampleWashesDispSpeed"));
+            Assert.Equal(int.MaxValue, ((WashCommand)wash.SamplerCommand).DrawSpeed);
+            Assert.Equal(int.MaxValue, ((WashCommand)wash.SamplerCommand).DispenseSpeed);
+        }
     }
 }
