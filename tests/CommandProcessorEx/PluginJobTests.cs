@@ -94,6 +94,7 @@ namespace Tests.CommandProcessorEx
             {
                 string f = h.Folder;
                 File.WriteAllText(f + "a.txt", "12345");
+                File.SetLastWriteTime(f + "a.txt", new DateTime(2021, 12, 5, 10, 30, 0));
                 h.Macros("NAME FS",
                     "MKDIR \"" + f + "d1\"",
                     "COPY \"" + f + "a.txt\", \"" + f + "d1/b.txt\", DONTASK",
@@ -112,6 +113,9 @@ namespace Tests.CommandProcessorEx
 
                 Assert.Equal("5 c.txt 18", h.Value("N") + " " + h.Value("F1$") + " " + h.Value("R"));
                 Assert.Equal("5 1", h.Run("FS[6]") + " " + h.Run("FS[7]"));
+                // FILESTAT gave month 13 for December and year + 1900 in its last slot.
+                h.Run("FA = FILESTAT(\"" + f + "a.txt\")");
+                Assert.Equal("12 5 2021 2021", string.Join(" ", h.Run("FA[1]"), h.Run("FA[2]"), h.Run("FA[3]"), h.Run("FA[11]")));
                 Assert.False(Directory.Exists(f + "d1"));
                 Assert.Equal("1", h.Value("E"));
                 Assert.True(SpinWait.SpinUntil(() => File.Exists(f + "exec.txt") && File.Exists(f + "dosrun.txt"), CpExHost.Timeout));

@@ -139,6 +139,36 @@ namespace Tests.CommandProcessorEx
             }
         }
 
+        // A bare CLOSE left the file locked, and a No to "Overwrite file" in a macro's COPY still overwrote it.
+        [Fact]
+        public void BareCloseReleasesFilesAndNoToOverwriteKeepsTheFile()
+        {
+            using (var h = new CpExHost())
+            {
+                string f = h.Folder + "out.txt";
+                h.Run("OPEN \"" + f + "\" FOR OUTPUT AS #1", "PRINT #1, \"one\"", "CLOSE");
+                Assert.Equal(string.Empty, h.Run("OPEN \"" + f + "\" FOR OUTPUT AS #1", "PRINT #1, \"two\"", "CLOSE #1"));
+                Assert.Equal(new[] { "two" }, File.ReadAllLines(f));
+
+                File.WriteAllText(h.Folder + "new.txt", "new");
+                h.Macros("NAME CP1", "COPY \"" + h.Folder + "new.txt\", \"" + f + "\"", "RETURN");
+                h.Answer<Form>(d => d.Controls.OfType<Button>().Single(b => b.Text.Replace("&", string.Empty) == "No").PerformClick(), "Overwrite file");
+                h.Run("CP1");
+                Assert.Equal(new[] { "two" }, File.ReadAllLines(f));
+            }
+        }
+
+        // A line ending in '>' and a PRINT USING format ending in a quote mark threw instead of giving their result.
+        [Fact]
+        public void LinesEndingInGreaterThanOrAQuotedFormatQuoteAreHandled()
+        {
+            using (var h = new CpExHost())
+            {
+                Assert.Equal("One or more variable names expected", h.Run("Q = 2 >"));
+                Assert.Equal("a\"", h.Run("PRINT USING \"a\"\"\""));
+            }
+        }
+
         [Fact]
         public void WrongPasswordLeavesTheProtectedMacroForTheRightOne()
         {
