@@ -49,6 +49,12 @@ namespace Tests.GCModel
         public VolatilesFixture() : base("backflush") { device.GetEffectiveConfiguration(null).Fixed.Inlet[0].TypeID = DeviceTypeID.VI; }
     }
 
+    /// <summary>backflush with a single flame photometric detector in front.</summary>
+    public sealed class FpdFixture : GCFixture
+    {
+        public FpdFixture() : base("backflush") { device.GetEffectiveConfiguration(null).Fixed.Detector[0].Signal[0].TypeID = DeviceTypeID.FPD; }
+    }
+
     static class UI
     {
         /// <summary>A MethodEditor in a shown form, set up with a GC as the example does.</summary>
@@ -396,6 +402,90 @@ namespace Tests.GCModel
                 host.SendMethod(gc);
                 AuditTrailEntryType[] diff = gc.GetAuditTrail(host.Load()).AuditTrailEntryType;
                 Assert.DoesNotContain(diff, e => e.Name.StartsWith("GCContextualMethod/method"));
+            }
+        }
+
+        // A typed time followed by the value cell of the new event row threw; a note's value editor lost its message.
+        [Fact]
+        public void RunTimeEvents_NewRowValueCellAndNoteEditor()
+        {
+            Form form;
+            MethodEditor editor = UI.Editor(host.Load(), out form);
+            using (form)
+            {
+                TabControl tabs = UI.Tabs(editor);
+                int shown = tabs.SelectedIndex;
+                tabs.SelectedTab = UI.Page<RTEMethodControl>(editor).Parent as TabPage;
+                DataGridView events = UI.All(UI.Page<RTEMethodControl>(editor)).OfType<DataGridView>().First(g => g.Name == "dgvRTEvents");
+                int row = events.NewRowIndex;
+                events.CurrentCell = events["RTETimeColumn", row];
+                events.BeginEdit(true);
+                events.EditingControl.Text = "2";
+                events.EndEdit();
+                events.CurrentCell = events["RTEValueColumn", row];
+                events.BeginEdit(true);
+                events.EndEdit();
+                Assert.False(events.Rows[row].IsNewRow);
+                tabs.SelectedIndex = shown;   // the editor saves the page it shows; leave that as it was
+                editor.Extract();
+            }
+            // The value cell's editor (Mono's grid makes a new one per edit and its binding then
+            // shows the raw value, so it is driven directly): a note's message goes in and comes back.
+            using (ctlRTEParameters note = new ctlRTEParameters { Event = new RuntimeEvent { Type = EventType.Note, ModuleMsg = "Check" } })
+                Assert.Equal("Check", note.Event.ModuleMsg);
+        }
+
+        // Switching the pressure of a multimode inlet in cold injection off and on re-enabled its gas saver.
+        [Fact]
+        public void MultimodeInlet_ColdInjectGasSaverStaysOffAcrossPressureSwitch()
+        {
+            GasChromatograph gc = host.Load();
+            gc.Inlets[1].Method.Setpoints.Operation.Mode = InletMethodSetpointsOperationMode.ColdInject;
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                PTV2MethodControl ptv = UI.Page<PTV2MethodControl>(editor);
+                GroupBox saver = UI.All(ptv).OfType<GroupBox>().Single(g => g.Name == "grpPTVGasSaver");
+                Assert.False(saver.Enabled);
+                SetpointAndActual pressure = UI.All(ptv).OfType<SetpointAndActual>().Single(s => s.Name == "spactPressure");
+                pressure.SetpointTurnedOn = !pressure.SetpointTurnedOn;
+                pressure.SetpointTurnedOn = !pressure.SetpointTurnedOn;
+                Assert.False(saver.Enabled);
+            }
+        }
+    }
+
+    [Collection("GCModel windows")]
+    public class FpdDetectorTests : IClassFixture<FpdFixture>
+    {
+        readonly GCEditorHost host;
+        public FpdDetectorTests(FpdFixture f) { host = f.Host; }
+
+        // Lighting the flame of a single FPD switched on its hidden second photomultiplier.
+        [Fact]
+        public void SingleFpd_FlameOnLeavesSecondPhotomultiplierOff()
+        {
+            GasChromatograph gc = host.Load();
+            DetectorMethodSetpoints sp = Assert.IsType<FPDetector>(gc.Detectors[0]).Method.Setpoints;
+            sp.Flame = OnOffState.Off;
+            sp.Electronics = OnOffState.Off;
+            sp.State = DetectorMethodSetpointsState.Off;
+            Form form;
+            MethodEditor editor = UI.Editor(gc, out form);
+            using (form)
+            {
+                TabControl tabs = UI.Tabs(editor);
+                int shown = tabs.SelectedIndex;
+                tabs.SelectedTab = UI.Page<DetectorEditor>(editor).Parent as TabPage;
+                FPDMethodControl fpd = UI.Page<FPDMethodControl>(editor);
+                UI.All(UI.All(fpd).OfType<SetpointAndActual>().Single(s => s.Name == "spactFlame")).OfType<CheckBox>().Single().Checked = true;
+                fpd.Extract();
+                Assert.Equal(OnOffState.On, sp.Flame);
+                Assert.Equal(OnOffState.On, sp.Electronics);
+                Assert.Equal(DetectorMethodSetpointsState.Off, sp.State);
+                tabs.SelectedIndex = shown;   // the editor saves the page it shows; leave that as it was
+                editor.Extract();
             }
         }
     }
