@@ -71,11 +71,11 @@ namespace Agilent.Analytical.GC7890.GCModel
 
     public override void DistributeStatusInfo(StatusEx statusEx)
     {
-      double flow, pressure;
-      m_info.source.GetActuals(m_info.channel, statusEx, out flow, out pressure);
+      double pressure, flow;
+      m_info.source.GetActuals(m_info.channel, statusEx, out pressure, out flow);
       if (m_info.IsCapillary)
-        pressure = (double) statusEx.status.ColumnFlow[m_info.columnId];
-      pfvhCalculator.SetActuals(flow, pressure);
+        flow = statusEx.status.ColumnFlow[m_info.columnId];
+      pfvhCalculator.SetActuals(pressure, flow);
     }
 
     // column was modified; update configuration info
