@@ -37,8 +37,8 @@ namespace DORMEREX
 
 			while(true)
 			{
-				// Each file number must be preceded by a comma, as in "close ,1 =,2".
-				if( LEX_TYPE.COMMA != proparse.CurrTokenType() )
+				// Each file number must be preceded by '#', as in "CLOSE #1, #2".
+				if( LEX_TYPE.POUND != proparse.CurrTokenType() )
 				{
 					throw new CommandProcessorException(
 						"ERR_CP_CLOSE_SYNTAX", Properties.Resources.ERR_CP_CLOSE_SYNTAX );
@@ -76,9 +76,9 @@ namespace DORMEREX
 				
 				if( LEX_TYPE.TOK_EOLN == proparse.CurrTokenType() )
 					break;
-				// Between file numbers the separator token is ASSIGN; the loop then expects the
-				// next comma.
-				if( LEX_TYPE.ASSIGN != proparse.CurrTokenType() )
+				// Between file numbers the separator token is a comma; the loop then expects the
+				// next '#'.
+				if( LEX_TYPE.COMMA != proparse.CurrTokenType() )
 				{
 					throw new CommandProcessorException(
 						"ERR_CP_CLOSE_SYNTAX", Properties.Resources.ERR_CP_CLOSE_SYNTAX );
@@ -804,9 +804,9 @@ namespace DORMEREX
 			proparse.Advance( );		// Skip verb
 			proparse.GetToken( );
 			
-			// A leading comma means the input comes from an open file whose number follows;
+			// A leading '#' means the input comes from an open file whose number follows;
 			// otherwise a prompt string expression is parsed for the dialog.
-			if( LEX_TYPE.COMMA == proparse.CurrTokenType() )
+			if( LEX_TYPE.POUND == proparse.CurrTokenType() )
 			{
 				proparse.Advance( );
 				proparse.ScalarExprAnalyze( out dbl );
@@ -819,7 +819,7 @@ namespace DORMEREX
 			
 			proparse.GetToken( );
 
-			if( LEX_TYPE.ASSIGN != proparse.CurrTokenType() )
+			if( LEX_TYPE.COMMA != proparse.CurrTokenType() )
 			{
 				throw new CommandProcessorException(
 					"ERR_CP_INPUT_SYNTAX", Properties.Resources.ERR_CP_INPUT_SYNTAX );
@@ -828,9 +828,9 @@ namespace DORMEREX
 			proparse.Advance( );
 			proparse.GetToken( );
 			
-			// The target must be a TOK_HASH token, whose string value is used as the variable
+			// The target must be an identifier token, whose string value is used as the variable
 			// name.
-			if( LEX_TYPE.TOK_HASH != proparse.CurrTokenType() )
+			if( LEX_TYPE.IDENT != proparse.CurrTokenType() )
 			{
 				throw new CommandProcessorException(
 					"ERR_CP_INPUT_SYNTAX", Properties.Resources.ERR_CP_INPUT_SYNTAX );

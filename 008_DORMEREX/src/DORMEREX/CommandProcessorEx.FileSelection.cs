@@ -988,8 +988,8 @@ public static void corecp_command_filesize(CCpClient pCpClient, OBJ_BASECLASS[] 
             parse.Advance();
             parse.GetToken();
 
-            // The file number must be preceded by a REMARK token (the "#" marker) after AS.
-            if(parse.CurrTokenType()!=LexCurrTokTypeEn.REMARK) {
+            // The file number must be preceded by a POUND token (the "#" marker) after AS.
+            if(parse.CurrTokenType()!=LexCurrTokTypeEn.POUND) {
                 throw new CommandProcessorException("ERR_CP_OPEN_SYNTAX", Properties.Resources.ERR_CP_OPEN_SYNTAX);
             }
             parse.Advance();

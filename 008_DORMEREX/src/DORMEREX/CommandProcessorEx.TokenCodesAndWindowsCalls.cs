@@ -61,25 +61,25 @@ namespace DORMEREX
         }
 
         /// <summary>
-        /// Token codes CLOSE and INPUT compare with CurrTokenType(): COMMA is the '#' before a
-        /// file number, ASSIGN the ',' between items, TOK_HASH the identifier of a variable.
+        /// Token codes CLOSE and INPUT compare with CurrTokenType(): POUND is the '#' before a
+        /// file number, COMMA the ',' between items, IDENT the identifier of a variable.
         /// </summary>
         private static class LEX_TYPE
         {
-            internal const short COMMA = Lex.TOK_POUND;
-            internal const short ASSIGN = Lex.TOK_COMMA;
-            internal const short TOK_HASH = Lex.TOK_IDENT;
+            internal const short POUND = Lex.TOK_POUND;
+            internal const short COMMA = Lex.TOK_COMMA;
+            internal const short IDENT = Lex.TOK_IDENT;
             internal const short TOK_EOLN = Lex.TOK_EOI;
         }
 
         /// <summary>
         /// Token codes OPEN compares with CurrTokenType(): STRINGKWD is a keyword (an identifier),
-        /// REMARK the '#' before the file number.
+        /// POUND the '#' before the file number.
         /// </summary>
         private static class LexCurrTokTypeEn
         {
             internal const short STRINGKWD = Lex.TOK_IDENT;
-            internal const short REMARK = Lex.TOK_POUND;
+            internal const short POUND = Lex.TOK_POUND;
         }
 
         #region Top-level windows
