@@ -42,6 +42,8 @@ namespace Tests.CommandProcessorEx
                 Assert.Equal("8", h.Run("BIT_AND(12, 10)"));
                 Assert.Equal("-2", h.Run("TRUNC(-2.7)"));
                 Assert.Equal("1", h.Run("CHECK(\"FUNCTION\", \"FREESPACE\")"));
+                h.Run("N = 1");
+                Assert.Equal("1 0", h.Run("CHECK(\"SCALAR\", \"N\")") + " " + h.Run("CHECK(\"STRING\", \"N\")"));
                 Assert.Equal("fallback", h.Run("_$(5, \"fallback\")"));
                 Assert.Equal("Invalid argument for the SQRT function", h.Run("SQRT(-1)"));
             }
@@ -224,6 +226,8 @@ namespace Tests.CommandProcessorEx
                 Assert.Equal("Lab Lab", h.OnUi(() => h.Window.Text) + " " + h.Run("CPTITLE$()"));
                 h.Run("GETWINDOWID \"Lab\"");
                 Assert.Equal(h.OnUi(() => unchecked((int)h.Window.Handle.ToInt64())).ToString(), h.Value("_WINDOWID"));
+                h.Run("GETWINDOWID \"No such window\"");
+                Assert.Equal("0", h.Value("_WINDOWID"));
 
                 h.Run("WINSIZE 0.5, 0.4", "WINMOVE 0.25, 0.2");
                 Assert.True(SpinWait.SpinUntil(() =>

@@ -66,6 +66,12 @@ namespace Tests.CommandProcessorEx
                 Assert.Equal(h.Folder, h.Value("P$"));
                 Assert.Equal("named.txt", h.Value("F$"));
                 Assert.Equal("0 2", h.Value("FOUND") + " " + h.Value("_BUTTON"));
+
+                // An empty path gives the dialog no initial folder.
+                h.Run("P$ = \"\"");
+                h.Answer<NameFileDlg>(d => { CpExHost.Set(d, "textBoxName", "second"); CpExHost.Click(d, "buttonOK"); });
+                Assert.Equal(string.Empty, h.Run("SELECTFILE 0, \"Pick\", \"*.txt\", P$, F$, FOUND"));
+                Assert.Equal("second.txt", h.Value("F$"));
             }
         }
 

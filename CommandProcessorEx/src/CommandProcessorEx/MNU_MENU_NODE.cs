@@ -395,6 +395,8 @@ internal class MNU_MENU_NODE : ITreeNodeCompare
                 return;
             }
 
+            hdr = (TREE_NODEHEADER<T>)Lookup(idRef);
+
             if (refType == TreeDirections.LEFT_CHILD)
             {
                 hdr.idLC = temp;
@@ -422,31 +424,27 @@ internal class MNU_MENU_NODE : ITreeNodeCompare
 
             TREE_NODEHEADER<T> temp;
 
-            foreach (TREE_NODEHEADER<T> hdr_temp in theTree.Values)
+            // The root header is not in the map but refers to the first top-level node.
+            foreach (TREE_NODEHEADER<T> hdr_temp in new List<TREE_NODEHEADER<T>>(theTree.Values) { rootNode })
             {
                 temp = (TREE_NODEHEADER<T>)hdr_temp;
-                if (temp.idLC.Equals(node))
+                if (temp.idLC != null && temp.idLC.idNode.Equals(node))
                 {
                     idReferring = temp.idNode;
                     referType = TreeDirections.LEFT_CHILD;
-                    break;
+                    return true;
                 }
 
-                if (temp.idRS.Equals(node))
+                if (temp.idRS != null && temp.idRS.idNode.Equals(node))
                 {
                     idReferring = temp.idNode;
                     referType = TreeDirections.RIGHT_SIBLING;
-                    break;
+                    return true;
                 }
             }
 
             idReferring = default(T);
-            if (idReferring.Equals(default(T)))
-            {
-                return false;
-            }
-
-            return true;
+            return false;
         }
 
         private void DeleteSubtree(T node)
@@ -457,12 +455,12 @@ internal class MNU_MENU_NODE : ITreeNodeCompare
             lc = hdr.idLC;
             rs = hdr.idRS;
 
-            if (!lc.Equals(default(T)))
+            if (lc != null)
             {
                 DeleteSubtree(lc.idNode);
             }
 
-            if (!rs.Equals(default(T)))
+            if (rs != null)
             {
                 DeleteSubtree(rs.idNode);
             }
@@ -481,6 +479,8 @@ internal class MNU_MENU_NODE : ITreeNodeCompare
             TREE_NODEHEADER<T> hdr = (TREE_NODEHEADER<T>)Lookup(oldNode);
 
             hdr.idNode = newNode;
+            theTree.Remove(oldNode);
+            theTree[newNode] = hdr;
         }
 
         /// <summary>

@@ -335,9 +335,8 @@ private static void SelectFolderForOpen(CommandProcessor pCP, CORECP_SELECTFILE_
         {
 
             pStrInitDir = String.Empty;
-            // Indexing [0] throws IndexOutOfRangeException when strInitPathVarValue is empty;
-            // callers must pass a non-empty path value.
-            if (refSfParms.strInitPathVarValue[0] != 0)
+            // An empty path value gives no initial directory.
+            if (refSfParms.strInitPathVarValue.Length > 0 && refSfParms.strInitPathVarValue[0] != 0)
             {
                 pStrInitDir = refSfParms.strInitPathVarValue;
                 int len = pStrInitDir.Length;

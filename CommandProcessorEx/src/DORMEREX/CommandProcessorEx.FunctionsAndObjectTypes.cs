@@ -453,9 +453,8 @@ namespace DORMEREX
                                         OBJ_BASECLASS ppResult)
         {
             OBJ_BASECLASS pObject = null;
-            // Only the existence of the object is tested here; the type argument does not affect
-            // the result.
-            bool bRet = pCP.GetObject(name, out pObject);
+            // The object must exist and be of the requested type.
+            bool bRet = pCP.GetObject(name, out pObject) && pObject.GetType() == type;
             double val = (bRet) ? 1.0f : 0.0f;
             OBJ_SCALAR resultVal = null;
             OBJ_SCALAR.OBJOP_CREATE(val, out resultVal);
@@ -591,12 +590,9 @@ namespace DORMEREX
 
         public static void corecp_function_time(CCpClient pCpClient, OBJ_BASECLASS[] args, out OBJ_BASECLASS ppResult)
         {
-            //ANSI form of time (in seconds) since 1-Jan-1970 (Javascript compatible)
-            DateTime now = DateTime.Now;
-            // The epoch has DateTimeKind.Unspecified and now is local time, so the result counts
-            // seconds from local midnight 1970 and includes the UTC offset; it also jumps at
-            // daylight-saving changes.
-            DateTime epoch = new DateTime(1970,1,1);
+            //ANSI form of time (in seconds) since 1-Jan-1970 UTC (Javascript compatible)
+            DateTime now = DateTime.UtcNow;
+            DateTime epoch = new DateTime(1970,1,1,0,0,0,DateTimeKind.Utc);
             TimeSpan elapse = now - epoch;
             double resultVal = elapse.TotalSeconds;
             OBJ_SCALAR osResult = null;

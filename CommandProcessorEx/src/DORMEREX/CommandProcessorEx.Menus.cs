@@ -733,7 +733,7 @@ public partial class CommandProcessorEx : System.IDisposable
     {
         short theFormat;
         bool enab, check;
-        string stmt = null;
+        string stmt = EvalStrId;
         CommandProcessorEx pClient = ( CommandProcessorEx )( pCpClient.m_dwData );
 
         // Create stmt to evaluate parameter

@@ -698,8 +698,7 @@ namespace DORMEREX
         
         /// <summary>
         /// This is the EnumWindows callback. Returning false stops enumeration at the first title
-        /// that matches case-insensitively. With no match, m_ulWndHandleVal is not written and
-        /// keeps its earlier value.
+        /// that matches case-insensitively. With no match, m_ulWndHandleVal is not written.
         /// </summary>
         bool GetIdEnumFunc(int hWnd, int lParam)
         {
@@ -725,6 +724,8 @@ namespace DORMEREX
             EnumWindowsProc enumWinCallback;
 
             m_WinTitle = str1;
+            // A title that matches no window gives 0.
+            m_ulWndHandleVal = 0;
             // The delegate is held in a local for the whole of the synchronous EnumWindows call.
             enumWinCallback = new EnumWindowsProc(GetIdEnumFunc);
             EnumWindows(enumWinCallback, 0);
