@@ -1245,7 +1245,7 @@ namespace Agilent.MassSpectrometry {
                 }
                 else if (logerr)
                 {
-                    LogLine(top_errMsg);
+                    LogLine(errorMessage);
                 }
             }
         }

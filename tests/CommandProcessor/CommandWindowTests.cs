@@ -119,6 +119,10 @@ namespace Tests.CommandProcessor
                 Assert.Contains("B = 7 * 6" + Environment.NewLine + "42" + Environment.NewLine, text);
                 Assert.Contains("Msg: Undefined symbol NOSUCH2", text);
                 Assert.DoesNotContain("C = 1", text);
+
+                // Errors alone are logged with their message.
+                w.Type("LOGGING 1, \"" + log + "\", 0, 0, 1, 0, 1", "NOSUCH3", "LOGGING 0");
+                Assert.Contains("Undefined symbol NOSUCH3", File.ReadAllText(log));
             }
         }
 
