@@ -1917,19 +1917,19 @@ namespace AgEMG2070
 		void SignalSetpoints (AgXMLDocSelection selIqElem, string strCmd, string strAttrName, string strDest)
 		{
 			AgXMLDocSelection selSub=null, selDup;
-			string strSigID, strTmp;
+			string strSigID, strTmp, strSigDef = null;
 			StringBuilder strBldCurrNode = new StringBuilder();
 			int nSigDef;
 			bool bMakeBlks = false;
 			if (strCmd == "iq_config_signal_path_cmd")
 			{
 				// Signal definitions may carry a leading 'A', for example "A12". It is removed
-				// before the number is parsed, and a value that still fails to parse is skipped
-				// without an error.
+				// before the number is parsed, and the number is stored as its signal name. A value
+				// that still fails to parse is copied as it is, without an error.
 				strTmp = selIqElem.Attribute("iq_signal_definition").ToString().TrimStart('A');
 				if(int.TryParse(strTmp, out nSigDef))
 				{
-					GetSignalDefinition(nSigDef);
+					strSigDef = GetSignalDefinition(nSigDef);
 				}
 
 				bMakeBlks = true;
@@ -1966,7 +1966,7 @@ namespace AgEMG2070
 			selSub.Attribute("loc").SetValue(strSigID);
 			selSub.Attribute ("index_attribute").SetValue ("iq_signal_id");
 			strSigID = selIqElem.Attribute(strAttrName).ToString();
-			selSub.Attribute(strAttrName).SetValue(strSigID);
+			selSub.Attribute(strAttrName).SetValue(strSigDef ?? strSigID);
 		}
 		/// <summary>
 		/// Maps a signal-definition number to its name. Values outside 0 to 74 give "Type_"

@@ -110,7 +110,8 @@ namespace Tests.EMG2070
             Assert.Equal("Split_Splitless_Inlet", Node(e, fid + "Inlet/@type").Value);
             Assert.Equal("40", Node(e, fid + "Oven/iq_set_oven_temp_ramp_cmd/@iq_init_temp").Value);
             Assert.Equal("1", Node(e, fid + "Injector/iq_set_injection_vol_cmd/@iq_injection_vol").Value);
-            Assert.NotNull(Node(e, fid + "Signal1/iq_config_signal_path_cmd"));
+            Assert.Equal("Front_Detector", Node(e, fid + "Signal1/iq_config_signal_path_cmd/@iq_signal_definition").Value);
+            Assert.Equal("Back_Detector", Node(e, fid + "Signal2/iq_config_signal_path_cmd/@iq_signal_definition").Value);
             Assert.Equal("Gas_Sampling", Node(e, fid + "Valve1/@type").Value);
             Assert.Equal("Valve_Box", Node(e, fid + "Thermal_Aux1/@type").Value);
             Assert.Equal("RTE_VALVE", Node(e, fid + "Runtime_Events/iq_add_run_table_entry_cmd/@iq_run_time_type").Value);
