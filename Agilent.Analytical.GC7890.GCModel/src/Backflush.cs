@@ -169,6 +169,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                     return m_purgeID;
                 }
 
+                m_type = PurgeType.Inlet;
                 m_purgeID = PneumaticConnectionEnum.None;
                 return m_purgeID;
             }
