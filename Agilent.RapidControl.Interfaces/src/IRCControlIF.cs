@@ -240,9 +240,9 @@ namespace Agilent.RapidControl
 		/// </summary>
 		void ReadSampleIdentifierAt(string SampleLocation, out string SampleIdentifier);
 		/// <summary>
-		/// eCompareState is an out parameter. The method sets it, so a caller cannot pass a desired
-		/// state in.
+		/// The caller passes the compare state it asks for in eCompareState, and the method sets
+		/// the result there.
 		/// </summary>
-		void GetRuntimeSampleIdentifier(string InjectorID, out string SampleIdentifier, out ESampleIdentifierCompareStates eCompareState);
+		void GetRuntimeSampleIdentifier(string InjectorID, out string SampleIdentifier, ref ESampleIdentifierCompareStates eCompareState);
 	}
 }
